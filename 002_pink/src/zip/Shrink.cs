@@ -3,7 +3,7 @@ using System.IO;
 using System.Drawing;
 
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 
 namespace pink.zip
 {
