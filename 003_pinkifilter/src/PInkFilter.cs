@@ -289,11 +289,11 @@ namespace pink.ifilter
         try
         {
           Log("load image '{0}'", _fileName); 
-          // The file is decoded, copied into a new Bitmap, and the original is disposed, so the
-          // file handle is released before the filter finishes. The property items are copied
-          // explicitly because Annotations.Read works on _image.
+          // The file is decoded, cloned, and the original is disposed, so the file handle is
+          // released before the filter finishes. The clone keeps the property items, which
+          // Annotations.Read reads from _image; the loop below sets them again.
           Image origImg = System.Drawing.Image.FromFile(_fileName);
-          _image = new Bitmap(origImg);
+          _image = (Image)origImg.Clone();
           PropertyItem[] props = origImg.PropertyItems;
           foreach(PropertyItem pi in props)
             _image.SetPropertyItem(pi);
