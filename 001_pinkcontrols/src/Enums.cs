@@ -20,7 +20,10 @@ namespace pink.controls
 		LeftRight,
 		RightLeft,
 		TopDown,
-		BottomUp,
+		BottomUp,		FlyInLeft = LeftRight,
+		FlyInRight = RightLeft,
+		FlyInTop = TopDown,
+		FlyInBottom = BottomUp,
 	}
 
 	/// <summary>

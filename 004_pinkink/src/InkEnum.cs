@@ -4,7 +4,12 @@ namespace pink.ink
     {
         BestFit,
         Original,
-        Stretch
+        Stretch,
+        AutoFit = BestFit,
+        AutoSize = BestFit,
+        Normal = BestFit,
+        RealSize = Original,
+        Banner = Stretch
     }
 
     /// <summary>
@@ -15,7 +20,10 @@ namespace pink.ink
         Small,
         Medium,
         Large,
-        Stroke
+        Stroke,
+        // PinkActionPanel's names: Band | Text gives Stroke
+        Band = Medium,
+        Text = Large
     }
 
     /// <summary>
@@ -24,7 +32,8 @@ namespace pink.ink
     public enum StationaryMode
     {
         Image2Stationary,
-        Stationary2Image
+        Stationary2Image,
+        Overlay = Image2Stationary
     }
 
     /// <summary>
@@ -35,7 +44,13 @@ namespace pink.ink
         Ink,
         Select,
         Delete,
-        TipDelete
+        TipDelete,
+        Pen = Ink,
+        InsertInk = Ink,
+        PenDrawing = Ink,
+        Eraser = Delete,
+        DeleteInk = Delete,
+        SelectInk = Select
     }
 
     public enum DisplayMode
@@ -43,19 +58,33 @@ namespace pink.ink
         Ink,
         Gestures,
         Viewer,
-        SlideShow
+        SlideShow,
+        InkOnly = Ink,
+        Normal = Ink,
+        ViewOnly = Viewer,
+        Select = Viewer,
+        Fit = Viewer,
+        ZoomToFitNoStretch = Viewer,
+        BestFit = SlideShow
     }
 
     public enum PenType
     {
         Pen,
         Marker,
-        Glow
+        Glow,
+        Metallic = Pen,
+        Circle = Pen,
+        Translucent = Marker,
+        Square = Marker
     }
 
     public enum PenTipType
     {
         Ball,
-        Rectangle
+        Rectangle,
+        Round = Ball,
+        Crayon = Ball,
+        Highlighter = Rectangle
     }
 }

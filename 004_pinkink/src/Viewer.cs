@@ -117,6 +117,23 @@ namespace pink.ink
 		private Infragistics.Win.Misc.UltraButton inkOkButton;
 		private System.Windows.Forms.ToolTip toolTip1;
 
+		public Viewer()
+		{
+			InitializeComponent();
+
+			this._pink.Stroke += new Microsoft.Ink.InkCollectorStrokeEventHandler(this._pink_Stroke);
+			this._pink.Gesture += new Microsoft.Ink.InkCollectorGestureEventHandler(this._pink_Gesture);
+			this._pink.CursorOutOfRange += new Microsoft.Ink.InkCollectorCursorOutOfRangeEventHandler(this._pink_CursorOutOfRange);
+			this._pink.Painting += new Microsoft.Ink.InkOverlayPaintingEventHandler(this._pink_Painting);
+			this._pink.Ink.InkAdded += new Microsoft.Ink.StrokesEventHandler(this.OnInkAdded);
+			this._pink.Ink.InkDeleted += new Microsoft.Ink.StrokesEventHandler(this.OnInkDeleted);
+			this._pink.SelectionChanged += new System.EventHandler(this.OnSelectionChanged);
+			this._pink.MouseWheel += new System.Windows.Forms.MouseEventHandler(this._pink_MouseWheel);
+			this._Panel.Paint += new System.Windows.Forms.PaintEventHandler(this._Panel_Paint);
+			this.Resize += new System.EventHandler(this.Viewer_Resize);
+			this.Enter += new System.EventHandler(this.Viewer_Enter);
+		}
+
 		protected override void Dispose(bool disposing)
 		{
 			if(disposing)
@@ -2146,9 +2163,10 @@ namespace pink.ink
 			try
 			{
 				// Copying into a new Bitmap and disposing the original releases the file, which
-				// Image.FromFile keeps open.
+				// Image.FromFile keeps open. A picture whose metadata is wanted is cloned instead,
+				// because under libgdiplus a new Bitmap takes no property items.
 				Image i = Image.FromFile(name);
-				Bitmap b = new Bitmap(i);
+				Bitmap b = props ? (Bitmap)i.Clone() : new Bitmap(i);
 				// EXIF and other metadata are copied only when asked for. Templates are loaded
 				// without them.
 				if(props)
