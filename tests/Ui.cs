@@ -1,6 +1,9 @@
+using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinToolbars;
 
 // Drives the project's controls as a user would: the mouse on a control, a control by its field name.
 static class Ui
@@ -23,5 +26,61 @@ static class Ui
 	{
 		typeof(Control).GetMethod(what, BindingFlags.NonPublic | BindingFlags.Instance)
 			.Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0) });
+	}
+
+	// Clicks a control as the user does, whether or not it is enabled.
+	public static void Click(Control control)
+	{
+		typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+	}
+
+	// Clicks the toolbar item (button or menu entry) of the tool with the key, or the palette
+	// colour with that name, anywhere under the control.
+	public static void ClickTool(Control root, string key)
+	{
+		foreach (Control c in root.Controls)
+		{
+			ToolStrip strip = c as ToolStrip;
+			if (strip != null && Click(strip.Items, key))
+				return;
+			ClickTool(c, key);
+		}
+	}
+
+	static bool Click(ToolStripItemCollection items, string key)
+	{
+		foreach (ToolStripItem item in items)
+		{
+			ToolBase tool = item.Tag as ToolBase;
+			if (tool != null ? tool.Key == key : item.Text == key)
+			{
+				item.PerformClick();
+				return true;
+			}
+			ToolStripDropDownItem dropDown = item as ToolStripDropDownItem;
+			if (dropDown != null && Click(dropDown.DropDownItems, key))
+				return true;
+		}
+		return false;
+	}
+
+	// Records, by name, each event the object's own class declares as it is raised.
+	public static List<string> Listen(object source)
+	{
+		List<string> raised = new List<string>();
+		foreach (EventInfo e in source.GetType().GetEvents(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+		{
+			Recorder r = new Recorder(e.Name, raised);
+			e.AddEventHandler(source, Delegate.CreateDelegate(e.EventHandlerType, r, typeof(Recorder).GetMethod("On")));
+		}
+		return raised;
+	}
+
+	class Recorder
+	{
+		string name;
+		List<string> raised;
+		public Recorder(string name, List<string> raised) { this.name = name; this.raised = raised; }
+		public void On(object sender, EventArgs e) { raised.Add(name); }
 	}
 }

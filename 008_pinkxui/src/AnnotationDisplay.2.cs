@@ -8,7 +8,9 @@ namespace pink.xui
         TopDown,
         BottomUp,
         LeftRight,
-        RightLeft
+        RightLeft,
+        Horizontal = LeftRight,
+        Vertical = TopDown
     }
     #endregion
     #region Events

@@ -35,7 +35,7 @@ namespace pink.xui
         private bool _selectedFocus = false;
         private Color _unselectedBackColor;
         private DisplayMode _displayMode = DisplayMode.Fit;
-        private Cursor _cursor = Cursors.Default;
+        private System.Windows.Forms.Cursor _cursor = Cursors.Default;
 
         public const float MAX_SCALE = 100.0f;
         public const float MIN_SCALE = 1.0f;

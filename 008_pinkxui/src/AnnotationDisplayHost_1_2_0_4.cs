@@ -130,7 +130,7 @@ namespace pink.xui
 				splitter.SplitterMoved += new SplitterEventHandler( Splitter_SplitterMoved );
 
 				display.Resize += new EventHandler( ItemControl_Resize );
-				display.EditInvoked+=new pink.OnEdit(AnnotationEditInvoked);
+				display.EditInvoked+=new pink.xui.OnEdit(AnnotationEditInvoked);
 				addHandler( display );
 
 				switch( _hostingLayout )
@@ -223,7 +223,7 @@ namespace pink.xui
 			splitter.SplitterMoved += new SplitterEventHandler( Splitter_SplitterMoved );
 
 			DisplayControl.Resize += new EventHandler( ItemControl_Resize );
-			DisplayControl.EditInvoked+=new pink.OnEdit(AnnotationEditInvoked);
+			DisplayControl.EditInvoked+=new pink.xui.OnEdit(AnnotationEditInvoked);
 			addHandler( DisplayControl );
 
 			switch( _hostingLayout )
@@ -298,7 +298,7 @@ namespace pink.xui
 				{
 					itemInfo.Splitter.SplitterMoved -= new SplitterEventHandler( Splitter_SplitterMoved );
 					itemInfo.DisplayControl.Resize -= new EventHandler( ItemControl_Resize );
-					itemInfo.DisplayControl.EditInvoked-=new pink.OnEdit(AnnotationEditInvoked);
+					itemInfo.DisplayControl.EditInvoked-=new pink.xui.OnEdit(AnnotationEditInvoked);
 					removeHandler( itemInfo.DisplayControl );
 
 					_containerPanel.Controls.Remove( itemInfo.DisplayControl );
@@ -327,7 +327,7 @@ namespace pink.xui
 
 				itemInfo.Splitter.SplitterMoved -= new SplitterEventHandler( Splitter_SplitterMoved );
 				itemInfo.DisplayControl.Resize -= new EventHandler( ItemControl_Resize );
-				itemInfo.DisplayControl.EditInvoked-=new pink.OnEdit(AnnotationEditInvoked);
+				itemInfo.DisplayControl.EditInvoked-=new pink.xui.OnEdit(AnnotationEditInvoked);
 				removeHandler( itemInfo.DisplayControl );
 
 				_containerPanel.Controls.Remove( itemInfo.DisplayControl );
@@ -358,7 +358,7 @@ namespace pink.xui
 			{
 				itemInfo.Splitter.SplitterMoved -= new SplitterEventHandler( Splitter_SplitterMoved );
 				itemInfo.DisplayControl.Resize -= new EventHandler( ItemControl_Resize );
-				itemInfo.DisplayControl.EditInvoked-=new pink.OnEdit(AnnotationEditInvoked);
+				itemInfo.DisplayControl.EditInvoked-=new pink.xui.OnEdit(AnnotationEditInvoked);
 				removeHandler( itemInfo.DisplayControl );
 
 				itemInfo.DisplayControl.Dispose();

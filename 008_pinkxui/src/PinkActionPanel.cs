@@ -1349,7 +1349,7 @@ namespace pink.xui
                     // therefore returns to a round metallic pen.
                     _selectedPen.Width  = 40 ;
                     _selectedPen.Height = 40 ;
-                    _selectedPen.PenType = PenType.Metallic ;
+                    _selectedPen.PenType = pink.ink.PenType.Metallic ;
                     _selectedPen.PenTipType = PenTipType.Round ;
                     // The Pens button icon is redrawn from the pen before the event, so the
                     // toolbar shows what listeners receive.
@@ -1363,7 +1363,7 @@ namespace pink.xui
                     st.Checked = false ;
                     _selectedPen.Width  = 120 ;
                     _selectedPen.Height = 120 ;
-                    _selectedPen.PenType = PenType.Metallic ;
+                    _selectedPen.PenType = pink.ink.PenType.Metallic ;
                     _selectedPen.PenTipType = PenTipType.Round ;
                     pens.SharedProps.AppearancesSmall.Appearance.Image = 
                               this._case.GetImage( _selectedPen ) ;
@@ -1375,7 +1375,7 @@ namespace pink.xui
                     st.Checked = false ;
                     _selectedPen.Width  = 220 ;
                     _selectedPen.Height = 220 ;
-                    _selectedPen.PenType = PenType.Metallic ;
+                    _selectedPen.PenType = pink.ink.PenType.Metallic ;
                     _selectedPen.PenTipType = PenTipType.Round ;
                     pens.SharedProps.AppearancesSmall.Appearance.Image = 
                               this._case.GetImage( _selectedPen ) ;

@@ -1,0 +1,186 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using Microsoft.Ink;
+using pink.data;
+using pink.ink;
+using pink.xui;
+using Xunit;
+
+public class PanelTests
+{
+	static T Shown<T>(Form form, T panel) where T : Control
+	{
+		form.Controls.Add(panel);
+		form.Show();
+		return panel;
+	}
+
+	static void EachButtonRaisesItsEvent(Control panel, string[,] buttons)
+	{
+		List<string> raised = Ui.Listen(panel);
+		for (int i = 0; i < buttons.GetLength(0); i++)
+		{
+			raised.Clear();
+			Ui.Click(Ui.Field<Control>(panel, buttons[i, 0]));
+			Assert.Equal(new string[] { buttons[i, 1] }, raised.ToArray());
+		}
+	}
+
+	[Fact]
+	public void EachActionPanelButtonRaisesItsEvent()
+	{
+		using (Form form = new Form())
+			EachButtonRaisesItsEvent(Shown(form, new PinkActionPanel()), new string[,] {
+				{ "openButton", "OpenFile" }, { "newInkButton", "NewInk" }, { "editInkButton", "EditInk" },
+				{ "deleteInkButton", "DeleteInk" }, { "exportButton", "Export" }, { "mailButton", "Mail" },
+				{ "postcardButton", "Postcard" }, { "prefsButton", "Preferences" },
+				{ "disableAnnotations", "DisableAnnotations" }, { "disableAnnotations2", "DisableAnnotations" } });
+	}
+
+	[Fact]
+	public void EachNaviPanelButtonRaisesItsEvent()
+	{
+		using (Form form = new Form())
+			EachButtonRaisesItsEvent(Shown(form, new PinkNaviPanel()), new string[,] {
+				{ "prevImageButton", "PreviousImage" }, { "reloadButton", "ReloadImage" }, { "nextImageButton", "NextImage" },
+				{ "fitButton", "BestFitImage" }, { "actualSizeButton", "ActualSizeImage" }, { "slideShowButton", "SlideShow" },
+				{ "zoomInButton", "ZoomInImage" }, { "zoomOutButton", "ZoomOutImage" }, { "rotateCWButton", "RotateCW" },
+				{ "rotateCCWButton", "RotateCCW" }, { "deleteButton", "DeleteImage" }, { "saveButton", "SaveImage" } });
+	}
+
+	[Fact]
+	public void TheInkToolbarHandsOnThePenOrEraserChosen()
+	{
+		using (Form form = new Form())
+		{
+			PinkActionPanel panel = Shown(form, new PinkActionPanel());
+			panel.EnableFormatting = true;
+			InkPen pen = null;
+			Eraser eraser = null;
+			bool? selecting = null;
+			int deletes = 0;
+			panel.SelectPen += delegate(object sender, PenEventArgs e) { pen = e.Pen; };
+			panel.SelectEraser += delegate(object sender, EraserEventArgs e) { eraser = e.Eraser; };
+			panel.SelectStrokes += delegate(object sender, StateEventArgs e) { selecting = e.Checked; };
+			panel.DeleteStrokes += delegate(object sender, EventArgs e) { deletes++; };
+
+			Ui.ClickTool(panel, "PenThin");
+			Assert.Equal(40f, pen.Width);
+			Assert.Equal(PenType.Pen, pen.PenType);
+			Ui.ClickTool(panel, "Red");
+			Assert.Equal(Color.Red, pen.Color);
+			Ui.ClickTool(panel, "Highlighter");
+			Assert.Equal(PenType.Marker, pen.PenType);
+			Assert.Equal(Color.Red, pen.Color);
+
+			Ui.ClickTool(panel, "Large");
+			Assert.Equal(EraserMode.Large, eraser.EraserMode);
+			Ui.ClickTool(panel, "Strokes");
+			Assert.Equal(EraserMode.Stroke, eraser.EraserMode);
+
+			Ui.ClickTool(panel, "Select");
+			Assert.True(selecting);
+			Ui.ClickTool(panel, "Delete");
+			Assert.Equal(1, deletes);
+		}
+	}
+
+	// A note with title ink, note ink and texts, drawn in a viewer.
+	static Annotation Note(Form form, string author)
+	{
+		Viewer viewer = new Viewer();
+		viewer.Size = new Size(300, 200);
+		form.Controls.Add(viewer);
+		viewer.DisplayMode = pink.ink.DisplayMode.InkOnly;
+		Ui.Drag(Ui.Field<InkPicture>(viewer, "_pink"), new Point(20, 20), new Point(120, 60));
+		Annotation note = new Annotation(author);
+		Rectangle host = new Rectangle();
+		note.TitleInkData = note.OuterInkData = viewer.GetInk(ref host);
+		note.TitleHost = note.OuterHost = host;
+		note.TitleText = "Holiday";
+		note.OuterText = "the sea";
+		note.InnerText = "the beach";
+		form.Controls.Remove(viewer);
+		return note;
+	}
+
+	[Fact]
+	public void ANoteShowsItsInkTextsAndAuthor()
+	{
+		using (Form form = new Form())
+		{
+			form.Show();
+			AnnotationDisplay display = Shown(form, new AnnotationDisplay(Note(form, "Ann"), new Annotations()));
+			Assert.Equal(1, Ui.Field<InkPicture>(Ui.Field<Viewer>(display, "titleInkViewer"), "_pink").Ink.Strokes.Count);
+			Assert.Equal(1, Ui.Field<InkPicture>(Ui.Field<Viewer>(display, "_inkViewerAnnotation"), "_pink").Ink.Strokes.Count);
+			Assert.Equal("Holiday", Ui.Field<Control>(display, "titleText").Text);
+			Assert.Equal("the sea", Ui.Field<Control>(display, "noteText").Text);
+			Assert.Equal("the beach", Ui.Field<Control>(display, "pictureText").Text);
+			Assert.Equal("Ann", Ui.Field<Control>(display, "labelAuthor").Text);
+		}
+	}
+
+	[Fact]
+	public void TheNotesListSelectsByClickAndEditsFromTheEditButton()
+	{
+		using (Form form = new Form())
+		{
+			Panel panel = Shown(form, new Panel());
+			form.Show();
+			AnnotationDisplay first = new AnnotationDisplay(Note(form, "Ann"), null);
+			AnnotationDisplay second = new AnnotationDisplay(Note(form, "Bob"), null);
+			AnnotationDisplayHost host = new AnnotationDisplayHost(panel, AnnotationHostingLayout.Vertical, false);
+			host.Add(new AnnotationDisplay[] { first, second });
+			Assert.Equal(2, host.ItemCount);
+
+			AnnotationDisplay[] selection = null;
+			AnnotationDisplay edited = null;
+			host.SelectionChanged += delegate(AnnotationDisplay[] selected) { selection = selected; };
+			host.ItemEdit += delegate(AnnotationDisplay display) { edited = display; };
+			Ui.Click(second);
+			Assert.Equal(new AnnotationDisplay[] { second }, selection);
+
+			Ui.Click(Ui.Field<Control>(first, "editButton"));
+			Assert.Same(first, edited);
+			Assert.Equal(new AnnotationDisplay[] { first }, selection);
+		}
+	}
+
+	[Fact]
+	public void TheSlideShowShowsEachPictureAndItsNotesAndClosesOnEscape()
+	{
+		using (Form form = new Form())
+		{
+			form.Show();
+			using (Image image = Image.FromFile("data/exif.jpg"))
+			{
+				Annotations notes = new Annotations();
+				notes.Add(Note(form, "Ann"));
+				notes.Write(image);
+				TestPictures.Save(image, "data/exif.jpg", "slide1.jpg");
+			}
+		}
+		SlideShow show = new SlideShow();
+		show.Images = new string[] { "slide1.jpg", "data/exif.jpg" };
+		show.ImageIndex = 0;
+		show.ShowAnnotations = show.ShowInnerAnnotation = show.ShowOuterAnnotation = true;
+		show.Show();
+		Viewer viewer = Ui.Field<Viewer>(show, "_viewer");
+		Action tick = delegate { typeof(SlideShow).GetMethod("_timer_Tick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(show, new object[] { null, EventArgs.Empty }); };
+
+		// a picture with notes comes with its first note below it
+		tick();
+		Assert.Equal("slide1.jpg", viewer.ImageName);
+		Assert.Equal(new Size(920, 12 + 2 * 25 + 3 * 193), viewer.Image.Size);
+		tick();
+		Assert.Equal("data/exif.jpg", viewer.ImageName);
+		Assert.Equal(new Size(16, 12), viewer.Image.Size);
+		tick();
+		Assert.Equal("slide1.jpg", viewer.ImageName);
+
+		typeof(Control).GetMethod("OnKeyUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(show, new object[] { new KeyEventArgs(Keys.Escape) });
+		Assert.True(show.IsDisposed);
+	}
+}
