@@ -16,6 +16,7 @@ namespace pink.main
 	using pink.ink;
 	using pink.data;
 	using pink.controls;
+	using pink.dialogs;
 	using Xheo.Licensing;
 
 	/// <summary>

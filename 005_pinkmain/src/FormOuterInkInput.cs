@@ -107,12 +107,40 @@ namespace pink.main
 		public FormOuterInkInput()
 		{
 			InitializeComponent();
+
+			// The note's ink, with the buttons that accept or cancel it, below the title's ink.
+			_inkViewerAnnotation = new Viewer();
+			_inkViewerAnnotation.DisplayMode = pink.ink.DisplayMode.Normal;
+			_inkViewerAnnotation.Dock = DockStyle.Fill;
+			_inkViewerAnnotation.InkAutoScale = true;
+			_inkViewerAnnotation.InkControl = true;
+			_inkViewerAnnotation.ScratchOutEnabled = true;
+			_inkViewerAnnotation.SizeMode = pink.ink.SizeMode.AutoSize;
+			_inkViewerAnnotation.InkAccepted += new Viewer.InkControlAcceptHandler(_inkViewerAnnotation_InkAccepted);
+			_inkViewerAnnotation.InkCanceled += new Viewer.InkControlCancelHandler(_inkViewerAnnotation_InkCanceled);
+			_inkViewerAnnotation.InkOutOfBounds += new Viewer.InkOutOfBoundsEventHandler(_inkViewerAnnotation_InkOutOfBounds);
+			_inkViewerAnnotation.InkSelected += new Viewer.InkSelectionEventHandler(_inkViewerAnnotation_InkSelected);
+			_titleInk.InkSelected += new Viewer.InkSelectionEventHandler(_titleInk_InkSelected);
+			panel1.Controls.Add(_titleInk);
+			panel2.Controls.Add(_inkViewerAnnotation);
+
+			panelRoot.MouseDown += new MouseEventHandler(xuiPanel1_MouseDown);
+			panelRoot.MouseUp += new MouseEventHandler(xuiPanel1_MouseUp);
+			panelRoot.MouseMove += new MouseEventHandler(xuiPanel1_MouseMove);
 		  
       // recouser event
       addMouseEnterHandler(this);
 
 			// Zusätzlicher Initialisierungscode
       Logger.Debug("FormOuterInkInput.InitializeComponent " +this.Name);
+		}
+
+		public FormOuterInkInput(pink.data.Annotation annotation, pink.data.Annotations annotations, bool selected)
+			: this()
+		{
+			Annotations = annotations;
+			Annotation = annotation;
+			Selected = selected;
 		}
 
     #region Tabs

@@ -6,6 +6,7 @@ using System.ComponentModel;
 using Microsoft.Win32;
 using System.IO;
 using pink.controls;
+using pink.dialogs;
 
 namespace pink.main
 {

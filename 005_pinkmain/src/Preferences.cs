@@ -11,6 +11,7 @@ using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinEditors;
+using pink.dialogs;
 
 namespace pink.main
 {

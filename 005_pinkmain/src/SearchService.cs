@@ -13,13 +13,6 @@ using pink.data;
 
 namespace pink.main
 {
-    #region delegate definitions
-
-    public delegate void OnItemFound(string itemPath);
-    public delegate void OnProcessDirectory(string directoryPath);
-    public delegate void OnProcessFile(string filePath);
-
-    #endregion
 	/// <summary>
 	/// Finds files either through an Indexing Service catalog or by walking folders, reporting each
 	/// hit through ItemFound and collecting all hits into the returned array.
