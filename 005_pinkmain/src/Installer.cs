@@ -84,6 +84,7 @@ namespace pink.main
 				// The preferences are loaded before the dialog so that the stored folder paths and
 				// the preferences file location can be read below.
 				PreferencesManager pm = PreferencesManager.Instance ; 
+				pm.Load();
 				
 				UninstallDialog dlg = new UninstallDialog();
 				dlg.ShowDialog();
