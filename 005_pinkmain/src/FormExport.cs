@@ -159,10 +159,10 @@ namespace pink.main
 					if(first)
 					{
 						// The source directory is taken from the first path up to its last
-						// backslash. Every entry must contain a backslash and lie under this
+						// directory separator. Every entry must contain one and lie under this
 						// directory. For example, "C:\p\a.jpg" gives "C:\p" and the list text
 						// "a.jpg".
-						_srcDirectory = st.Substring(0,st.LastIndexOf("\\"));
+						_srcDirectory = st.Substring(0,st.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
 						srcDirLbl.Text = _srcDirectory;
 					}
 					filesLvw.Items.Add(st.Substring(_srcDirectory.Length + 1));
@@ -1032,7 +1032,7 @@ namespace pink.main
 					else if(selectCustomRbt.Checked && titlesCbx.SelectedIndex >= 0)
 					{
 						string seltitle = titlesCbx.SelectedItem.ToString().ToLower();
-						for(int k=0;k<anns.Count;k+=2)
+						for(int k=0;k<anns.Count;k++)
 						{
 							Annotation ann = anns[k];
 							if(ann.TitleText != null &&	ann.TitleText.ToLower() == seltitle)

@@ -1,0 +1,137 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.Ink;
+using pink.data;
+using pink.ink;
+using pink.main;
+using Xunit;
+
+public class ExportTests
+{
+	// Three pictures in a fresh export/src, each with three notes with title ink: a red
+	// "Holiday", a green "Beach" and a blue "Sea".
+	static ArrayList Pictures()
+	{
+		if (Directory.Exists("export"))
+			Directory.Delete("export", true);
+		Directory.CreateDirectory("export/src");
+		byte[] ink;
+		Rectangle host = new Rectangle();
+		using (Form form = new Form())
+		{
+			Viewer viewer = new Viewer();
+			viewer.Size = new Size(300, 100);
+			form.Controls.Add(viewer);
+			form.Show();
+			viewer.DisplayMode = pink.ink.DisplayMode.InkOnly;
+			Ui.Drag(Ui.Field<InkPicture>(viewer, "_pink"), new Point(20, 20), new Point(120, 60));
+			ink = viewer.GetInk(ref host);
+		}
+		ArrayList files = new ArrayList();
+		foreach (string name in new string[] { "a.jpg", "b.jpg", "c.jpg" })
+			using (Image image = Image.FromFile("data/exif.jpg"))
+			{
+				Annotations notes = new Annotations();
+				string[] titles = { "Holiday", "Beach", "Sea" };
+				Color[] colours = { Color.Red, Color.Lime, Color.Blue };
+				for (int i = 0; i < titles.Length; i++)
+				{
+					Annotation note = notes.Add(new Annotation("Ann"));
+					note.TitleText = titles[i];
+					note.TitleInkData = ink;
+					note.TitleHost = host;
+					note.BackColor = colours[i];
+				}
+				notes.Write(image);
+				string file = Path.GetFullPath("export/src/" + name);
+				TestPictures.Save(image, "data/exif.jpg", file);
+				files.Add(file);
+			}
+		return files;
+	}
+
+	// What FormMain.export does with the pictures of the folder (less its sound), the dialog
+	// answered by the user's part, run from a timer while it is open.
+	static void Export(ArrayList images, Action<FormExport> user)
+	{
+		using (FormExport fe = new FormExport())
+		using (Timer timer = new Timer())
+		{
+			fe.FileList = images;
+			fe.SelectedFileIndex = 0;
+			Exception failure = null;
+			timer.Interval = 1;
+			timer.Tick += delegate
+			{
+				timer.Stop();
+				try { user(fe); }
+				catch (Exception e) { failure = e; }
+				fe.Close();
+			};
+			timer.Start();
+			fe.ShowDialog();
+			if (failure != null)
+				throw new Exception("the user's part failed", failure);
+		}
+	}
+
+	// The user types the folder and presses Export.
+	static void ExportTo(FormExport fe, string folder)
+	{
+		Ui.Field<Control>(fe, "destDirTbx").Text = Path.GetFullPath(folder);
+		Ui.Click(Ui.Field<Control>(fe, "exportBtn"));
+	}
+
+	// The colour of the note below an exported picture, by its strongest channel, or null for a
+	// picture exported without a note.
+	static string Note(string file)
+	{
+		using (Bitmap picture = new Bitmap(file))
+		{
+			if (picture.Size == new Size(16, 12))
+				return null;
+			Color c = picture.GetPixel(picture.Width / 2, picture.Height / 2);
+			return c.R > c.G && c.R > c.B ? "Red" : c.G > c.B ? "Green" : "Blue";
+		}
+	}
+
+	static string[] Exported(string folder)
+	{
+		return Directory.GetFiles(folder).Select(f => Path.GetFileName(f) + " " + Note(f)).OrderBy(f => f).ToArray();
+	}
+
+	[Fact]
+	public void TheTickedPicturesAreExportedWithTheFirstOrTheLastNote()
+	{
+		ArrayList images = Pictures();
+		Export(images, delegate(FormExport fe)
+		{
+			Ui.Field<ListView>(fe, "filesLvw").Items[2].Checked = false;
+			ExportTo(fe, "export/first");
+			Ui.Click(Ui.Field<Control>(fe, "selectLastRbt"));
+			ExportTo(fe, "export/last");
+			Ui.Click(Ui.Field<Control>(fe, "finishButton"));
+		});
+		Assert.Equal(new string[] { "a.jpg Red", "b.jpg Red" }, Exported("export/first"));
+		Assert.Equal(new string[] { "a.jpg Blue", "b.jpg Blue" }, Exported("export/last"));
+	}
+
+	[Fact]
+	public void EachPictureIsExportedWithTheNoteOfTheChosenTitle()
+	{
+		ArrayList images = Pictures();
+		Export(images, delegate(FormExport fe)
+		{
+			Ui.Click(Ui.Field<Control>(fe, "selectCustomRbt"));
+			ComboBox titles = Ui.Field<ComboBox>(fe, "titlesCbx");
+			titles.SelectedIndex = titles.Items.IndexOf("Beach");
+			ExportTo(fe, "export/title");
+			Ui.Click(Ui.Field<Control>(fe, "finishButton"));
+		});
+		Assert.Equal(new string[] { "a.jpg Green", "b.jpg Green", "c.jpg Green" }, Exported("export/title"));
+	}
+}
