@@ -201,7 +201,8 @@ namespace pink.main
             {
             }
 
-            _bkgColor = _annotation.BackColor;
+            if (_annotation != null)
+                _bkgColor = _annotation.BackColor;
             _viewer.Image = _viewer.GetCompositeImage(_annotation, _doWatermark, true, _bkgColor, true, true, exOuter.Checked);
             // The aspect ratio is height over width, e.g. 800x600 gives 0.75; with a client height
             // of 532 the width becomes 532 / 0.75 = 709.
@@ -231,7 +232,8 @@ namespace pink.main
             {
             }
 
-            _bkgColor = _annotation.BackColor;
+            if (_annotation != null)
+                _bkgColor = _annotation.BackColor;
             _viewer.Image = _viewer.GetCompositeImage(_annotation, _doWatermark, true, _bkgColor, true, true, exOuter.Checked);
             float ratio = ((float)_viewer.Image.Height) / ((float)_viewer.Image.Width);
             base.ClientSize = new Size((int)(base.ClientSize.Height / ratio), base.Height);
