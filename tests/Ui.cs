@@ -64,6 +64,26 @@ static class Ui
 		return false;
 	}
 
+	// Closes each modal window (message box or dialog) as it opens and records its title: under
+	// Xvfb nobody answers it, and the code that opened it would wait forever. Dispose to stop.
+	public static Timer CloseModals(List<string> titles)
+	{
+		Timer timer = new Timer();
+		timer.Interval = 100;
+		timer.Tick += delegate
+		{
+			foreach (Form form in Application.OpenForms)
+				if (form.Modal)
+				{
+					titles.Add(form.Text);
+					form.Close();
+					return;
+				}
+		};
+		timer.Start();
+		return timer;
+	}
+
 	// Records, by name, each event the object's own class declares as it is raised.
 	public static List<string> Listen(object source)
 	{
