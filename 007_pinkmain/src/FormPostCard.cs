@@ -63,6 +63,47 @@ namespace pink.main
 
 		#endregion
 
+		public FormPostCard(string imageName, int annotationIndex)
+		{
+			InitializeComponent();
+			// Mono's default font is wider than the one AutoScaleBaseSize names: scaled on Show,
+			// the viewer's picture would be stretched away from its ink.
+			this.AutoScale = false;
+
+			// Set control members (appear only at runtime)
+			_viewer = new pink.ink.Viewer();
+			_viewer.Dock = DockStyle.Fill;
+			_viewer.SizeMode = pink.ink.SizeMode.Normal;
+			_viewer.BackColor = this.BackColor;
+			_viewer.Border = true;
+			_viewer.ToolTips = false;
+			// _setImage hands the note's ink over in the card's size: it is scaled to the view
+			_viewer.InkAutoScale = true;
+			_viewer.InkAccepted += new Viewer.InkControlAcceptHandler(this._viewer_InkAccepted);
+			_viewer.InkCanceled += new Viewer.InkControlCancelHandler(this._viewer_InkCanceled);
+
+			panelViewer.Controls.Add(_viewer);
+
+			this.pinkInkPanel1.SelectPen += new PinkInkPanel.SelectPenEventHandler(this.pinkInkPanel1_SelectPen);
+			this.pinkInkPanel1.SelectEraser += new PinkInkPanel.SelectEraserEventHandler(this.pinkInkPanel1_SelectEraser);
+			this.pinkInkPanel1.SelectStrokes += new PinkInkPanel.SelectStrokesEventHandler(this.pinkInkPanel1_SelectStrokes);
+			this.pinkInkPanel1.DeleteStrokes += new PinkInkPanel.DeleteStrokesEventHandler(this.pinkInkPanel1_DeleteStrokes);
+			// the card always takes ink: its toolbar is on from the start
+			this.pinkInkPanel1.EnableFormatting = true;
+
+			_annotationIndex = annotationIndex;
+			_setImage(imageName);
+		}
+
+		/// <summary>
+		/// Main entry point: the picture file and the note index, as FormMain starts it.
+		/// </summary>
+		[STAThread]
+		static void Main(string[] args)
+		{
+			Application.Run(new FormPostCard(args[0], int.Parse(args[1])));
+		}
+
 		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>
