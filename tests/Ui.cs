@@ -64,6 +64,27 @@ static class Ui
 		return false;
 	}
 
+	// Answers the next dialog (a message box or a common dialog) the code under test opens, by
+	// clicking its button with the text given once the dialog's own message loop runs.
+	public static Timer Answer(string button)
+	{
+		Timer timer = new Timer();
+		timer.Interval = 100;
+		timer.Tick += delegate
+		{
+			foreach (Form form in Application.OpenForms)
+				foreach (Control c in form.Controls)
+					if (c is Button && c.Text.Replace("&", "") == button)
+					{
+						timer.Stop();
+						((Button)c).PerformClick();
+						return;
+					}
+		};
+		timer.Start();
+		return timer;
+	}
+
 	// Records, by name, each event the object's own class declares as it is raised.
 	public static List<string> Listen(object source)
 	{
