@@ -6,7 +6,7 @@
  * (mail-XXXXXX.eml: To/Cc/Bcc, Subject and X-Attachment headers, a blank line, the body), each
  * attached file copied beside it; MAPIAddress returns the recipients listed in the file named by
  * MAPI32_ADDRESS_BOOK, one "Name <address>" or bare address a line, and answers as a user who
- * cancelled when there is none. Built into bin/ as libmapi32.so and mapped by pink.main.dll.config.
+ * cancelled when there is none. Built into bin/ as libmapi32.so and mapped by pink.main.exe.config.
  */
 #include <stdint.h>
 #include <stdio.h>
