@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinToolbars;
 
@@ -83,4 +86,64 @@ static class Ui
 		public Recorder(string name, List<string> raised) { this.name = name; this.raised = raised; }
 		public void On(object sender, EventArgs e) { raised.Add(name); }
 	}
+
+	// Answers each form that opens from now on (a modal dialog or a message box waits for an answer
+	// for ever under Xvfb) by handing it to answer, from a timer of the calling thread; dispose it
+	// after the call that opens them. What answer throws closes its form and is thrown by Dispose.
+	public static IDisposable Answer(Action<Form> answer)
+	{
+		return new Answerer(answer);
+	}
+
+	class Answerer : IDisposable
+	{
+		Timer timer = new Timer();
+		List<Form> seen = new List<Form>();
+		Exception failure;
+
+		public Answerer(Action<Form> answer)
+		{
+			foreach (Form f in Application.OpenForms)
+				seen.Add(f);
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				// the last form to open is the one its modal loop waits on; the others come after
+				Form last = null;
+				foreach (Form f in Application.OpenForms)
+					if (f.Visible)
+						last = f;
+				if (last == null || seen.Contains(last))
+					return;
+				seen.Add(last);
+				// posted, so that a form opened by the answer is answered too
+				last.BeginInvoke((MethodInvoker)delegate
+				{
+					try { answer(last); }
+					catch (Exception e) { failure = failure ?? e; last.Close(); }
+				});
+			};
+			timer.Start();
+		}
+
+		public void Dispose()
+		{
+			timer.Dispose();
+			if (failure != null)
+				ExceptionDispatchInfo.Capture(failure).Throw();
+		}
+	}
+
+	// Application.StartupPath is the running program's folder, under Mono the folder of the
+	// runtime's first main argument: in a test, the test host's (in the dotnet SDK). This makes
+	// pink.main.exe, built beside the tests with the Themes folder, the running program.
+	public static void RunAsProgram()
+	{
+		string[] args = Environment.GetCommandLineArgs();
+		args[0] = Path.GetFullPath("pink.main.exe");
+		mono_runtime_set_main_args(args.Length, args);
+	}
+
+	[DllImport("__Internal")]
+	static extern int mono_runtime_set_main_args(int argc, string[] argv);
 }
