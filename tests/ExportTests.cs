@@ -59,23 +59,15 @@ public class ExportTests
 	static void Export(ArrayList images, Action<FormExport> user)
 	{
 		using (FormExport fe = new FormExport())
-		using (Timer timer = new Timer())
 		{
 			fe.FileList = images;
 			fe.SelectedFileIndex = 0;
-			Exception failure = null;
-			timer.Interval = 1;
-			timer.Tick += delegate
+			using (Ui.Answer(delegate(Form f)
 			{
-				timer.Stop();
 				try { user(fe); }
-				catch (Exception e) { failure = e; }
-				fe.Close();
-			};
-			timer.Start();
-			fe.ShowDialog();
-			if (failure != null)
-				throw new Exception("the user's part failed", failure);
+				finally { fe.Close(); }
+			}))
+				fe.ShowDialog();
 		}
 	}
 

@@ -105,7 +105,7 @@ public class MailTests
 		form.Show();
 		Ui.Field<Control>(form, "tbEmailAddress").Text = " ";
 		List<string> answered = new List<string>();
-		using (Ui.CloseModals(answered))
+		using (Ui.Answer(delegate(Form f) { answered.Add(f.Text); f.Close(); }))
 			Ui.Click(Ui.Field<Control>(form, "btnSendMail"));
 
 		Assert.Equal(new string[] { form.Text }, answered.ToArray());

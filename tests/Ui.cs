@@ -67,45 +67,15 @@ static class Ui
 		return false;
 	}
 
-	// Closes each modal window (message box or dialog) as it opens and records its title: under
-	// Xvfb nobody answers it, and the code that opened it would wait forever. Dispose to stop.
-	public static Timer CloseModals(List<string> titles)
+	// Answers each dialog that opens from now on by clicking its button with the text given.
+	public static IDisposable Answer(string button)
 	{
-		Timer timer = new Timer();
-		timer.Interval = 100;
-		timer.Tick += delegate
+		return Answer(delegate(Form form)
 		{
-			foreach (Form form in Application.OpenForms)
-				if (form.Modal)
-				{
-					titles.Add(form.Text);
-					form.Close();
-					return;
-				}
-		};
-		timer.Start();
-		return timer;
-	}
-
-	// Answers the next dialog (a message box or a common dialog) the code under test opens, by
-	// clicking its button with the text given once the dialog's own message loop runs.
-	public static Timer Answer(string button)
-	{
-		Timer timer = new Timer();
-		timer.Interval = 100;
-		timer.Tick += delegate
-		{
-			foreach (Form form in Application.OpenForms)
-				foreach (Control c in form.Controls)
-					if (c is Button && c.Text.Replace("&", "") == button)
-					{
-						timer.Stop();
-						((Button)c).PerformClick();
-						return;
-					}
-		};
-		timer.Start();
-		return timer;
+			foreach (Control c in form.Controls)
+				if (c is Button && c.Text.Replace("&", "") == button)
+					((Button)c).PerformClick();
+		});
 	}
 
 	// Records, by name, each event the object's own class declares as it is raised.

@@ -37,25 +37,14 @@ public class UninstallTests
 	// Runs the uninstall as the installer host does, answering its dialog with the choices.
 	static void Uninstall(bool sentItems, bool backupPictures, bool preferences, string button)
 	{
-		Timer answer = new Timer();
-		answer.Interval = 50;
-		answer.Tick += delegate
+		using (Ui.Answer(delegate(Form form)
 		{
-			foreach (Form form in Application.OpenForms)
-			{
-				if (form is UninstallDialog)
-				{
-					answer.Stop();
-					Ui.Field<CheckBox>(form, "chkSentItems").Checked = sentItems;
-					Ui.Field<CheckBox>(form, "chkBackupPictures").Checked = backupPictures;
-					Ui.Field<CheckBox>(form, "chkPreferences").Checked = preferences;
-					Ui.Click(Ui.Field<Button>(form, button));
-					return;
-				}
-			}
-		};
-		answer.Start();
-		new pink.main.Installer().Uninstall(new Hashtable());
+			Ui.Field<CheckBox>(form, "chkSentItems").Checked = sentItems;
+			Ui.Field<CheckBox>(form, "chkBackupPictures").Checked = backupPictures;
+			Ui.Field<CheckBox>(form, "chkPreferences").Checked = preferences;
+			Ui.Click(Ui.Field<Button>(form, button));
+		}))
+			new pink.main.Installer().Uninstall(new Hashtable());
 	}
 
 	[Fact]
