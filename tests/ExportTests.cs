@@ -32,25 +32,23 @@ public class ExportTests
 			ink = viewer.GetInk(ref host);
 		}
 		ArrayList files = new ArrayList();
+		string[] titles = { "Holiday", "Beach", "Sea" };
+		Color[] colours = { Color.Red, Color.Lime, Color.Blue };
 		foreach (string name in new string[] { "a.jpg", "b.jpg", "c.jpg" })
-			using (Image image = Image.FromFile("data/exif.jpg"))
+		{
+			Annotation[] notes = new Annotation[titles.Length];
+			for (int i = 0; i < titles.Length; i++)
 			{
-				Annotations notes = new Annotations();
-				string[] titles = { "Holiday", "Beach", "Sea" };
-				Color[] colours = { Color.Red, Color.Lime, Color.Blue };
-				for (int i = 0; i < titles.Length; i++)
-				{
-					Annotation note = notes.Add(new Annotation("Ann"));
-					note.TitleText = titles[i];
-					note.TitleInkData = ink;
-					note.TitleHost = host;
-					note.BackColor = colours[i];
-				}
-				notes.Write(image);
-				string file = Path.GetFullPath("export/src/" + name);
-				TestPictures.Save(image, "data/exif.jpg", file);
-				files.Add(file);
+				notes[i] = new Annotation("Ann");
+				notes[i].TitleText = titles[i];
+				notes[i].TitleInkData = ink;
+				notes[i].TitleHost = host;
+				notes[i].BackColor = colours[i];
 			}
+			string file = Path.GetFullPath("export/src/" + name);
+			TestPictures.Save(file, "data/exif.jpg", notes);
+			files.Add(file);
+		}
 		return files;
 	}
 

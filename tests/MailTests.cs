@@ -30,15 +30,9 @@ public class MailTests
 	static string Picture(string name)
 	{
 		Outbox(name);
-		using (Image image = Image.FromFile("data/exif.jpg"))
-		{
-			Annotations notes = new Annotations();
-			Annotation note = new Annotation("Ann");
-			note.BackColor = Color.Yellow;
-			notes.Add(note);
-			notes.Write(image);
-			TestPictures.Save(image, "data/exif.jpg", name + ".jpg");
-		}
+		Annotation note = new Annotation("Ann");
+		note.BackColor = Color.Yellow;
+		TestPictures.Save(name + ".jpg", "data/exif.jpg", note);
 		return name + ".jpg";
 	}
 

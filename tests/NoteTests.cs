@@ -128,13 +128,7 @@ public class NoteTests
 	[Fact]
 	public void ANoteDrawnOnThePictureIsKeptInItAndDeletedFromIt()
 	{
-		using (Image image = Image.FromFile("data/exif.jpg"))
-		{
-			Annotations notes = new Annotations();
-			notes.Add(new Annotation("Bob"));
-			notes.Write(image);
-			TestPictures.Save(image, "data/exif.jpg", "drawn.jpg");
-		}
+		TestPictures.Save("drawn.jpg", "data/exif.jpg", new Annotation("Bob"));
 		using (Form form = new Form())
 		{
 			Viewer viewer = new Viewer();

@@ -154,13 +154,7 @@ public class PanelTests
 		using (Form form = new Form())
 		{
 			form.Show();
-			using (Image image = Image.FromFile("data/exif.jpg"))
-			{
-				Annotations notes = new Annotations();
-				notes.Add(Note(form, "Ann"));
-				notes.Write(image);
-				TestPictures.Save(image, "data/exif.jpg", "slide1.jpg");
-			}
+			TestPictures.Save("slide1.jpg", "data/exif.jpg", Note(form, "Ann"));
 		}
 		SlideShow show = new SlideShow();
 		show.Images = new string[] { "slide1.jpg", "data/exif.jpg" };

@@ -36,13 +36,7 @@ public class PostCardTests
 			note.InnerInkData = viewer.GetInk(ref host);
 			note.InnerHost = host;
 		}
-		using (Image image = Image.FromFile("data/exif.jpg"))
-		{
-			Annotations notes = new Annotations();
-			notes.Add(note);
-			notes.Write(image);
-			TestPictures.Save(image, "blue.jpg", name);
-		}
+		TestPictures.Save(name, "blue.jpg", note);
 		return name;
 	}
 

@@ -17,14 +17,7 @@ public class SearchTests
 	{
 		string file = Path.Combine(Folder, name);
 		Directory.CreateDirectory(Path.GetDirectoryName(file));
-		using (Image image = Image.FromFile("data/exif.jpg"))
-		{
-			Annotations annotations = new Annotations();
-			foreach (Annotation note in notes)
-				annotations.Add(note);
-			annotations.Write(image);
-			TestPictures.Save(image, "data/exif.jpg", file);
-		}
+		TestPictures.Save(file, "data/exif.jpg", notes);
 	}
 
 	static Annotation Note(string author, string title, string outer, DateTime modified)

@@ -3,6 +3,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Text;
+using pink.data;
 
 // Writes picture files that carry notes: libgdiplus's JPEG encoder writes no EXIF data, so a
 // picture with notes can't be saved through System.Drawing here.
@@ -54,6 +55,20 @@ static class TestPictures
 				pos += segment;
 			}
 			o.Write(jpeg, pos, jpeg.Length - pos);
+		}
+	}
+
+	// Writes the picture file target: data/exif.jpg's EXIF data with the notes in it, as the
+	// program keeps them, and the JPEG picture of the file pixels.
+	public static void Save(string target, string pixels, params Annotation[] notes)
+	{
+		using (Image image = Image.FromFile("data/exif.jpg"))
+		{
+			Annotations annotations = new Annotations();
+			foreach (Annotation note in notes)
+				annotations.Add(note);
+			annotations.Write(image);
+			Save(image, pixels, target);
 		}
 	}
 

@@ -37,13 +37,7 @@ public class ViewerTests
 	[Fact]
 	public void APictureShownByNameKeepsItsNotesReadable()
 	{
-		using (Image image = Image.FromFile("data/exif.jpg"))
-		{
-			Annotations notes = new Annotations();
-			notes.Add(new Annotation("Ann"));
-			notes.Write(image);
-			TestPictures.Save(image, "data/exif.jpg", "viewer.jpg");
-		}
+		TestPictures.Save("viewer.jpg", "data/exif.jpg", new Annotation("Ann"));
 		using (Form form = new Form())
 		{
 			Viewer viewer = Show(form, new Size(200, 150));
