@@ -35,8 +35,9 @@ public class NoteTests
 	}
 
 	// What FormMain.showOuterInkDialog does for the selected note (less the action panel): the
-	// dialog on the note, with the main viewer's pen, eraser and ink mode, at its default bounds.
-	static FormOuterInkInput ShowOuterInkDialog(Annotations annotations, int index, Viewer main)
+	// dialog on the note, with the main viewer's pen, eraser and ink mode, at the bounds stored
+	// (setOuterInkDialogBounds), by default at FormMain's default bounds.
+	static FormOuterInkInput ShowOuterInkDialog(Annotations annotations, int index, Viewer main, Rectangle? bounds = null)
 	{
 		FormOuterInkInput dialog = new FormOuterInkInput(annotations[index], annotations, false);
 		foreach (Viewer v in new Viewer[] { Body(dialog), Title(dialog) })
@@ -45,7 +46,7 @@ public class NoteTests
 			v.Eraser = main.Eraser;
 			v.InkMode = main.InkMode;
 		}
-		dialog.Bounds = new Rectangle(300, 200, 500, 350);
+		dialog.Bounds = bounds ?? new Rectangle(300, 200, 500, 350);
 		dialog.Show();
 		return dialog;
 	}
@@ -108,6 +109,23 @@ public class NoteTests
 			Assert.Equal("Bob", note.Author);
 			Assert.Equal(modified, note.Modified);
 		}
+	}
+
+	[Fact]
+	public void TheNoteBesideThePictureOpenedAgainKeepsItsSize()
+	{
+		Annotations annotations = new Annotations();
+		annotations.Add(new Annotation("Bob"));
+		Rectangle stored = new Rectangle(300, 200, 500, 350);
+		using (Viewer main = new Viewer())
+			for (int i = 0; i < 2; i++)
+			{
+				FormOuterInkInput dialog = ShowOuterInkDialog(annotations, 0, main, stored);
+				// FormMain.OuterInk_InkCanceled stores the dialog's bounds for its next opening
+				stored = dialog.Bounds;
+				Ui.Click(Ui.Field<Control>(Body(dialog), "inkCancelButton"));
+				Assert.Equal(new Size(500, 350), stored.Size);
+			}
 	}
 
 	// FormMain.loadImage and displayInkAnnotations: the picture into the viewer, its notes read.

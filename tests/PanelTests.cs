@@ -87,6 +87,35 @@ public class PanelTests
 		}
 	}
 
+	[Fact]
+	public void EveryInkToolIsWithinTheActionPanel()
+	{
+		using (Form form = new Form())
+		{
+			PinkActionPanel panel = Shown(form, new PinkActionPanel());
+			// the toolbar of PinkActionPanel's inkFormatting, in its 160 px wide panel1
+			ToolStrip strip = (ToolStrip)Ui.Field<Control>(panel, "_Form1_Toolbars_Dock_Area_Top").Controls[0];
+			foreach (ToolStripItem item in strip.Items)
+				Assert.True(item.Placement == ToolStripItemPlacement.Main && strip.ClientRectangle.Contains(item.Bounds), item.Text);
+		}
+	}
+
+	[Fact]
+	public void TwoQuickClicksOnZoomInZoomTwice()
+	{
+		using (Form form = new Form())
+		{
+			PinkNaviPanel panel = Shown(form, new PinkNaviPanel());
+			Control zoomIn = Ui.Field<Control>(panel, "zoomInButton");
+			List<string> raised = Ui.Listen(panel);
+			// a click and a quick second one, as Mono's X11 driver hands them: down, up, double-click, up
+			foreach (int message in new int[] { 0x201, 0x202, 0x203, 0x202 })
+				typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.Invoke(zoomIn, new object[] { Message.Create(zoomIn.Handle, message, (IntPtr)1, (IntPtr)0x50005) });
+			Assert.Equal(new string[] { "ZoomInImage", "ZoomInImage" }, raised.ToArray());
+		}
+	}
+
 	// A note with title ink, note ink and texts, drawn in a viewer.
 	static Annotation Note(Form form, string author)
 	{

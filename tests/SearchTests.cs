@@ -80,4 +80,13 @@ public class SearchTests
 		// the Indexing Service's OLE DB provider is reached through System.Data.OleDb, which Mono lacks
 		Assert.Equal("Error while searching" + Environment.NewLine + Environment.NewLine + "OleDb is not implemented.", message);
 	}
+
+	[Fact]
+	public void TheSearchPanelsButtonsHaveTheirDefaultSize()
+	{
+		// SearchDialogLandscape's designer code leaves out the Size its buttons have by default
+		using (SearchDialogLandscape dialog = new SearchDialogLandscape())
+			foreach (string button in new string[] { "btnSearch", "btnStop" })
+				Assert.Equal(new Size(75, 23), Ui.Field<Control>(dialog, button).Size);
+	}
 }

@@ -107,6 +107,8 @@ namespace pink.main
 		public FormOuterInkInput()
 		{
 			InitializeComponent();
+			// Mono's default font is wider than the one AutoScaleBaseSize names: scaled on Show, the dialog would grow at each opening
+			this.AutoScale = false;
 
 			// The note's ink, with the buttons that accept or cancel it, below the title's ink.
 			_inkViewerAnnotation = new Viewer();

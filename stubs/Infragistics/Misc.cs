@@ -45,9 +45,20 @@ namespace Infragistics.Win.Misc
 		public bool ShowOutline { get; set; }
 		public bool SupportThemes { get; set; }
 
+		protected override Size DefaultSize
+		{
+			get { return new Size(75, 23); }
+		}
+
 		void OnAppearanceChanged(object sender, EventArgs e)
 		{
 			Invalidate();
+		}
+
+		// a quick second click is a click, as on a Windows Forms button
+		protected override void OnDoubleClick(EventArgs e)
+		{
+			OnClick(e);
 		}
 
 		protected override void OnClick(EventArgs e)
@@ -72,6 +83,11 @@ namespace Infragistics.Win.Misc
 	{
 		public Appearance Appearance { get; set; }
 		public bool SupportThemes { get; set; }
+
+		protected override Size DefaultSize
+		{
+			get { return new Size(100, 23); }
+		}
 
 		protected override void OnPaint(PaintEventArgs e)
 		{

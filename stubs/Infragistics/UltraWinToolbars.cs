@@ -544,7 +544,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					continue;
 				item.Text = props.Caption;
 				item.Image = props.AppearancesSmall.Appearance.Image as Image;
-				if (!item.IsOnDropDown)
+				if (!(item.Owner is ToolStripDropDown))
 					item.DisplayStyle = item.Image == null ? ToolStripItemDisplayStyle.Text : ToolStripItemDisplayStyle.Image;
 			}
 		}

@@ -569,6 +569,8 @@ namespace pink.main
             // FormMail
             // 
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+            // Mono's default font is wider than the one AutoScaleBaseSize names: scaled on Show, the picture would be stretched
+            this.AutoScale = false;
             this.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(212)), ((System.Byte)(222)), ((System.Byte)(244)));
             this.ClientSize = new System.Drawing.Size(592, 532);
             this.Controls.Add(this.panelWorkPlace);
