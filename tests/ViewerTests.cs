@@ -16,7 +16,10 @@ public class ViewerTests
 		viewer.Size = size;
 		form.Controls.Add(viewer);
 		form.Show();
-		viewer.Image = new Bitmap(400, 300);
+		Bitmap picture = new Bitmap(400, 300);
+		// at 72 dpi, as most camera pictures are
+		picture.SetResolution(72, 72);
+		viewer.Image = picture;
 		return viewer;
 	}
 
@@ -44,6 +47,29 @@ public class ViewerTests
 			viewer.ImageName = "viewer.jpg";
 			Assert.Equal(new Size(16, 12), viewer.Image.Size);
 			Assert.Equal("Ann", Annotations.Read(viewer.Image)[0].Author);
+
+			// drawn once, then turned clockwise and back (FormMain's rotate buttons)
+			viewer.GetCompositeImage();
+			viewer.RotateClockwise();
+			viewer.RotateCounterClockwise();
+			Assert.Equal("Ann", Annotations.Read(viewer.Image)[0].Author);
+		}
+	}
+
+	[Fact]
+	public void TwoSameSizePicturesShownInTurnKeepTheirSize()
+	{
+		TestPictures.Save("first.jpg", "data/exif.jpg");
+		TestPictures.Save("second.jpg", "data/exif.jpg");
+		using (Form form = new Form())
+		{
+			Viewer viewer = Show(form, new Size(200, 150));
+			viewer.ImageName = "first.jpg";
+			Rectangle first = Ink(viewer).Bounds;
+			viewer.ImageName = "second.jpg";
+			Application.DoEvents();
+			Assert.Equal(first, Ink(viewer).Bounds);
+			Assert.Equal(new Size(16, 12), first.Size);
 		}
 	}
 
@@ -146,6 +172,22 @@ public class ViewerTests
 			ink.Load(turned);
 			Rectangle box = ink.GetBoundingBox();
 			Assert.True(box.Width > box.Height);
+		}
+	}
+
+	[Fact]
+	public void AMarkerStrokeLandsInTheCompositeWhereItWasDrawn()
+	{
+		using (Form form = new Form())
+		{
+			Viewer viewer = Show(form, new Size(200, 150));
+			viewer.SizeMode = pink.ink.SizeMode.AutoFit;
+			viewer.DisplayMode = pink.ink.DisplayMode.InkOnly;
+			viewer.InkPen = new InkPen(Color.Red, PenType.Marker, 100, 100);
+			Ui.Drag(Ink(viewer), new Point(25, 50), new Point(75, 50));
+			// the picture is shown at half its size; the postcard's composite has no see-through ink
+			Bitmap composite = (Bitmap)viewer.GetCompositeImage(true);
+			Assert.Equal(Color.Red.ToArgb(), composite.GetPixel(100, 100).ToArgb());
 		}
 	}
 

@@ -1172,6 +1172,7 @@ namespace pink.ink
 				// The strokes are cloned so that recolouring and deleting marker strokes never
 				// touches the live ink.
 				Microsoft.Ink.Ink ink = _pink.Ink.Clone();
+				_scaleInk(ink, _pink.Width, _pink.Height, _pink.Image.Width, _pink.Image.Height);
 	            
 				if(noSpecialInk)
 				{
@@ -1187,7 +1188,6 @@ namespace pink.ink
 				}
 				if(ink.Strokes.Count > 0) 
 				{
-					_scaleInk(ink, _pink.Width, _pink.Height, _pink.Image.Width, _pink.Image.Height);
 					_pink.Renderer.Draw(gr, ink.Strokes);
 				}
 				ink.Dispose();
@@ -1297,6 +1297,8 @@ namespace pink.ink
 			_inkWidth = _pink.Image.Height;
 			_inkHeight = _pink.Image.Width;
 			_rotateInk(90);
+			// libgdiplus aborts turning a JPEG picture once it has been drawn; a fresh clone of it turns
+			_pink.Image = (Image)_pink.Image.Clone();
 			_pink.Image.RotateFlip(RotateFlipType.Rotate90FlipNone);
 			_orientation += 90;
 			// _orientation cycles through 0, 90, 180 and 270.
@@ -1314,6 +1316,8 @@ namespace pink.ink
 			_inkWidth = _pink.Image.Height;
 			_inkHeight = _pink.Image.Width;
 			_rotateInk(270);
+			// libgdiplus aborts turning a JPEG picture once it has been drawn; a fresh clone of it turns
+			_pink.Image = (Image)_pink.Image.Clone();
 			_pink.Image.RotateFlip(RotateFlipType.Rotate270FlipNone);
 			_orientation -= 90;
 			// A counter-clockwise turn from 0 wraps to 270.

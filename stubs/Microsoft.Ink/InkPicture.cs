@@ -46,7 +46,6 @@ namespace Microsoft.Ink
 		private PointF _last, _anchor, _corner;
 		private Rectangle _oldSelectionBox;
 		private bool _resized;
-		private float _dpiX, _dpiY;
 
 		public event InkCollectorStrokeEventHandler Stroke;
 		public event InkCollectorCursorInRangeEventHandler CursorInRange;
@@ -68,6 +67,24 @@ namespace Microsoft.Ink
 		public InkPicture()
 		{
 			DoubleBuffered = true;
+		}
+
+		/// <summary>
+		/// Back to DockStyle.None, the control takes back the bounds it had before it was docked,
+		/// as on Windows: Mono's Windows Forms gives it those bounds but leaves its window at the
+		/// docked ones, which the control takes again later, so the window is set to them here.
+		/// </summary>
+		public override DockStyle Dock
+		{
+			get { return base.Dock; }
+			set
+			{
+				base.Dock = value;
+				if(value != DockStyle.None) return;
+				Rectangle undocked = Bounds;
+				UpdateBounds();
+				Bounds = undocked;
+			}
 		}
 
 		public Ink Ink
@@ -142,28 +159,23 @@ namespace Microsoft.Ink
 			base.OnMouseDown(e);
 			if(!InkEnabled || e.Button != MouseButtons.Left) return;
 
-			using(Graphics g = CreateGraphics())
+			_last = Renderer.ToInkSpace(e.Location);
+			switch(EditingMode)
 			{
-				_dpiX = g.DpiX;
-				_dpiY = g.DpiY;
-				_last = Renderer.ToInkSpace(_dpiX, _dpiY, e.Location);
-				switch(EditingMode)
-				{
-					case InkOverlayEditingMode.Ink:
-						_drag = Drag.Ink;
-						_points = new List<PointF> { _last };
-						break;
-					case InkOverlayEditingMode.Delete:
-						_drag = Drag.Erase;
-						_erase(_last, _last);
-						break;
-					case InkOverlayEditingMode.Select:
-						_oldSelectionBox = Selection.GetBoundingBox();
-						_drag = _selectDrag(g, e.Location);
-						_points = new List<PointF> { _last };
-						_resized = false;
-						break;
-				}
+				case InkOverlayEditingMode.Ink:
+					_drag = Drag.Ink;
+					_points = new List<PointF> { _last };
+					break;
+				case InkOverlayEditingMode.Delete:
+					_drag = Drag.Erase;
+					_erase(_last, _last);
+					break;
+				case InkOverlayEditingMode.Select:
+					_oldSelectionBox = Selection.GetBoundingBox();
+					_drag = _selectDrag(e.Location);
+					_points = new List<PointF> { _last };
+					_resized = false;
+					break;
 			}
 			Invalidate();
 		}
@@ -178,7 +190,7 @@ namespace Microsoft.Ink
 				return;
 			}
 
-			PointF p = Renderer.ToInkSpace(_dpiX, _dpiY, e.Location);
+			PointF p = Renderer.ToInkSpace(e.Location);
 			switch(_drag)
 			{
 				case Drag.Ink:
@@ -233,7 +245,7 @@ namespace Microsoft.Ink
 		/// it resizes the selection, the opposite corner staying where it is; on the selection (or
 		/// within a handle's reach of it) it moves the selection; elsewhere it draws a lasso.
 		/// </summary>
-		private Drag _selectDrag(Graphics g, Point p)
+		private Drag _selectDrag(Point p)
 		{
 			if(Selection.Count == 0) return Drag.Lasso;
 
@@ -241,7 +253,7 @@ namespace Microsoft.Ink
 			PointF[] corners = { box.Location, new PointF(box.Right, box.Top), new PointF(box.Right, box.Bottom), new PointF(box.Left, box.Bottom) };
 			for(int i = 0; i < 4; i++)
 			{
-				PointF c = Renderer.ToPixel(g, corners[i]);
+				PointF c = Renderer.ToPixel(corners[i]);
 				if(Math.Abs(c.X - p.X) <= HANDLE && Math.Abs(c.Y - p.Y) <= HANDLE)
 				{
 					_corner = corners[i];
@@ -249,7 +261,7 @@ namespace Microsoft.Ink
 					return Drag.Resize;
 				}
 			}
-			PointF tl = Renderer.ToPixel(g, corners[0]), br = Renderer.ToPixel(g, corners[2]);
+			PointF tl = Renderer.ToPixel(corners[0]), br = Renderer.ToPixel(corners[2]);
 			return RectangleF.FromLTRB(tl.X - HANDLE, tl.Y - HANDLE, br.X + HANDLE, br.Y + HANDLE).Contains(p) ? Drag.Move : Drag.Lasso;
 		}
 
@@ -320,8 +332,16 @@ namespace Microsoft.Ink
 		/// </summary>
 		protected override void OnPaint(PaintEventArgs pe)
 		{
-			base.OnPaint(pe);
 			Graphics g = pe.Graphics;
+			// The picture is stretched over the control (the viewer's StretchImage) by a texture
+			// brush: drawn as an image into Mono's double buffer, a 24-bit JPEG at its own size
+			// shows nothing.
+			if(Image != null)
+				using(TextureBrush picture = new TextureBrush(Image))
+				{
+					picture.ScaleTransform((float)ClientSize.Width / Image.Width, (float)ClientSize.Height / Image.Height);
+					g.FillRectangle(picture, ClientRectangle);
+				}
 			if(Painting != null)
 				Painting(this, new InkOverlayPaintingEventArgs(g, pe.ClipRectangle));
 			Renderer.Draw(g, _ink.Strokes);
@@ -332,12 +352,12 @@ namespace Microsoft.Ink
 			{
 				dashed.DashStyle = DashStyle.Dash;
 				if(_drag == Drag.Lasso && _points.Count > 1)
-					g.DrawLines(dashed, _points.ConvertAll(p => Renderer.ToPixel(g, p)).ToArray());
+					g.DrawLines(dashed, _points.ConvertAll(Renderer.ToPixel).ToArray());
 
 				Strokes selection = Selection;
 				if(selection.Count == 0) return;
 				RectangleF box = selection.Bounds;
-				PointF tl = Renderer.ToPixel(g, box.Location), br = Renderer.ToPixel(g, new PointF(box.Right, box.Bottom));
+				PointF tl = Renderer.ToPixel(box.Location), br = Renderer.ToPixel(new PointF(box.Right, box.Bottom));
 				g.DrawRectangle(dashed, tl.X, tl.Y, br.X - tl.X, br.Y - tl.Y);
 				foreach(PointF c in new PointF[] { tl, new PointF(br.X, tl.Y), br, new PointF(tl.X, br.Y) })
 					g.FillRectangle(Brushes.Gray, c.X - HANDLE, c.Y - HANDLE, 2 * HANDLE, 2 * HANDLE);

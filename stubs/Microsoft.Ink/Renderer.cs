@@ -1,6 +1,6 @@
 // Stand-in for the Tablet PC ink platform (Microsoft.Ink), which can't be had here; written from
 // the project's callers. Draws strokes into any Graphics and converts between pixels and ink space
-// (HIMETRIC, 0.01 mm) at that Graphics' resolution, with no view transform.
+// (HIMETRIC, 0.01 mm) at the screen's resolution, with no view transform.
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -10,6 +10,18 @@ namespace Microsoft.Ink
 	public class Renderer
 	{
 		private const float HIMETRIC_PER_INCH = 2540f;
+		// Ink is collected on the screen, so it is converted at the screen's resolution whatever
+		// the Graphics it is handed: a picture's Graphics has the picture's resolution.
+		private static readonly float DpiX, DpiY;
+
+		static Renderer()
+		{
+			using(Graphics g = Graphics.FromHwnd(IntPtr.Zero))
+			{
+				DpiX = g.DpiX;
+				DpiY = g.DpiY;
+			}
+		}
 
 		public void Draw(Graphics g, Strokes strokes)
 		{
@@ -24,22 +36,22 @@ namespace Microsoft.Ink
 
 		public void PixelToInkSpace(Graphics g, ref Point pt)
 		{
-			pt = Point.Round(ToInkSpace(g.DpiX, g.DpiY, pt));
+			pt = Point.Round(ToInkSpace(pt));
 		}
 
 		public void InkSpaceToPixel(Graphics g, ref Point pt)
 		{
-			pt = Point.Round(ToPixel(g, pt));
+			pt = Point.Round(ToPixel(pt));
 		}
 
-		internal static PointF ToInkSpace(float dpiX, float dpiY, PointF pt)
+		internal static PointF ToInkSpace(PointF pt)
 		{
-			return new PointF(pt.X * HIMETRIC_PER_INCH / dpiX, pt.Y * HIMETRIC_PER_INCH / dpiY);
+			return new PointF(pt.X * HIMETRIC_PER_INCH / DpiX, pt.Y * HIMETRIC_PER_INCH / DpiY);
 		}
 
-		internal static PointF ToPixel(Graphics g, PointF pt)
+		internal static PointF ToPixel(PointF pt)
 		{
-			return new PointF(pt.X * g.DpiX / HIMETRIC_PER_INCH, pt.Y * g.DpiY / HIMETRIC_PER_INCH);
+			return new PointF(pt.X * DpiX / HIMETRIC_PER_INCH, pt.Y * DpiY / HIMETRIC_PER_INCH);
 		}
 
 		/// <summary>
@@ -48,12 +60,12 @@ namespace Microsoft.Ink
 		/// </summary>
 		internal static void Draw(Graphics g, PointF[] points, DrawingAttributes da)
 		{
-			PointF[] p = Array.ConvertAll(points, pt => ToPixel(g, pt));
+			PointF[] p = Array.ConvertAll(points, ToPixel);
 			int alpha = 255 - da.Transparency;
 			if(da.RasterOperation == RasterOperation.MaskPen)
 				alpha /= 2;
 			Color color = Color.FromArgb(alpha, da.Color);
-			float width = da.Width * g.DpiX / HIMETRIC_PER_INCH, height = da.Height * g.DpiY / HIMETRIC_PER_INCH;
+			float width = da.Width * DpiX / HIMETRIC_PER_INCH, height = da.Height * DpiY / HIMETRIC_PER_INCH;
 			SmoothingMode smoothing = g.SmoothingMode;
 			g.SmoothingMode = da.AntiAliased ? SmoothingMode.AntiAlias : SmoothingMode.None;
 			if(p.Length == 1)
