@@ -1297,8 +1297,11 @@ namespace pink.ink
 			_inkWidth = _pink.Image.Height;
 			_inkHeight = _pink.Image.Width;
 			_rotateInk(90);
-			// libgdiplus aborts turning a JPEG picture once it has been drawn; a fresh clone of it turns
-			_pink.Image = (Image)_pink.Image.Clone();
+			// libgdiplus aborts turning a JPEG picture once it has been drawn; a fresh clone of it
+			// turns, and replaces the picture, which the viewer disposes as _setImage does
+			Image turned = (Image)_pink.Image.Clone();
+			_pink.Image.Dispose();
+			_pink.Image = turned;
 			_pink.Image.RotateFlip(RotateFlipType.Rotate90FlipNone);
 			_orientation += 90;
 			// _orientation cycles through 0, 90, 180 and 270.
@@ -1316,8 +1319,11 @@ namespace pink.ink
 			_inkWidth = _pink.Image.Height;
 			_inkHeight = _pink.Image.Width;
 			_rotateInk(270);
-			// libgdiplus aborts turning a JPEG picture once it has been drawn; a fresh clone of it turns
-			_pink.Image = (Image)_pink.Image.Clone();
+			// libgdiplus aborts turning a JPEG picture once it has been drawn; a fresh clone of it
+			// turns, and replaces the picture, which the viewer disposes as _setImage does
+			Image turned = (Image)_pink.Image.Clone();
+			_pink.Image.Dispose();
+			_pink.Image = turned;
 			_pink.Image.RotateFlip(RotateFlipType.Rotate270FlipNone);
 			_orientation -= 90;
 			// A counter-clockwise turn from 0 wraps to 270.
