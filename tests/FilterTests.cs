@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Text;
+using Microsoft.Win32;
 using pink.data;
 using pink.ifilter;
 using Xunit;
@@ -74,5 +75,25 @@ public class FilterTests
 		List<string> chunks = new List<string>();
 		Assert.Equal(IFilterReturnCodes.FILTER_E_ACCESS, Index("text.jpg", chunks));
 		Assert.Empty(chunks);
+	}
+
+	[Fact]
+	public void UnregisteringKeepsThePicturesFileType()
+	{
+		// what Windows has before the plug-in is registered
+		RegistryKey jpg = Registry.ClassesRoot.CreateSubKey(".jpg");
+		jpg.SetValue(null, "jpegfile");
+		jpg.SetValue("Content Type", "image/jpeg");
+		Registry.LocalMachine.CreateSubKey(@"system\currentcontrolset\control\contentindex").SetValue("DllsToRegister", new string[] { "query.dll" });
+
+		// what RegistrationServices calls for the Search tab's switch, on and off
+		PInkFilter.Register(typeof(PInkFilter));
+		Assert.NotNull(Registry.ClassesRoot.OpenSubKey(@".jpg\PersistentHandler"));
+		PInkFilter.Unregister(typeof(PInkFilter));
+
+		jpg = Registry.ClassesRoot.OpenSubKey(".jpg");
+		Assert.Equal("jpegfile", jpg.GetValue(null));
+		Assert.Null(jpg.OpenSubKey("PersistentHandler"));
+		Assert.Equal(new string[] { "query.dll" }, Registry.LocalMachine.OpenSubKey(@"system\currentcontrolset\control\contentindex").GetValue("DllsToRegister"));
 	}
 }

@@ -39,7 +39,7 @@ namespace pink.ifilter
     /// constants.
     /// </summary>
     internal static string[][] EXTENSIONS = {
-        new string[] {".jpg", @"image/jpeg", "1"},
+        new string[] {".jpg", @"image/jpeg", "0"},
 	  };
     /// <summary>
     /// Storage property set compared in Init and placed in every chunk's attribute.
@@ -116,6 +116,8 @@ namespace pink.ifilter
             return;
         }
         _disposed = true;
+        if (disposing && _image != null)
+            _image.Dispose();
     }
     #endregion
 
@@ -558,6 +560,7 @@ namespace pink.ifilter
       catch (Exception ex)
       {
         Console.WriteLine(ex.Message);
+        throw;
       }
     }
 
@@ -662,6 +665,7 @@ namespace pink.ifilter
       catch (Exception ex)
       {
         Console.WriteLine(ex.Message);
+        throw;
       }
     }
   }
