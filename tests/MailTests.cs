@@ -80,6 +80,17 @@ public class MailTests
 	}
 
 	[Fact]
+	public void APictureGivenWithoutANoteOpensWithTheNoteSwitchedOff()
+	{
+		foreach (FormMail form in new FormMail[] { new FormMail("data/exif.jpg", (Annotation)null), new FormMail(Image.FromFile("data/exif.jpg"), (Annotation)null) })
+		{
+			Assert.False(Ui.Field<CheckBox>(form, "exOuter").Checked);
+			Assert.NotNull(Ui.Field<pink.ink.Viewer>(form, "_viewer").Image);
+			form.Dispose();
+		}
+	}
+
+	[Fact]
 	public void TypedAddressesAreMailedTo()
 	{
 		FormMail form = new FormMail(Picture("typed"), 0);

@@ -207,7 +207,7 @@ namespace pink.main
             // The aspect ratio is height over width, e.g. 800x600 gives 0.75; with a client height
             // of 532 the width becomes 532 / 0.75 = 709.
             float ratio = ((float)_viewer.Image.Height) / ((float)_viewer.Image.Width);
-            base.ClientSize = new Size((int)(base.ClientSize.Height / ratio), base.Height);
+            base.ClientSize = new Size((int)(base.ClientSize.Height / ratio), base.ClientSize.Height);
         }
 
         public void init(Image image, pink.data.Annotation annotation)
@@ -236,7 +236,7 @@ namespace pink.main
                 _bkgColor = _annotation.BackColor;
             _viewer.Image = _viewer.GetCompositeImage(_annotation, _doWatermark, true, _bkgColor, true, true, exOuter.Checked);
             float ratio = ((float)_viewer.Image.Height) / ((float)_viewer.Image.Width);
-            base.ClientSize = new Size((int)(base.ClientSize.Height / ratio), base.Height);
+            base.ClientSize = new Size((int)(base.ClientSize.Height / ratio), base.ClientSize.Height);
         }
 
         public void init(string imageName, int annotationIndex)
