@@ -334,8 +334,11 @@ namespace pink.controls
 					this._frame.Height = this._frameHeight;
 				}
 			
-				// also adapt button image
-				this._btnLabel.ImageIndex = ((int) this._openDirection) * 2 + 1;
+				// also adapt button image; a Header set before the Frame has none
+				if(this._btnLabel != null)
+				{
+					this._btnLabel.ImageIndex = ((int) this._openDirection) * 2 + 1;
+				}
 			
 				this._frame.ResumeLayout();
 			}
@@ -399,8 +402,11 @@ namespace pink.controls
 				this._frame.Height = this._header.Height 
 					+ paddingTotalHeight;
 
-				// also adapt button image
-				this._btnLabel.ImageIndex = ((int) this._openDirection) * 2;
+				// also adapt button image; a Header set before the Frame has none
+				if(this._btnLabel != null)
+				{
+					this._btnLabel.ImageIndex = ((int) this._openDirection) * 2;
+				}
 			
 				this._frame.ResumeLayout();
 			}
