@@ -7,6 +7,20 @@ using Xunit;
 public class ControlsTests
 {
 	[Fact]
+	public void SelectingAnEarlierItemDeselectsTheLaterOne()
+	{
+		using (Panel host = new Panel())
+		{
+			HostControl hostControl = new HostControl(host, HostingLayout.TopDown, false);
+			Panel[] items = { new Panel(), new Panel(), new Panel() };
+			hostControl.Add(items);
+			hostControl.Select(2);
+			hostControl.Select(0);
+			Assert.Equal(new bool[] { true, false, false }, Array.ConvertAll(items, item => Ui.Field<bool>(item.Tag, "Selected")));
+		}
+	}
+
+	[Fact]
 	public void AHeaderSetBeforeItsFrameShutsTheFrame()
 	{
 		using (Panel frame = new Panel())

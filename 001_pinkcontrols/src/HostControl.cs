@@ -472,7 +472,9 @@ namespace pink.controls
 							- (this._hostPanel.Height - selectedControl.Height)
 							);
 
-						break;
+						// the items after it are deselected too
+						i++;
+						continue;
 					}
 					// else
 					itemInfo.Selected = false;
