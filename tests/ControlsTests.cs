@@ -21,6 +21,21 @@ public class ControlsTests
 	}
 
 	[Fact]
+	public void ATopDownShiftOutOpensWithTheFrameSizedContent()
+	{
+		using (Panel frame = new Panel())
+		{
+			frame.Size = new Size(300, 200);
+			Panel content = new Panel();
+			frame.Controls.Add(content);
+			Label visible = new Label();
+			new ShiftOutAnimator(ShiftOutAnimationStyle.TopDown, frame, content, visible);
+			Ui.Click(visible);
+			Assert.Equal(new Size(299, 199), content.Size);
+		}
+	}
+
+	[Fact]
 	public void AHeaderSetBeforeItsFrameShutsTheFrame()
 	{
 		using (Panel frame = new Panel())

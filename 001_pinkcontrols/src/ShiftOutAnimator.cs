@@ -327,15 +327,16 @@ namespace pink.controls
 				_content.Anchor	= AnchorStyles.None;
 			}
 
-			// Content is made one pixel smaller than the frame in each direction.
-			if( _content.Width != _frame.Width - 1 )
+			// Content is made one pixel smaller than the open frame in each direction; the frame
+			// itself may be shrunk already by an earlier Hide.
+			if( _content.Width != _originalFrameSize.Width - 1 )
 			{
-				_content.Width = _frame.Width - 1;
+				_content.Width = _originalFrameSize.Width - 1;
 			}
 
-			if( _content.Height != _frame.Height - 1 )
+			if( _content.Height != _originalFrameSize.Height - 1 )
 			{
-				_content.Height = _frame.Height - 1;
+				_content.Height = _originalFrameSize.Height - 1;
 			}
 
 			switch( _style )
