@@ -52,4 +52,17 @@ public class ControlsTests
 			Assert.Equal(20, frame.Height);
 		}
 	}
+
+	[Fact]
+	public void ANewCurveWidthReshapesTheAttachedControl()
+	{
+		using (Panel panel = new Panel())
+		{
+			panel.Size = new Size(100, 50);
+			RoundCornerPainter painter = new RoundCornerPainter(panel);
+			Assert.True(panel.Region.IsVisible(4, 4));
+			painter.CurveWidth = 30;
+			Assert.False(panel.Region.IsVisible(4, 4));
+		}
+	}
 }

@@ -7,7 +7,7 @@ namespace pink.controls
 {
 	/// <summary>
 	/// Clips a control to a rounded rectangle and optionally strokes its outline; the path is
-	/// rebuilt whenever the control is resized.
+	/// rebuilt whenever the control is resized or a curve value is set.
 	/// </summary>
 	public class RoundCornerPainter
 	{
@@ -40,6 +40,11 @@ namespace pink.controls
 			set
 			{
 				_curveWidth = value;
+
+				if( _control != null )
+				{
+					createRoundCornerPath( _control );
+				}
 			}
 		}
 
@@ -52,6 +57,11 @@ namespace pink.controls
 			set
 			{
 				_curveControl = value;
+
+				if( _control != null )
+				{
+					createRoundCornerPath( _control );
+				}
 			}
 		}
 
