@@ -327,9 +327,9 @@ namespace pink.controls
 					this._content.Location = new Point( this._frame.Width-1, 0 );
 					break;
 				case(FlyInAnimationStyle.TopDown):
-					// The offset is frame height minus 1, while the content is the full frame
-					// height. Example: a frame 120 high gives Y -119 for content 120 high.
-					this._content.Location = new Point( 0, -(this._frame.Height-1) );
+					// Start one content height above 0; the content is the full frame height.
+					// Example: a frame 120 high gives Y -120 for content 120 high.
+					this._content.Location = new Point( 0, -this._frame.Height );
 					break;
 				case(FlyInAnimationStyle.BottomUp):
 					this._content.Location = new Point( 0, this._frame.Height-1 );
