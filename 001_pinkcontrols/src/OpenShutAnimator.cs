@@ -210,20 +210,22 @@ namespace pink.controls
 			get{ return this._frame; }
 			set
 			{
-				this._frame = value;
-				// This height is what Open restores later, so assign Frame while the frame is at
-				// its full open height. frame_SizeChanged does nothing, so later resizes are not
-				// remembered.
-				this._frameHeight = this._frame.Height;
-
 				// set SizeChanged event
 				if(this._frame != null)
 				{
 					// Removing first means that assigning the same frame twice still leaves one
-					// subscription.
+					// subscription, and a replaced frame keeps none.
 					this._frame.SizeChanged -= new EventHandler(this.frame_SizeChanged);
 				}
-				this._frame.SizeChanged += new EventHandler(this.frame_SizeChanged);
+				this._frame = value;
+				if(this._frame != null)
+				{
+					// This height is what Open restores later, so assign Frame while the frame is at
+					// its full open height. frame_SizeChanged does nothing, so later resizes are not
+					// remembered.
+					this._frameHeight = this._frame.Height;
+					this._frame.SizeChanged += new EventHandler(this.frame_SizeChanged);
+				}
 			}
 		}//CshPrButton
 
