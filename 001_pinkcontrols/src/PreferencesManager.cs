@@ -281,18 +281,17 @@ namespace pink.controls
 			try
 			{
                 XmlSerializer ser = new XmlSerializer( typeof( PrefNameValuePairs ) );
-                TextReader reader = new StreamReader(fileName); 
+                using( TextReader reader = new StreamReader(fileName) )
+                {
+                    XmlReaderSettings settings = new XmlReaderSettings();
+                    // DTDs are prohibited and no resolver is set, so the file cannot pull in external
+                    // entities.
+                    settings.DtdProcessing = DtdProcessing.Prohibit;
+                    settings.XmlResolver = null;
+                    XmlReader xmlReader = XmlReader.Create( reader, settings );
 
-                XmlReaderSettings settings = new XmlReaderSettings();
-                // DTDs are prohibited and no resolver is set, so the file cannot pull in external
-                // entities.
-                settings.DtdProcessing = DtdProcessing.Prohibit;
-                settings.XmlResolver = null;
-                XmlReader xmlReader = XmlReader.Create( reader, settings );
- 
-                _values = (PrefNameValuePairs)ser.Deserialize( xmlReader );
-
-				reader.Close();
+                    _values = (PrefNameValuePairs)ser.Deserialize( xmlReader );
+                }
 			}
 			catch(Exception e)
 			{
@@ -303,19 +302,17 @@ namespace pink.controls
 		}
 
         /// <summary>
-        /// The writer is closed only on success; a serialization error leaves it open until
-        /// finalized.
+        /// The writer is closed also when serializing fails.
         /// </summary>
         internal void Save( String fileName )
 		{
 			try
 			{
                 XmlSerializer ser = new XmlSerializer( typeof( PrefNameValuePairs ) );
-                TextWriter writer = new StreamWriter( fileName );
-
-                ser.Serialize( writer, _values );
-
-				writer.Close();
+                using( TextWriter writer = new StreamWriter( fileName ) )
+                {
+                    ser.Serialize( writer, _values );
+                }
 			}
 			catch(Exception e)
 			{
