@@ -359,8 +359,10 @@ namespace pink.controls
 				{
 					this._containerPanel.Controls.Remove(itemInfo.Control);
 					this._containerPanel.Controls.Remove(itemInfo.Splitter);
+					itemInfo.Splitter.Dispose();
 				
 					removeHandler(itemInfo.Control);
+					itemInfo.Control.Resize -= new EventHandler(this.Control_Resize);
 
 					this._items.Remove(itemInfo);
 					// Adapt container panel dimensions
@@ -385,8 +387,10 @@ namespace pink.controls
 				HostItemInfo itemInfo = (HostItemInfo)this._items[index];
 				this._containerPanel.Controls.Remove(itemInfo.Control);
 				this._containerPanel.Controls.Remove(itemInfo.Splitter);
+				itemInfo.Splitter.Dispose();
 				
 				removeHandler(itemInfo.Control);
+				itemInfo.Control.Resize -= new EventHandler(this.Control_Resize);
 
 				this._items.Remove(itemInfo);
 				// Adapt container panel dimensions
@@ -414,10 +418,14 @@ namespace pink.controls
 			foreach(HostItemInfo itemInfo in this._items)
 			{
 				removeHandler(itemInfo.Control);
+				itemInfo.Control.Resize -= new EventHandler(this.Control_Resize);
+				itemInfo.Splitter.Dispose();
 			}// CshChemRemoveAll
 
 			this._containerPanel.Controls.Clear();
 			this._items.Clear();
+			// Adapt container panel dimensions
+			this.adaptContainerSize();
 
 			// KONON
 			this._containerPanel.ResumeLayout();
