@@ -36,8 +36,10 @@ namespace pink.controls
 
 		protected override void OnPaint( PaintEventArgs pe )
 		{
-			// Prepend applies the rotation before any existing transform, so the base painting is
-			// drawn rotated about the origin.
+			// Prepend applies the rotation before any existing transform, and the translation
+			// prepended before it moves the rotated painting back into the client area, so the base
+			// painting is drawn turned about the control's centre.
+			pe.Graphics.TranslateTransform( this.ClientSize.Width, this.ClientSize.Height, System.Drawing.Drawing2D.MatrixOrder.Prepend );
 			pe.Graphics.RotateTransform( 180, System.Drawing.Drawing2D.MatrixOrder.Prepend );
 
 			base.OnPaint( pe );
