@@ -54,12 +54,15 @@ namespace pink.controls
 
         protected override void OnPaint(PaintEventArgs e)
         {
+            base.OnPaint( e );
+
             if( _path != null )
             {
-                Pen pen = new Pen( new SolidBrush( Color.White ), 2 );
+                Pen pen = new Pen( Color.White, 2 );
                 pen.Alignment = PenAlignment.Center;
 
                 e.Graphics.DrawPath( pen, _path );
+                pen.Dispose();
             }
         }
 
@@ -67,6 +70,10 @@ namespace pink.controls
         {
             // Same shape as RoundCornerPainter with CurveWidth 8 and CurveControl 5, built from
             // ClientSize and rebuilt on every resize.
+            if( _path != null )
+            {
+                _path.Dispose();
+            }
             _path = new GraphicsPath();
             _path.StartFigure();
 
