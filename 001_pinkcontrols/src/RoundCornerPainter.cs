@@ -127,6 +127,10 @@ namespace pink.controls
 		/// </summary>
 		private void createRoundCornerPath( Control control )
 		{
+			if( _graphicsPath != null )
+			{
+				_graphicsPath.Dispose();
+			}
 			_graphicsPath = new GraphicsPath();
 			_graphicsPath.StartFigure();
 
@@ -198,11 +202,12 @@ namespace pink.controls
             {
                 // A 2 pixel centred pen leaves only the inner half visible inside the clipped
                 // region.
-                Pen pen = new Pen( new SolidBrush( _borderColor ), 2 );
+                Pen pen = new Pen( _borderColor, 2 );
                 pen.Alignment   = PenAlignment.Center;
                 pen.DashStyle   = _borderDashStyle;
 
                 e.Graphics.DrawPath( pen, _graphicsPath );
+                pen.Dispose();
             }
         }
 
