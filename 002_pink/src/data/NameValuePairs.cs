@@ -78,7 +78,10 @@ namespace pink.data
                 {
                     _group = "";
                 }
-                _group = value;
+                else
+                {
+                    _group = value;
+                }
             }
         }
 
@@ -95,7 +98,10 @@ namespace pink.data
                 {
                     _name = "";
                 }
-                _name = value;
+                else
+                {
+                    _name = value;
+                }
             }
         }
 
