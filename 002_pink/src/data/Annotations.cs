@@ -260,16 +260,18 @@ namespace pink.data
 
 				try
 				{
-					Microsoft.Win32.RegistryKey root = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\QuadaTra\pink", false);
-					if( root != null)
+					using(Microsoft.Win32.RegistryKey root = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\QuadaTra\pink", false))
 					{
-						_exifPropertyTagId =int.Parse((string)root.GetValue("ExifTagId"));
-						_exifPropertyTagType = short.Parse((string)root.GetValue("ExifTagType"));
-					}
-					else
-					{
-						_exifPropertyTagId = DefaultExifTagId;
-						_exifPropertyTagType = DefaultExifTagType;
+						if( root != null)
+						{
+							_exifPropertyTagId =int.Parse((string)root.GetValue("ExifTagId"));
+							_exifPropertyTagType = short.Parse((string)root.GetValue("ExifTagType"));
+						}
+						else
+						{
+							_exifPropertyTagId = DefaultExifTagId;
+							_exifPropertyTagType = DefaultExifTagType;
+						}
 					}
 				}
 				catch(Exception)
