@@ -359,8 +359,10 @@ namespace pink.controls
 				{
 					this._containerPanel.Controls.Remove(itemInfo.Control);
 					this._containerPanel.Controls.Remove(itemInfo.Splitter);
+					itemInfo.Splitter.Dispose();
 				
 					removeHandler(itemInfo.Control);
+					itemInfo.Control.Resize -= new EventHandler(this.Control_Resize);
 
 					this._items.Remove(itemInfo);
 					// Adapt container panel dimensions
@@ -385,8 +387,10 @@ namespace pink.controls
 				HostItemInfo itemInfo = (HostItemInfo)this._items[index];
 				this._containerPanel.Controls.Remove(itemInfo.Control);
 				this._containerPanel.Controls.Remove(itemInfo.Splitter);
+				itemInfo.Splitter.Dispose();
 				
 				removeHandler(itemInfo.Control);
+				itemInfo.Control.Resize -= new EventHandler(this.Control_Resize);
 
 				this._items.Remove(itemInfo);
 				// Adapt container panel dimensions
@@ -414,10 +418,14 @@ namespace pink.controls
 			foreach(HostItemInfo itemInfo in this._items)
 			{
 				removeHandler(itemInfo.Control);
+				itemInfo.Control.Resize -= new EventHandler(this.Control_Resize);
+				itemInfo.Splitter.Dispose();
 			}// CshChemRemoveAll
 
 			this._containerPanel.Controls.Clear();
 			this._items.Clear();
+			// Adapt container panel dimensions
+			this.adaptContainerSize();
 
 			// KONON
 			this._containerPanel.ResumeLayout();
@@ -466,13 +474,27 @@ namespace pink.controls
 						// now correct scroll pos.
 						// AutoScrollPosition has setter and getter 
 						// so in this case the new setter will be called!!
-						this._hostPanel.AutoScrollPosition = new System.Drawing.Point(
-							this._hostPanel.AutoScrollPosition.X,
-							selectedControl.Location.Y 
-							- (this._hostPanel.Height - selectedControl.Height)
-							);
+						if(this._hostingLayout == HostingLayout.LeftRight || this._hostingLayout == HostingLayout.RightLeft)
+						{
+							// the same along the width: the item's right edge on the host's right edge
+							this._hostPanel.AutoScrollPosition = new System.Drawing.Point(
+								selectedControl.Location.X 
+								- (this._hostPanel.Width - selectedControl.Width),
+								this._hostPanel.AutoScrollPosition.Y
+								);
+						}
+						else
+						{
+							this._hostPanel.AutoScrollPosition = new System.Drawing.Point(
+								this._hostPanel.AutoScrollPosition.X,
+								selectedControl.Location.Y 
+								- (this._hostPanel.Height - selectedControl.Height)
+								);
+						}
 
-						break;
+						// the items after it are deselected too
+						i++;
+						continue;
 					}
 					// else
 					itemInfo.Selected = false;

@@ -7,7 +7,7 @@ namespace pink.controls
 {
 	/// <summary>
 	/// Clips a control to a rounded rectangle and optionally strokes its outline; the path is
-	/// rebuilt whenever the control is resized.
+	/// rebuilt whenever the control is resized or a curve value is set.
 	/// </summary>
 	public class RoundCornerPainter
 	{
@@ -40,6 +40,11 @@ namespace pink.controls
 			set
 			{
 				_curveWidth = value;
+
+				if( _control != null )
+				{
+					createRoundCornerPath( _control );
+				}
 			}
 		}
 
@@ -52,6 +57,11 @@ namespace pink.controls
 			set
 			{
 				_curveControl = value;
+
+				if( _control != null )
+				{
+					createRoundCornerPath( _control );
+				}
 			}
 		}
 
@@ -117,6 +127,10 @@ namespace pink.controls
 		/// </summary>
 		private void createRoundCornerPath( Control control )
 		{
+			if( _graphicsPath != null )
+			{
+				_graphicsPath.Dispose();
+			}
 			_graphicsPath = new GraphicsPath();
 			_graphicsPath.StartFigure();
 
@@ -188,11 +202,12 @@ namespace pink.controls
             {
                 // A 2 pixel centred pen leaves only the inner half visible inside the clipped
                 // region.
-                Pen pen = new Pen( new SolidBrush( _borderColor ), 2 );
+                Pen pen = new Pen( _borderColor, 2 );
                 pen.Alignment   = PenAlignment.Center;
                 pen.DashStyle   = _borderDashStyle;
 
                 e.Graphics.DrawPath( pen, _graphicsPath );
+                pen.Dispose();
             }
         }
 
