@@ -474,23 +474,11 @@ namespace pink.controls
 						// now correct scroll pos.
 						// AutoScrollPosition has setter and getter 
 						// so in this case the new setter will be called!!
-						if(this._hostingLayout == HostingLayout.LeftRight || this._hostingLayout == HostingLayout.RightLeft)
-						{
-							// the same along the width: the item's right edge on the host's right edge
-							this._hostPanel.AutoScrollPosition = new System.Drawing.Point(
-								selectedControl.Location.X 
-								- (this._hostPanel.Width - selectedControl.Width),
-								this._hostPanel.AutoScrollPosition.Y
-								);
-						}
-						else
-						{
-							this._hostPanel.AutoScrollPosition = new System.Drawing.Point(
-								this._hostPanel.AutoScrollPosition.X,
-								selectedControl.Location.Y 
-								- (this._hostPanel.Height - selectedControl.Height)
-								);
-						}
+						this._hostPanel.AutoScrollPosition = new System.Drawing.Point(
+							this._hostPanel.AutoScrollPosition.X,
+							selectedControl.Location.Y 
+							- (this._hostPanel.Height - selectedControl.Height)
+							);
 
 						// the items after it are deselected too
 						i++;
