@@ -178,6 +178,47 @@ public class PanelTests
 	}
 
 	[Fact]
+	public void AnEarlierNoteSelectedLeavesTheLaterOneUnselected()
+	{
+		using (Form form = new Form())
+		{
+			Panel panel = Shown(form, new Panel());
+			AnnotationDisplay first = new AnnotationDisplay(Note(form, "Ann"), null);
+			AnnotationDisplay second = new AnnotationDisplay(Note(form, "Bob"), null);
+			AnnotationDisplayHost host = new AnnotationDisplayHost(panel, AnnotationHostingLayout.Vertical, false);
+			host.Add(new AnnotationDisplay[] { first, second });
+			AnnotationDisplay edited = null;
+			host.ItemEdit += delegate(AnnotationDisplay display) { edited = display; };
+
+			host.Select(1);
+			host.Select(0);
+			// while the first note is edited, the second can't be
+			host.EnableSelectionChange = false;
+			Ui.Click(Ui.Field<Control>(second, "editButton"));
+			Assert.Null(edited);
+		}
+	}
+
+	[Fact]
+	public void NotesMovedToTheOtherListStayUsable()
+	{
+		using (Form form = new Form())
+		{
+			Panel landscape = Shown(form, new Panel());
+			Panel portrait = Shown(form, new Panel());
+			AnnotationDisplay first = new AnnotationDisplay(Note(form, "Ann"), null);
+			AnnotationDisplayHost from = new AnnotationDisplayHost(landscape, AnnotationHostingLayout.Vertical, false);
+			AnnotationDisplayHost to = new AnnotationDisplayHost(portrait, AnnotationHostingLayout.Horizontal, false);
+			from.Add(first);
+
+			from.swap(to);
+			Assert.Equal(0, from.ItemCount);
+			Assert.Same(first, to.GetControl(0));
+			Assert.False(first.IsDisposed);
+		}
+	}
+
+	[Fact]
 	public void TheSlideShowShowsEachPictureAndItsNotesAndClosesOnEscape()
 	{
 		using (Form form = new Form())

@@ -1415,8 +1415,10 @@ namespace pink.main
 					WavPlayer.Play("delete");
 
 					// The display control is removed before the data entry so both lists drop the
-					// same index.
-					this._currentAnnotationHost.Remove(_annotationIndex);
+					// same index. The host hands the removed display back undisposed.
+					AnnotationDisplay removed = this._currentAnnotationHost.Remove(_annotationIndex);
+					if (removed != null)
+						removed.Dispose();
 					_annotations.Delete(_annotationIndex);
 					pinkNaviPanel.EnableSave = _mustSaveImage = true;
 

@@ -332,7 +332,8 @@ namespace pink.xui
 
 				_containerPanel.Controls.Remove( itemInfo.DisplayControl );
 				_containerPanel.Controls.Remove( itemInfo.Splitter );
-				itemInfo.DisplayControl.Dispose();
+				// The display is handed back, not disposed, so the caller owns it again; swap adds
+				// it to another host.
 				itemInfo.Splitter.Dispose();
 				_items.Remove( itemInfo );
 
@@ -412,9 +413,8 @@ namespace pink.xui
 						// For example, an item at Y = 200 that is 50 high, in a host 150 high,
 						// gives scroll position 200 - (150 - 50) = 100.
 						_hostPanel.AutoScrollPosition = new Point( 
-							_hostPanel.AutoScrollPosition.X,
+							-_hostPanel.AutoScrollPosition.X,
 							control.Location.Y - ( _hostPanel.Height - control.Height ) );
-						break;
 					}
 					else
 						itemInfo.Selected = false;
@@ -671,7 +671,7 @@ namespace pink.xui
 						{
 							itemInfo.Selected = true;
 							_hostPanel.AutoScrollPosition = new Point( 
-								_hostPanel.AutoScrollPosition.X,
+								-_hostPanel.AutoScrollPosition.X,
 								itemInfo.DisplayControl.Location.Y - ( _hostPanel.Height - itemInfo.DisplayControl.Height ) );
 						}
 						else
@@ -725,7 +725,7 @@ namespace pink.xui
 				if( itemInfo != null && itemInfo.Selected )
 				{
 					_hostPanel.AutoScrollPosition = new Point( 
-						_hostPanel.AutoScrollPosition.X,
+						-_hostPanel.AutoScrollPosition.X,
 						itemInfo.DisplayControl.Location.Y - ( _hostPanel.Height - itemInfo.DisplayControl.Height ) );
 					ItemDoubleClicked( itemInfo.DisplayControl );
 				}
