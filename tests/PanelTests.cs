@@ -152,6 +152,21 @@ public class PanelTests
 	}
 
 	[Fact]
+	public void ADisplayWithoutANoteShowsItsTextAndAuthorTabs()
+	{
+		using (Form form = new Form())
+		{
+			AnnotationDisplay display = Shown(form, new AnnotationDisplay(null, null));
+			Infragistics.Win.UltraWinTabControl.UltraTabControl tabs = Ui.Field<Infragistics.Win.UltraWinTabControl.UltraTabControl>(display, "tabAnnotation");
+			Rectangle[] bounds = (Rectangle[])tabs.GetType().GetMethod("TabBounds", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(tabs, null);
+			// the Text tab, then the author's
+			Ui.Drag(tabs, new Point(bounds[1].X + bounds[1].Width / 2, bounds[1].Y + bounds[1].Height / 2));
+			Ui.Drag(tabs, new Point(bounds[2].X + bounds[2].Width / 2, bounds[2].Y + bounds[2].Height / 2));
+			Assert.True(Ui.Field<Control>(display, "pageMetaInfo").Visible);
+		}
+	}
+
+	[Fact]
 	public void TheNotesListSelectsByClickAndEditsFromTheEditButton()
 	{
 		using (Form form = new Form())

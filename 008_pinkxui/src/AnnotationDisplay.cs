@@ -568,9 +568,10 @@ namespace pink.xui
 
         private void tabAnnotation_SelectedTabChanged(object sender, Infragistics.Win.UltraWinTabControl.SelectedTabChangedEventArgs e)
         {
-            // This reads _annotation without a null check, so an annotation has to be assigned
-            // before the user can switch tabs. Each tab reloads its content when shown, because
-            // the annotation may have changed since it was assigned.
+            // Without an annotation the tabs keep what they show. Each tab reloads its content
+            // when shown, because the annotation may have changed since it was assigned.
+            if (_annotation == null)
+                return;
             if (e.Tab.Equals(pageText.Tab))
             {
                 // refresh >> current annotation text could have been upated
