@@ -88,6 +88,25 @@ public class PanelTests
 	}
 
 	[Fact]
+	public void ThePostcardInkPanelDisablesAndEnablesThePenNamed()
+	{
+		using (Form form = new Form())
+		{
+			PinkInkPanel panel = Shown(form, new PinkInkPanel());
+			panel.EnableFormatting = true;
+			InkPen pen = null;
+			panel.SelectPen += delegate(object sender, PenEventArgs e) { pen = e.Pen; };
+
+			panel.SetPenState("PenThin", false);
+			Ui.ClickTool(panel, "PenThin");
+			Assert.Null(pen);
+			panel.SetPenState("PenThin", true);
+			Ui.ClickTool(panel, "PenThin");
+			Assert.Equal(40f, pen.Width);
+		}
+	}
+
+	[Fact]
 	public void EveryInkToolIsWithinTheActionPanel()
 	{
 		using (Form form = new Form())

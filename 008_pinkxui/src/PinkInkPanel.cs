@@ -86,9 +86,9 @@ namespace pink.xui
 		{
 			PopupMenuTool	pens = (PopupMenuTool) inkFormatting.Tools["Pens"];
 			if (pens == null) return;
-			ButtonTool	highlighter = (ButtonTool)pens.Tools["Highlighter"];
-			if (highlighter != null)
-				highlighter.SharedProps.Enabled = false;
+			ToolBase	tool = pens.Tools[pen];
+			if (tool != null)
+				tool.SharedProps.Enabled = enabled;
 		}
 
 		#endregion
