@@ -172,13 +172,16 @@ namespace pink.xui
         protected override void Dispose( bool disposing )
         {
             // inkFormatting and toolTip1 were created with components, so disposing the container
-            // disposes them.
+            // disposes them. The help bubble and its fonts are not in components.
             if( disposing )
             {
                 if (components != null) 
                 {
                     components.Dispose();
                 }
+                helpBubble1.Dispose();
+                helpBubble1.Font.Dispose();
+                helpBubble1.TitleFont.Dispose();
             }
             base.Dispose( disposing );
         }
@@ -1276,9 +1279,9 @@ namespace pink.xui
 
         private Point _getCenter( Control c )
         {
-            // Passes the control's Left/Top through the control's own PointToScreen. ShowAssistant
-            // anchors the bubble at the result.
-            return c.PointToScreen(new Point(c.Left,c.Top)) ;
+            // The control's centre in screen coordinates. ShowAssistant anchors the bubble at the
+            // result.
+            return c.PointToScreen(new Point(c.Width/2,c.Height/2)) ;
         }
 
         /// <summary>
@@ -1418,9 +1421,9 @@ namespace pink.xui
                     {
                         System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(PinkActionPanel));
                         // The "on" image is loaded by the designer resource key
-                        // "appearance25.Image", which is also the image of the "PenMedium" entry.
+                        // "appearance28.Image", the image of the "Pressure" entry.
                         // Renumbering the designer appearances would change or break this lookup.
-                        sbt.SharedProps.AppearancesSmall.Appearance.Image = resources.GetObject("appearance25.Image");
+                        sbt.SharedProps.AppearancesSmall.Appearance.Image = resources.GetObject("appearance28.Image");
                         _penPressure = true ;
                     }
                

@@ -13,8 +13,8 @@ namespace pink.xui
     {
         #region Constants
         /// <summary>
-        /// Timer intervals are in milliseconds. The interval setters clamp values to the range 0 to
-        /// these maximums.
+        /// Timer intervals are in milliseconds. The interval setters clamp values to the range 1 to
+        /// these maximums, as the timer takes no interval below 1.
         /// </summary>
         private const int INTERVAL_IMAGE = 5000;
         private const int MAXINTERVAL_IMAGE = 60000;
@@ -177,8 +177,8 @@ namespace pink.xui
             set 
             { 
                 _intervalImage = value;
-                // Example: -5 becomes 0, and 90000 becomes 60000.
-                _intervalImage = Math.Max(0,_intervalImage);
+                // Example: -5 becomes 1, and 90000 becomes 60000.
+                _intervalImage = Math.Max(1,_intervalImage);
                 _intervalImage = Math.Min(_intervalImage,MAXINTERVAL_IMAGE);
             }
         }
@@ -188,7 +188,7 @@ namespace pink.xui
             set 
             { 
                 _intervalAnnotation = value;
-                _intervalAnnotation = Math.Max(0,_intervalAnnotation);
+                _intervalAnnotation = Math.Max(1,_intervalAnnotation);
                 _intervalAnnotation = Math.Min(_intervalAnnotation,MAXINTERVAL_ANNOTATION);
             }
         }
@@ -366,7 +366,7 @@ namespace pink.xui
             try
             {
                 // The timer is stopped while the tick runs, so a message box cannot let another
-                // tick re-enter. Every path below restarts it.
+                // tick re-enter. Every path below restarts it, unless the show is closed.
                 _timer.Stop();
                 // With no images the timer just restarts and nothing is shown.
                 if (_images != null && _images.Length > 0)
@@ -412,6 +412,7 @@ namespace pink.xui
                                     _baseImage = null;
                                 }
                                 this.Close();
+                                return;
                             }
                             // On a bad picture, the code skips to the next index with wraparound.
                             // An empty list is set so the next tick loads that picture, and the

@@ -177,6 +177,7 @@ namespace pink.xui
                         _breakPointX,_origSizeX,_breakPointY,_origSizeY,g);
                     break;
             }
+            g.Dispose();
             if (!base.DesignMode)
             {
                 // The previous generated bitmap is disposed before the new one replaces it.
