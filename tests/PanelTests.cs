@@ -88,6 +88,25 @@ public class PanelTests
 	}
 
 	[Fact]
+	public void ThePostcardInkPanelDisablesAndEnablesThePenNamed()
+	{
+		using (Form form = new Form())
+		{
+			PinkInkPanel panel = Shown(form, new PinkInkPanel());
+			panel.EnableFormatting = true;
+			InkPen pen = null;
+			panel.SelectPen += delegate(object sender, PenEventArgs e) { pen = e.Pen; };
+
+			panel.SetPenState("PenThin", false);
+			Ui.ClickTool(panel, "PenThin");
+			Assert.Null(pen);
+			panel.SetPenState("PenThin", true);
+			Ui.ClickTool(panel, "PenThin");
+			Assert.Equal(40f, pen.Width);
+		}
+	}
+
+	[Fact]
 	public void EveryInkToolIsWithinTheActionPanel()
 	{
 		using (Form form = new Form())
@@ -152,6 +171,21 @@ public class PanelTests
 	}
 
 	[Fact]
+	public void ADisplayWithoutANoteShowsItsTextAndAuthorTabs()
+	{
+		using (Form form = new Form())
+		{
+			AnnotationDisplay display = Shown(form, new AnnotationDisplay(null, null));
+			Infragistics.Win.UltraWinTabControl.UltraTabControl tabs = Ui.Field<Infragistics.Win.UltraWinTabControl.UltraTabControl>(display, "tabAnnotation");
+			Rectangle[] bounds = (Rectangle[])tabs.GetType().GetMethod("TabBounds", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(tabs, null);
+			// the Text tab, then the author's
+			Ui.Drag(tabs, new Point(bounds[1].X + bounds[1].Width / 2, bounds[1].Y + bounds[1].Height / 2));
+			Ui.Drag(tabs, new Point(bounds[2].X + bounds[2].Width / 2, bounds[2].Y + bounds[2].Height / 2));
+			Assert.True(Ui.Field<Control>(display, "pageMetaInfo").Visible);
+		}
+	}
+
+	[Fact]
 	public void TheNotesListSelectsByClickAndEditsFromTheEditButton()
 	{
 		using (Form form = new Form())
@@ -174,6 +208,47 @@ public class PanelTests
 			Ui.Click(Ui.Field<Control>(first, "editButton"));
 			Assert.Same(first, edited);
 			Assert.Equal(new AnnotationDisplay[] { first }, selection);
+		}
+	}
+
+	[Fact]
+	public void AnEarlierNoteSelectedLeavesTheLaterOneUnselected()
+	{
+		using (Form form = new Form())
+		{
+			Panel panel = Shown(form, new Panel());
+			AnnotationDisplay first = new AnnotationDisplay(Note(form, "Ann"), null);
+			AnnotationDisplay second = new AnnotationDisplay(Note(form, "Bob"), null);
+			AnnotationDisplayHost host = new AnnotationDisplayHost(panel, AnnotationHostingLayout.Vertical, false);
+			host.Add(new AnnotationDisplay[] { first, second });
+			AnnotationDisplay edited = null;
+			host.ItemEdit += delegate(AnnotationDisplay display) { edited = display; };
+
+			host.Select(1);
+			host.Select(0);
+			// while the first note is edited, the second can't be
+			host.EnableSelectionChange = false;
+			Ui.Click(Ui.Field<Control>(second, "editButton"));
+			Assert.Null(edited);
+		}
+	}
+
+	[Fact]
+	public void NotesMovedToTheOtherListStayUsable()
+	{
+		using (Form form = new Form())
+		{
+			Panel landscape = Shown(form, new Panel());
+			Panel portrait = Shown(form, new Panel());
+			AnnotationDisplay first = new AnnotationDisplay(Note(form, "Ann"), null);
+			AnnotationDisplayHost from = new AnnotationDisplayHost(landscape, AnnotationHostingLayout.Vertical, false);
+			AnnotationDisplayHost to = new AnnotationDisplayHost(portrait, AnnotationHostingLayout.Horizontal, false);
+			from.Add(first);
+
+			from.swap(to);
+			Assert.Equal(0, from.ItemCount);
+			Assert.Same(first, to.GetControl(0));
+			Assert.False(first.IsDisposed);
 		}
 	}
 
