@@ -753,9 +753,11 @@ namespace pink.main
 							// Tries .bak, then .bak1, .bak2 and so on until a free name is found.
 							// If the move throws, the user either aborts the whole save or carries
 							// on without a moved copy, in which case fileReadOnlyRenamed stays
-							// false.
+							// false. A pass that writes under another name leaves the original
+							// where it is.
 							do
 							{
+								if (Path.GetFullPath(fileName) != Path.GetFullPath(_viewer.ImageName)) break;
 								try
 								{
 									fileNameRWCopy = Path.GetDirectoryName(_viewer.ImageName) + System.IO.Path.DirectorySeparatorChar + System.IO.Path.GetFileNameWithoutExtension(_viewer.ImageName) + ".bak" + (retryCopy == 0 ? "" : retryCopy.ToString());
@@ -847,7 +849,7 @@ namespace pink.main
 								{
 									fileName = sfd.FileName;
 									// Runs the loop again with the new target name. The next pass
-									// moves the original aside again before writing.
+									// moves the original aside only if that name is the original's.
 									continue;
 								}
 							}
