@@ -852,6 +852,8 @@ namespace pink.main
 									// moves the original aside only if that name is the original's.
 									continue;
 								}
+								// No name chosen: the changes stay unsaved, as with Cancel below.
+								return false;
 							}
 							else if (dr.Equals(DialogResult.Cancel))
 							{
