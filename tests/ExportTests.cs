@@ -16,6 +16,12 @@ public class ExportTests
 	// "Holiday", a green "Beach" and a blue "Sea".
 	static ArrayList Pictures()
 	{
+		return Pictures("Holiday", "Beach", "Sea");
+	}
+
+	// The same with the three notes' titles given.
+	static ArrayList Pictures(params string[] titles)
+	{
 		if (Directory.Exists("export"))
 			Directory.Delete("export", true);
 		Directory.CreateDirectory("export/src");
@@ -32,7 +38,6 @@ public class ExportTests
 			ink = viewer.GetInk(ref host);
 		}
 		ArrayList files = new ArrayList();
-		string[] titles = { "Holiday", "Beach", "Sea" };
 		Color[] colours = { Color.Red, Color.Lime, Color.Blue };
 		foreach (string name in new string[] { "a.jpg", "b.jpg", "c.jpg" })
 		{
@@ -119,6 +124,22 @@ public class ExportTests
 			Ui.Click(Ui.Field<Control>(fe, "selectCustomRbt"));
 			ComboBox titles = Ui.Field<ComboBox>(fe, "titlesCbx");
 			titles.SelectedIndex = titles.Items.IndexOf("Beach");
+			ExportTo(fe, "export/title");
+			Ui.Click(Ui.Field<Control>(fe, "finishButton"));
+		});
+		Assert.Equal(new string[] { "a.jpg Green", "b.jpg Green", "c.jpg Green" }, Exported("export/title"));
+	}
+
+	[Fact]
+	public void TheChosenTitleStaysChosenAfterANoteWithoutTitle()
+	{
+		ArrayList images = Pictures("", "Beach", "Sea");
+		Export(images, delegate(FormExport fe)
+		{
+			Ui.Click(Ui.Field<Control>(fe, "selectCustomRbt"));
+			ComboBox titles = Ui.Field<ComboBox>(fe, "titlesCbx");
+			titles.SelectedIndex = titles.Items.IndexOf("Beach");
+			Assert.Equal("Beach", titles.SelectedItem);
 			ExportTo(fe, "export/title");
 			Ui.Click(Ui.Field<Control>(fe, "finishButton"));
 		});

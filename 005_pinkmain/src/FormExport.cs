@@ -796,7 +796,8 @@ namespace pink.main
 								!ignoreEmptyCheck.Checked,
 								useInnerCheck.Checked,
 								userOuterCheck.Checked);
-							selIdx = i;
+							// The list holds only the titled notes: this one is added below as the next.
+							selIdx = titlesCbx.Items.Count;
 							found = true;
 						}
 					}
