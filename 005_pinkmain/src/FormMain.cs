@@ -494,9 +494,9 @@ namespace pink.main
 			}
 			set
 			{
-				// The save result is ignored here, so a cancelled save still switches to the new
-				// index. An index outside 0 to Count-1 throws.
-				saveChangedImage();
+				// If the user cancels saving the current picture, it stays. An index outside 0 to
+				// Count-1 throws.
+				if (!saveChangedImage()) return;
 				if (value >= 0 && value < _images.Count)
 				{
 					this._imageIndex = (int)value;
