@@ -893,10 +893,9 @@ namespace pink.main
 
 				if (_viewer.ImageName != null)
 				{
-					// Despite the name, this holds the image path. Directory.Exists is false for a
-					// file path, so the initial folder is left to the dialog's own choice.
+					// Despite the name, this holds the image path; the dialog starts in its folder.
 					string dirName = System.IO.Path.GetFullPath(_viewer.ImageName);
-					if (System.IO.Directory.Exists(dirName))
+					if (System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(dirName)))
 					{
 						openDialog.InitialDirectory = System.IO.Path.GetDirectoryName(dirName);
 					}
