@@ -3411,18 +3411,20 @@ namespace pink.main
 
 		private void FormMain_SizeChanged(object sender, System.EventArgs e)
 		{
-			PreferencesManager pm = PreferencesManager.Instance;	
-
-			switch (this._orientation)
+			if (this.WindowState == FormWindowState.Normal)
 			{
-			case Orientation.Portrait :
-				// DisplayRectangle holds client coordinates, not screen ones. The constructor
-				// reads the stored Left and Top back as the window location.
-				pm.SetValue("Internal", "LastMainFormRectanglePortrait", this.DisplayRectangle);
-				break;
-			case Orientation.Landscape :
-				pm.SetValue("Internal", "LastMainFormRectangleLandscape", this.DisplayRectangle);
-				break;
+				PreferencesManager pm = PreferencesManager.Instance;	
+
+				// The window's bounds on the screen, as the constructor reads them back.
+				switch (this._orientation)
+				{
+				case Orientation.Portrait :
+					pm.SetValue("Internal", "LastMainFormRectanglePortrait", new Rectangle(this.Location, this.Size));
+					break;
+				case Orientation.Landscape :
+					pm.SetValue("Internal", "LastMainFormRectangleLandscape", new Rectangle(this.Location, this.Size));
+					break;
+				}
 			}
 		}
 
