@@ -228,9 +228,6 @@ namespace pink.main
         // cature ink from input panel
         Cursor = Cursors.WaitCursor;
 
-        // Set before Close() so the Closing handler does not report this close as a cancel.
-        _closingMode = ClosingMode.Accept; // explicit accept
-
         // adapt boundaries to ink size
         Rectangle host = new Rectangle(0, 0, 0, 0);
 
@@ -270,6 +267,10 @@ namespace pink.main
              Trace.WriteLine("writing original exif tag values: " + e3.ToString());
            }
         }
+
+        // Set once the note is taken, before Close() so the Closing handler does not report
+        // this close as a cancel; a failure before it leaves a later close a cancel.
+        _closingMode = ClosingMode.Accept; // explicit accept
 
         if (InkAcceptedHandler != null)
           InkAcceptedHandler(this, new System.EventArgs());
