@@ -867,7 +867,8 @@ namespace pink.main
 			{
 				lvi.Checked = true;
 			}
-			filesLvw.Items[_selectedFileIndex].Selected = true;
+			if(0 <= _selectedFileIndex && _selectedFileIndex < filesLvw.Items.Count)
+				filesLvw.Items[_selectedFileIndex].Selected = true;
 			setExportMode();
 			progressBar.Value = 0;
 			progressBar.Enabled = false;
@@ -879,7 +880,8 @@ namespace pink.main
 			{
 				lvi.Checked = false;
 			}
-			filesLvw.Items[_selectedFileIndex].Selected = true;
+			if(0 <= _selectedFileIndex && _selectedFileIndex < filesLvw.Items.Count)
+				filesLvw.Items[_selectedFileIndex].Selected = true;
 			setExportMode();
 			progressBar.Value = 0;
 			progressBar.Enabled = false;
