@@ -1203,6 +1203,8 @@ namespace pink.main
 				{
 				}
 			}
+			// Cleared again, so the next title chosen redraws the preview.
+			_flag = false;
 		}
 
 		private void destDirTbx_Enter(object sender, System.EventArgs e)
