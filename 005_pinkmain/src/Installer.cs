@@ -69,9 +69,10 @@ namespace pink.main
 			}
 			catch(Exception e) 
 			{
-				// Install failures are only written to the console, so the installer does not roll
-				// back.
+				// Install failures are written to the console and passed on, so the installer
+				// rolls back.
 				Console.WriteLine( "An exception was thrown during installation:\n"+ e.ToString() );
+				throw;
 			}
 		}
 		
