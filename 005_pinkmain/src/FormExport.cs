@@ -796,7 +796,8 @@ namespace pink.main
 								!ignoreEmptyCheck.Checked,
 								useInnerCheck.Checked,
 								userOuterCheck.Checked);
-							selIdx = i;
+							// The list holds only the titled notes: this one is added below as the next.
+							selIdx = titlesCbx.Items.Count;
 							found = true;
 						}
 					}
@@ -866,7 +867,8 @@ namespace pink.main
 			{
 				lvi.Checked = true;
 			}
-			filesLvw.Items[_selectedFileIndex].Selected = true;
+			if(0 <= _selectedFileIndex && _selectedFileIndex < filesLvw.Items.Count)
+				filesLvw.Items[_selectedFileIndex].Selected = true;
 			setExportMode();
 			progressBar.Value = 0;
 			progressBar.Enabled = false;
@@ -878,7 +880,8 @@ namespace pink.main
 			{
 				lvi.Checked = false;
 			}
-			filesLvw.Items[_selectedFileIndex].Selected = true;
+			if(0 <= _selectedFileIndex && _selectedFileIndex < filesLvw.Items.Count)
+				filesLvw.Items[_selectedFileIndex].Selected = true;
 			setExportMode();
 			progressBar.Value = 0;
 			progressBar.Enabled = false;
@@ -1200,6 +1203,8 @@ namespace pink.main
 				{
 				}
 			}
+			// Cleared again, so the next title chosen redraws the preview.
+			_flag = false;
 		}
 
 		private void destDirTbx_Enter(object sender, System.EventArgs e)

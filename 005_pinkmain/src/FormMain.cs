@@ -494,9 +494,9 @@ namespace pink.main
 			}
 			set
 			{
-				// The save result is ignored here, so a cancelled save still switches to the new
-				// index. An index outside 0 to Count-1 throws.
-				saveChangedImage();
+				// If the user cancels saving the current picture, it stays. An index outside 0 to
+				// Count-1 throws.
+				if (!saveChangedImage()) return;
 				if (value >= 0 && value < _images.Count)
 				{
 					this._imageIndex = (int)value;
@@ -753,9 +753,11 @@ namespace pink.main
 							// Tries .bak, then .bak1, .bak2 and so on until a free name is found.
 							// If the move throws, the user either aborts the whole save or carries
 							// on without a moved copy, in which case fileReadOnlyRenamed stays
-							// false.
+							// false. A pass that writes under another name leaves the original
+							// where it is.
 							do
 							{
+								if (Path.GetFullPath(fileName) != Path.GetFullPath(_viewer.ImageName)) break;
 								try
 								{
 									fileNameRWCopy = Path.GetDirectoryName(_viewer.ImageName) + System.IO.Path.DirectorySeparatorChar + System.IO.Path.GetFileNameWithoutExtension(_viewer.ImageName) + ".bak" + (retryCopy == 0 ? "" : retryCopy.ToString());
@@ -847,9 +849,11 @@ namespace pink.main
 								{
 									fileName = sfd.FileName;
 									// Runs the loop again with the new target name. The next pass
-									// moves the original aside again before writing.
+									// moves the original aside only if that name is the original's.
 									continue;
 								}
+								// No name chosen: the changes stay unsaved, as with Cancel below.
+								return false;
 							}
 							else if (dr.Equals(DialogResult.Cancel))
 							{
@@ -889,10 +893,9 @@ namespace pink.main
 
 				if (_viewer.ImageName != null)
 				{
-					// Despite the name, this holds the image path. Directory.Exists is false for a
-					// file path, so the initial folder is left to the dialog's own choice.
+					// Despite the name, this holds the image path; the dialog starts in its folder.
 					string dirName = System.IO.Path.GetFullPath(_viewer.ImageName);
-					if (System.IO.Directory.Exists(dirName))
+					if (System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(dirName)))
 					{
 						openDialog.InitialDirectory = System.IO.Path.GetDirectoryName(dirName);
 					}
@@ -3410,18 +3413,20 @@ namespace pink.main
 
 		private void FormMain_SizeChanged(object sender, System.EventArgs e)
 		{
-			PreferencesManager pm = PreferencesManager.Instance;	
-
-			switch (this._orientation)
+			if (this.WindowState == FormWindowState.Normal)
 			{
-			case Orientation.Portrait :
-				// DisplayRectangle holds client coordinates, not screen ones. The constructor
-				// reads the stored Left and Top back as the window location.
-				pm.SetValue("Internal", "LastMainFormRectanglePortrait", this.DisplayRectangle);
-				break;
-			case Orientation.Landscape :
-				pm.SetValue("Internal", "LastMainFormRectangleLandscape", this.DisplayRectangle);
-				break;
+				PreferencesManager pm = PreferencesManager.Instance;	
+
+				// The window's bounds on the screen, as the constructor reads them back.
+				switch (this._orientation)
+				{
+				case Orientation.Portrait :
+					pm.SetValue("Internal", "LastMainFormRectanglePortrait", new Rectangle(this.Location, this.Size));
+					break;
+				case Orientation.Landscape :
+					pm.SetValue("Internal", "LastMainFormRectangleLandscape", new Rectangle(this.Location, this.Size));
+					break;
+				}
 			}
 		}
 
