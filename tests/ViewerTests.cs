@@ -176,6 +176,24 @@ public class ViewerTests
 	}
 
 	[Fact]
+	public void AScrolledPictureKeepsItsPlaceWhenTheViewerIsResized()
+	{
+		using (Form form = new Form())
+		{
+			Viewer viewer = Show(form, new Size(200, 150));
+			viewer.SizeMode = pink.ink.SizeMode.RealSize;
+			Panel panel = Ui.Field<Panel>(viewer, "_Panel");
+			// the user scrolls the picture to 120, 85
+			panel.AutoScrollPosition = new Point(120, 85);
+			// grown by 20, 10, the viewer shows the centre at 90, 70: the user's place moves with it
+			viewer.Size = new Size(220, 160);
+			Assert.Equal(new Point(-110, -80), panel.AutoScrollPosition);
+			viewer.Size = new Size(200, 150);
+			Assert.Equal(new Point(-120, -85), panel.AutoScrollPosition);
+		}
+	}
+
+	[Fact]
 	public void AMarkerStrokeLandsInTheCompositeWhereItWasDrawn()
 	{
 		using (Form form = new Form())

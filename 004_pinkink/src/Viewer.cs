@@ -1936,8 +1936,8 @@ namespace pink.ink
 			{
                 
 				Point p = new Point(0,0);
-				// d is how far the user scrolled since the last render, so the scroll position can
-				// be kept across re-renders.
+				// d is how far the user scrolled from the centre the last render stored, so the
+				// scroll position can be kept across re-renders.
 				Point d = new Point(System.Math.Abs(this._Panel.AutoScrollPosition.X) - _autoScrollPosition.X, System.Math.Abs(this._Panel.AutoScrollPosition.Y) - _autoScrollPosition.Y);
 				// AutoScroll is turned off while sizes change so the panel does not scroll at
 				// intermediate sizes. The Original branch turns it back on.
@@ -2018,9 +2018,9 @@ namespace pink.ink
 						else 
 						{
 							_pink.Left = 0;
-							// A picture wider than the control is scrolled so its centre shows,
-							// plus any earlier user scroll.
-							p.X = (_pink.Width - Width) / 2 + d.X;
+							// A picture wider than the control is scrolled so its centre shows;
+							// the user's scroll d is added below.
+							p.X = (_pink.Width - Width) / 2;
 						}
 						
 						if(Height > _pink.Height) 
@@ -2037,7 +2037,7 @@ namespace pink.ink
 						else 
 						{
 							_pink.Top = 0;
-							p.Y = (_pink.Height - Height) / 2 + d.Y;
+							p.Y = (_pink.Height - Height) / 2;
 						}
 
                         // No border once the picture is flush with the top-left, where it would
