@@ -194,6 +194,19 @@ public class ViewerTests
 	}
 
 	[Fact]
+	public void AStationeryTheRectangleDoesNotFitIsRefusedAndThePictureKept()
+	{
+		using (Form form = new Form())
+		{
+			Viewer viewer = Drawn(form);
+			// the portrait card's photo rectangle, on the landscape stationery
+			Assert.Throws<Exception>(() => viewer.ApplyStationary("Stationaries/LandscapeStat.png", new Rectangle(1754, 0, 883, 1240), StationaryMode.Stationary2Image));
+			Assert.Equal(new Size(400, 300), viewer.Image.Size);
+			Assert.Equal(1, Ink(viewer).Ink.Strokes.Count);
+		}
+	}
+
+	[Fact]
 	public void AMarkerStrokeLandsInTheCompositeWhereItWasDrawn()
 	{
 		using (Form form = new Form())

@@ -1223,6 +1223,9 @@ namespace pink.ink
 						i = _stationary2Image(stationary, _pink.Image, _pink.Ink, _pink.Renderer, imageRect);
 					break;
 				}
+				// With no image made, as for a rectangle that does not fit the template, the
+				// picture and its ink stay and the failure is reported below.
+				if(i == null) throw new ArgumentException("imageRect");
 				
 				// The old image is disposed before assigning. The Image setter keeps its own clone
 				// of i, clears the ink and resets the zoom.
