@@ -223,6 +223,21 @@ public class ViewerTests
 	}
 
 	[Fact]
+	public void ANoteWithMarkerInkInItsTitleAloneHasSpecialInk()
+	{
+		using (Form form = new Form())
+		{
+			Viewer viewer = Show(form, new Size(600, 400));
+			viewer.InkPen = new InkPen(Color.Red, PenType.Marker, 100, 100);
+			Ui.Drag(Ink(viewer), new Point(50, 100), new Point(150, 100));
+			Rectangle host = new Rectangle();
+			Annotation note = new Annotation("Ann");
+			note.TitleInkData = viewer.GetInk(ref host);
+			Assert.True(viewer.hasSpecialInk(note));
+		}
+	}
+
+	[Fact]
 	public void TheCompositeOfAPictureWithANoteShowsTheNoteBesideIt()
 	{
 		using (Form form = new Form())

@@ -674,7 +674,8 @@ namespace pink.ink
                 return false;
 
             Microsoft.Ink.Ink title = new Microsoft.Ink.Ink();
-            title.Load(a.InnerInkData);
+            if (a.InnerInkData != null && a.InnerInkData.Length > 0)
+                title.Load(a.InnerInkData);
             foreach (Stroke s in title.Strokes)
             {
                 if (s.DrawingAttributes.RasterOperation == RasterOperation.MaskPen)
@@ -686,7 +687,8 @@ namespace pink.ink
             title.Dispose();
 
             Microsoft.Ink.Ink comment = new Microsoft.Ink.Ink();
-            comment.Load(a.OuterInkData);
+            if (a.OuterInkData != null && a.OuterInkData.Length > 0)
+                comment.Load(a.OuterInkData);
             foreach (Stroke s in comment.Strokes)
             {
                 if (s.DrawingAttributes.RasterOperation == RasterOperation.MaskPen)
@@ -698,7 +700,8 @@ namespace pink.ink
             comment.Dispose();
 
             Microsoft.Ink.Ink inner = new Microsoft.Ink.Ink();
-            inner.Load(a.TitleInkData);
+            if (a.TitleInkData != null && a.TitleInkData.Length > 0)
+                inner.Load(a.TitleInkData);
             foreach (Stroke s in inner.Strokes)
             {
                 if (s.DrawingAttributes.RasterOperation == RasterOperation.MaskPen)
