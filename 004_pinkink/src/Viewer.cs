@@ -2425,8 +2425,8 @@ namespace pink.ink
 
 				_pink.EditingMode = Microsoft.Ink.InkOverlayEditingMode.Delete;
 				_inkMode = InkMode.TipDelete;
-				// Eraser may be null if it was never set.
-				_applyEraserAttributes(_pink, _eraser);
+				// Eraser may be null if it was never set; the ink's own eraser is used then.
+				if(_eraser != null) _applyEraserAttributes(_pink, _eraser);
 			}
 			else 
 			{
@@ -2446,7 +2446,7 @@ namespace pink.ink
 				
 					case InkMode.Delete:
 						this.InkMode = _inkMode;
-						_applyEraserAttributes(_pink, _eraser);
+						if(_eraser != null) _applyEraserAttributes(_pink, _eraser);
 					break;
 
 					case InkMode.Select:
