@@ -890,6 +890,7 @@ namespace pink.ink
                 Rectangle r = new Rectangle(0, 0, w1, h1);
                 gr.DrawString(WATERMARK, font, brush, r);
                 brush.Dispose();
+                font.Dispose();
             }
 
             // Inner ink is scaled from the host size it was drawn in to the image pixel size, so
@@ -924,10 +925,10 @@ namespace pink.ink
                             _pink.Renderer.Draw(gr, innerInk.Strokes);
                         }
                     }
-
-                    // innerInk is disposed here only when exInner is set.
-                    innerInk.Dispose();
                 }
+
+                // innerInk is disposed whether or not exInner is set.
+                innerInk.Dispose();
             }
 
             if (a != null)
@@ -1052,16 +1053,16 @@ namespace pink.ink
                             _pink.Renderer.Draw(gr, outerInk.Strokes);
                         }
                     }
-
-                    // Title and comment ink are created above even when hasContent is false. They
-                    // are disposed only inside this branch.
-                    if (titleInk != null)
-                        titleInk.Dispose();
-
-                    if (outerInk != null)
-                        outerInk.Dispose();
                 
                 }
+
+                // Title and comment ink are created above even when hasContent is false. They
+                // are disposed in either case.
+                if (titleInk != null)
+                    titleInk.Dispose();
+
+                if (outerInk != null)
+                    outerInk.Dispose();
             }
 
             gr.Dispose();
@@ -1168,6 +1169,7 @@ namespace pink.ink
 				Rectangle r = new Rectangle(0,0, _pink.Image.Width, _pink.Image.Height);
 				gr.DrawString(WATERMARK, font, brush, r);
 				brush.Dispose();
+				font.Dispose();
 			}
 
 			if(_pink.Ink.Strokes.Count > 0) 
@@ -1653,7 +1655,7 @@ namespace pink.ink
 					if(dx != 1.0 || dy != 1.0)
 					{
                         tmp.Strokes.Scale(dx, dy);
-						foreach(Stroke s1 in ink.Strokes) 
+						foreach(Stroke s1 in tmp.Strokes) 
 						{
 							s1.DrawingAttributes.Width = s1.DrawingAttributes.Width * dx;
 							s1.DrawingAttributes.Height = s1.DrawingAttributes.Height * dy;
@@ -1665,6 +1667,7 @@ namespace pink.ink
                         gr.DrawImage(img, r);
                         img.Dispose();
                     }
+					tmp.Dispose();
 				}
 				gr.Dispose();
 				return b;
