@@ -35,8 +35,8 @@ namespace pink.main
 		/// <summary>
 		/// The photo sits right of PORT_OFFSET in portrait and below LAND_OFFSET in landscape.
 		/// </summary>
-		private readonly Rectangle DEFAULT_STATIONARY_PORTRAIT_IMAGE_RECT = new Rectangle(PORT_OFFSET + 1, 0, PORT_WIDTH, PORT_HEIGHT);
-		private readonly Rectangle DEFAULT_STATIONARY_LANDSCAPE_IMAGE_RECT = new Rectangle(0, LAND_OFFSET + 2, LAND_WIDTH, LAND_HEIGHT);
+		private readonly Rectangle DEFAULT_STATIONARY_PORTRAIT_IMAGE_RECT = new Rectangle(PORT_OFFSET, 0, PORT_WIDTH, PORT_HEIGHT);
+		private readonly Rectangle DEFAULT_STATIONARY_LANDSCAPE_IMAGE_RECT = new Rectangle(0, LAND_OFFSET, LAND_WIDTH, LAND_HEIGHT);
 
 		/// <summary>
 		/// -1 means no annotation ink is loaded onto the card. An index past the end of the
@@ -135,6 +135,7 @@ namespace pink.main
 			{
 				MessageBox.Show("Can not load image " + imageName + Environment.NewLine + ex.Message,
 					this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
 			}
 
 			// Load annotation
@@ -837,6 +838,7 @@ namespace pink.main
 					// dividing keeps integer precision.
 					pageRect.Height = newImage.Height * e.PageBounds.Width / newImage.Width;
 					e.Graphics.DrawImage (newImage, pageRect);
+					newImage.Dispose ();
 					// The card always prints on a single page.
 					e.HasMorePages = false;
 				}
