@@ -176,6 +176,37 @@ public class ViewerTests
 	}
 
 	[Fact]
+	public void AScrolledPictureKeepsItsPlaceWhenTheViewerIsResized()
+	{
+		using (Form form = new Form())
+		{
+			Viewer viewer = Show(form, new Size(200, 150));
+			viewer.SizeMode = pink.ink.SizeMode.RealSize;
+			Panel panel = Ui.Field<Panel>(viewer, "_Panel");
+			// the user scrolls the picture to 120, 85
+			panel.AutoScrollPosition = new Point(120, 85);
+			// grown by 20, 10, the viewer shows the centre at 90, 70: the user's place moves with it
+			viewer.Size = new Size(220, 160);
+			Assert.Equal(new Point(-110, -80), panel.AutoScrollPosition);
+			viewer.Size = new Size(200, 150);
+			Assert.Equal(new Point(-120, -85), panel.AutoScrollPosition);
+		}
+	}
+
+	[Fact]
+	public void AStationeryTheRectangleDoesNotFitIsRefusedAndThePictureKept()
+	{
+		using (Form form = new Form())
+		{
+			Viewer viewer = Drawn(form);
+			// the portrait card's photo rectangle, on the landscape stationery
+			Assert.Throws<Exception>(() => viewer.ApplyStationary("Stationaries/LandscapeStat.png", new Rectangle(1754, 0, 883, 1240), StationaryMode.Stationary2Image));
+			Assert.Equal(new Size(400, 300), viewer.Image.Size);
+			Assert.Equal(1, Ink(viewer).Ink.Strokes.Count);
+		}
+	}
+
+	[Fact]
 	public void AMarkerStrokeLandsInTheCompositeWhereItWasDrawn()
 	{
 		using (Form form = new Form())
@@ -188,6 +219,21 @@ public class ViewerTests
 			// the picture is shown at half its size; the postcard's composite has no see-through ink
 			Bitmap composite = (Bitmap)viewer.GetCompositeImage(true);
 			Assert.Equal(Color.Red.ToArgb(), composite.GetPixel(100, 100).ToArgb());
+		}
+	}
+
+	[Fact]
+	public void ANoteWithMarkerInkInItsTitleAloneHasSpecialInk()
+	{
+		using (Form form = new Form())
+		{
+			Viewer viewer = Show(form, new Size(600, 400));
+			viewer.InkPen = new InkPen(Color.Red, PenType.Marker, 100, 100);
+			Ui.Drag(Ink(viewer), new Point(50, 100), new Point(150, 100));
+			Rectangle host = new Rectangle();
+			Annotation note = new Annotation("Ann");
+			note.TitleInkData = viewer.GetInk(ref host);
+			Assert.True(viewer.hasSpecialInk(note));
 		}
 	}
 

@@ -674,7 +674,8 @@ namespace pink.ink
                 return false;
 
             Microsoft.Ink.Ink title = new Microsoft.Ink.Ink();
-            title.Load(a.InnerInkData);
+            if (a.InnerInkData != null && a.InnerInkData.Length > 0)
+                title.Load(a.InnerInkData);
             foreach (Stroke s in title.Strokes)
             {
                 if (s.DrawingAttributes.RasterOperation == RasterOperation.MaskPen)
@@ -686,7 +687,8 @@ namespace pink.ink
             title.Dispose();
 
             Microsoft.Ink.Ink comment = new Microsoft.Ink.Ink();
-            comment.Load(a.OuterInkData);
+            if (a.OuterInkData != null && a.OuterInkData.Length > 0)
+                comment.Load(a.OuterInkData);
             foreach (Stroke s in comment.Strokes)
             {
                 if (s.DrawingAttributes.RasterOperation == RasterOperation.MaskPen)
@@ -698,7 +700,8 @@ namespace pink.ink
             comment.Dispose();
 
             Microsoft.Ink.Ink inner = new Microsoft.Ink.Ink();
-            inner.Load(a.TitleInkData);
+            if (a.TitleInkData != null && a.TitleInkData.Length > 0)
+                inner.Load(a.TitleInkData);
             foreach (Stroke s in inner.Strokes)
             {
                 if (s.DrawingAttributes.RasterOperation == RasterOperation.MaskPen)
@@ -887,6 +890,7 @@ namespace pink.ink
                 Rectangle r = new Rectangle(0, 0, w1, h1);
                 gr.DrawString(WATERMARK, font, brush, r);
                 brush.Dispose();
+                font.Dispose();
             }
 
             // Inner ink is scaled from the host size it was drawn in to the image pixel size, so
@@ -921,10 +925,10 @@ namespace pink.ink
                             _pink.Renderer.Draw(gr, innerInk.Strokes);
                         }
                     }
-
-                    // innerInk is disposed here only when exInner is set.
-                    innerInk.Dispose();
                 }
+
+                // innerInk is disposed whether or not exInner is set.
+                innerInk.Dispose();
             }
 
             if (a != null)
@@ -1049,16 +1053,16 @@ namespace pink.ink
                             _pink.Renderer.Draw(gr, outerInk.Strokes);
                         }
                     }
-
-                    // Title and comment ink are created above even when hasContent is false. They
-                    // are disposed only inside this branch.
-                    if (titleInk != null)
-                        titleInk.Dispose();
-
-                    if (outerInk != null)
-                        outerInk.Dispose();
                 
                 }
+
+                // Title and comment ink are created above even when hasContent is false. They
+                // are disposed in either case.
+                if (titleInk != null)
+                    titleInk.Dispose();
+
+                if (outerInk != null)
+                    outerInk.Dispose();
             }
 
             gr.Dispose();
@@ -1165,6 +1169,7 @@ namespace pink.ink
 				Rectangle r = new Rectangle(0,0, _pink.Image.Width, _pink.Image.Height);
 				gr.DrawString(WATERMARK, font, brush, r);
 				brush.Dispose();
+				font.Dispose();
 			}
 
 			if(_pink.Ink.Strokes.Count > 0) 
@@ -1223,6 +1228,9 @@ namespace pink.ink
 						i = _stationary2Image(stationary, _pink.Image, _pink.Ink, _pink.Renderer, imageRect);
 					break;
 				}
+				// With no image made, as for a rectangle that does not fit the template, the
+				// picture and its ink stay and the failure is reported below.
+				if(i == null) throw new ArgumentException("imageRect");
 				
 				// The old image is disposed before assigning. The Image setter keeps its own clone
 				// of i, clears the ink and resets the zoom.
@@ -1647,7 +1655,7 @@ namespace pink.ink
 					if(dx != 1.0 || dy != 1.0)
 					{
                         tmp.Strokes.Scale(dx, dy);
-						foreach(Stroke s1 in ink.Strokes) 
+						foreach(Stroke s1 in tmp.Strokes) 
 						{
 							s1.DrawingAttributes.Width = s1.DrawingAttributes.Width * dx;
 							s1.DrawingAttributes.Height = s1.DrawingAttributes.Height * dy;
@@ -1659,6 +1667,7 @@ namespace pink.ink
                         gr.DrawImage(img, r);
                         img.Dispose();
                     }
+					tmp.Dispose();
 				}
 				gr.Dispose();
 				return b;
@@ -1936,8 +1945,8 @@ namespace pink.ink
 			{
                 
 				Point p = new Point(0,0);
-				// d is how far the user scrolled since the last render, so the scroll position can
-				// be kept across re-renders.
+				// d is how far the user scrolled from the centre the last render stored, so the
+				// scroll position can be kept across re-renders.
 				Point d = new Point(System.Math.Abs(this._Panel.AutoScrollPosition.X) - _autoScrollPosition.X, System.Math.Abs(this._Panel.AutoScrollPosition.Y) - _autoScrollPosition.Y);
 				// AutoScroll is turned off while sizes change so the panel does not scroll at
 				// intermediate sizes. The Original branch turns it back on.
@@ -2018,9 +2027,9 @@ namespace pink.ink
 						else 
 						{
 							_pink.Left = 0;
-							// A picture wider than the control is scrolled so its centre shows,
-							// plus any earlier user scroll.
-							p.X = (_pink.Width - Width) / 2 + d.X;
+							// A picture wider than the control is scrolled so its centre shows;
+							// the user's scroll d is added below.
+							p.X = (_pink.Width - Width) / 2;
 						}
 						
 						if(Height > _pink.Height) 
@@ -2037,7 +2046,7 @@ namespace pink.ink
 						else 
 						{
 							_pink.Top = 0;
-							p.Y = (_pink.Height - Height) / 2 + d.Y;
+							p.Y = (_pink.Height - Height) / 2;
 						}
 
                         // No border once the picture is flush with the top-left, where it would
@@ -2419,8 +2428,8 @@ namespace pink.ink
 
 				_pink.EditingMode = Microsoft.Ink.InkOverlayEditingMode.Delete;
 				_inkMode = InkMode.TipDelete;
-				// Eraser may be null if it was never set.
-				_applyEraserAttributes(_pink, _eraser);
+				// Eraser may be null if it was never set; the ink's own eraser is used then.
+				if(_eraser != null) _applyEraserAttributes(_pink, _eraser);
 			}
 			else 
 			{
@@ -2440,7 +2449,7 @@ namespace pink.ink
 				
 					case InkMode.Delete:
 						this.InkMode = _inkMode;
-						_applyEraserAttributes(_pink, _eraser);
+						if(_eraser != null) _applyEraserAttributes(_pink, _eraser);
 					break;
 
 					case InkMode.Select:
