@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using pink.data;
 using pink.main;
@@ -79,6 +80,34 @@ public class SearchTests
 		Assert.Empty(found);
 		// the Indexing Service's OLE DB provider is reached through System.Data.OleDb, which Mono lacks
 		Assert.Equal("Error while searching" + Environment.NewLine + Environment.NewLine + "OleDb is not implemented.", message);
+	}
+
+	[Fact]
+	public void TheSearchShowsAndResetsThePanelOnThePanelsThread()
+	{
+		// the panel alone, as FormMain can't be built past its licence: the search ends at once
+		// in an error for want of the main form's pictures, and ends as every search does
+		using (Form form = new Form())
+		using (SearchDialogLandscape dialog = new SearchDialogLandscape())
+		{
+			form.Controls.Add(dialog);
+			form.Show();
+			List<int> threads = new List<int>();
+			Control label = Ui.Field<Control>(dialog, "labelFoundItems"), search = Ui.Field<Control>(dialog, "btnSearch");
+			label.Text = "Found Items (2)";
+			label.TextChanged += delegate { threads.Add(Thread.CurrentThread.ManagedThreadId); };
+			search.EnabledChanged += delegate { threads.Add(Thread.CurrentThread.ManagedThreadId); };
+			using (Ui.Answer(delegate(Form f) { f.Close(); }))
+			{
+				Ui.Click(search);
+				Thread searching = Ui.Field<Thread>(dialog, "_searchThread");
+				while (searching.IsAlive)
+					Application.DoEvents();
+			}
+			Assert.Equal("Found Items", label.Text);
+			Assert.True(search.Enabled);
+			Assert.Equal(Enumerable.Repeat(Thread.CurrentThread.ManagedThreadId, 3), threads);
+		}
 	}
 
 	[Fact]

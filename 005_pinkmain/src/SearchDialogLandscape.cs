@@ -250,83 +250,89 @@ namespace pink.main
 
     private void search()
     {
-      lvFoundItems.Items.Clear();
-      labelFoundItems.Text = "Found Items";
+      // This runs on the search thread (btnSearch_Click): the controls and the main form are read
+      // and changed on their own thread, through Invoke, and only the service searches here.
+      string sSearchFilePart = null;
+      string lookInPath = null;
+      string[] oldSearchResults = null;
+      string sAuthor = null;
+      DateTime dateFrom = DateTime.MinValue;
+      DateTime dateTo = DateTime.MaxValue;
+      bool sequentialSearch = false;
+      string sSearchContent = null;
       try
       {
-        // determine file part of search criteria
-        string sSearchFilePart = tbSearchFilePart.Text.TrimStart().TrimEnd();
-      
-        // determine searchin paht
-        string lookInPath = getLookInPath();
-        string[] oldSearchResults = _callingForm.Images;
-        // The main form's list is emptied so that the hits reported through ItemFound fill it from
-        // index 0. The old list is kept so it can be put back when nothing is found.
-        _callingForm.Images = new string[0];
-        // determine author
-        string sAuthor = null;
-        // The strings must match the DataValue set on the option items. With "AllAuthors", sAuthor
-        // stays null and is passed on as such.
-        switch(optAuthor.Items[optAuthor.CheckedIndex].DataValue.ToString())
+        Invoke((MethodInvoker)delegate
         {
-          case "Me":
-            sAuthor = (string) pink.controls.PreferencesManager.Instance.GetValue("Common", "Author", Environment.UserName);
-            break;
-          case "OtherAuthor":
-            sAuthor = tbOtherAuthor.Text;
-            break;
-          default:
-            break;
-        }
+          lvFoundItems.Items.Clear();
+          labelFoundItems.Text = "Found Items";
+          // determine file part of search criteria
+          sSearchFilePart = tbSearchFilePart.Text.TrimStart().TrimEnd();
       
-        // determine dates annotations were modified
-        DateTime dateFrom = DateTime.MinValue;
-        DateTime dateTo = DateTime.MaxValue;
-        switch (optAnnotatedWhen.Items[optAnnotatedWhen.CheckedIndex].DataValue.ToString())
-        {
-          case "LastWeek":
-            dateFrom = DateTime.Now.Subtract(new TimeSpan(7, 0, 0, 0));
-            break;
-          case "LastMonth":
-            // This is a fixed 31 days, not a calendar month. On the 1st of March it reaches back
-            // to the 29th or 30th of January.
-            dateFrom = DateTime.Now.Subtract(new TimeSpan(31, 0, 0, 0));
-            break;
-          case "LastYear":
-            dateFrom = DateTime.Now.Subtract(new TimeSpan(365, 0, 0, 0));
-            break;
-          case "DateRange":
-            dateFrom = dteSearchDateFrom.DateTime;
-            dateTo =  dteSearchDateTo.DateTime;
-            if (dateTo < dateFrom)
-            {
-              // This is caught below and shown as a message box, so no search starts.
-              throw new Exception("Invalid date range, the 'To' date is smaller then 'From' date.");
-            }
-            break;
-        }
+          // determine searchin paht
+          lookInPath = getLookInPath();
+          oldSearchResults = _callingForm.Images;
+          // The main form's list is emptied so that the hits reported through ItemFound fill it from
+          // index 0. The old list is kept so it can be put back when nothing is found.
+          _callingForm.Images = new string[0];
+          // determine author
+          // The strings must match the DataValue set on the option items. With "AllAuthors", sAuthor
+          // stays null and is passed on as such.
+          switch(optAuthor.Items[optAuthor.CheckedIndex].DataValue.ToString())
+          {
+            case "Me":
+              sAuthor = (string) pink.controls.PreferencesManager.Instance.GetValue("Common", "Author", Environment.UserName);
+              break;
+            case "OtherAuthor":
+              sAuthor = tbOtherAuthor.Text;
+              break;
+            default:
+              break;
+          }
+      
+          // determine dates annotations were modified
+          switch (optAnnotatedWhen.Items[optAnnotatedWhen.CheckedIndex].DataValue.ToString())
+          {
+            case "LastWeek":
+              dateFrom = DateTime.Now.Subtract(new TimeSpan(7, 0, 0, 0));
+              break;
+            case "LastMonth":
+              // This is a fixed 31 days, not a calendar month. On the 1st of March it reaches back
+              // to the 29th or 30th of January.
+              dateFrom = DateTime.Now.Subtract(new TimeSpan(31, 0, 0, 0));
+              break;
+            case "LastYear":
+              dateFrom = DateTime.Now.Subtract(new TimeSpan(365, 0, 0, 0));
+              break;
+            case "DateRange":
+              dateFrom = dteSearchDateFrom.DateTime;
+              dateTo =  dteSearchDateTo.DateTime;
+              if (dateTo < dateFrom)
+              {
+                // This is caught below and shown as a message box, so no search starts.
+                throw new Exception("Invalid date range, the 'To' date is smaller then 'From' date.");
+              }
+              break;
+          }
+          sequentialSearch = optOtherOptionsSearchType.Items[optOtherOptionsSearchType.CheckedIndex].DataValue.ToString() == "SequentialSearch";
+          sSearchContent = tbSearchContent.Text;
+        });
       
         // The sequential search gets the content text trimmed. The indexing service gets it
         // exactly as typed.
-        if (optOtherOptionsSearchType.Items[optOtherOptionsSearchType.CheckedIndex].DataValue.ToString() == "SequentialSearch")
+        if (sequentialSearch)
         {
           _searchService.search(
             SearchService.SearchModeValue.Sequentially, 
-            lookInPath, sSearchFilePart, tbSearchContent.Text.Trim(), 
+            lookInPath, sSearchFilePart, sSearchContent.Trim(), 
             sAuthor, dateFrom, dateTo);
         }
         else
         {
           _searchService.search(
             SearchService.SearchModeValue.IndexService, 
-            lookInPath, sSearchFilePart, tbSearchContent.Text, 
+            lookInPath, sSearchFilePart, sSearchContent, 
             sAuthor, dateFrom, dateTo);
-        }
-        // When the search found no file, the previous list is restored, so the viewer does not end
-        // up with an empty image list.
-        if (_callingForm._images.Count == 0)
-        {
-          _callingForm.Images = oldSearchResults;
         }
         // The resolved folder is stored, not the combo text, and the constructor reloads it
         // through addLastSearchPath.
@@ -334,15 +340,26 @@ namespace pink.main
       }
       catch (Exception e)
       {
+        // Mono's Invoke hands on what the invoked code throws as the inner exception.
+        if (e is System.Reflection.TargetInvocationException) e = e.InnerException;
         MessageBox.Show("Error while searching" + Environment.NewLine + Environment.NewLine + e.Message, 
           FormMain.TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
       }
-      // This runs after the catch as well, so the buttons are reset whether the search succeeded
-      // or failed.
-      labelProgress.Text = "";
-      _searchRunning = false;
-      btnSearch.Enabled = true;
-      btnStop.Enabled = false;
+      // This runs after the catch as well, so the buttons are reset and the previous list comes
+      // back whether the search succeeded or failed.
+      Invoke((MethodInvoker)delegate
+      {
+        // When the search found no file, the previous list is restored, so the viewer does not end
+        // up with an empty image list.
+        if (oldSearchResults != null && _callingForm._images.Count == 0)
+        {
+          _callingForm.Images = oldSearchResults;
+        }
+        labelProgress.Text = "";
+        _searchRunning = false;
+        btnSearch.Enabled = true;
+        btnStop.Enabled = false;
+      });
     }
 
     public void clearFoundItems()
@@ -975,16 +992,34 @@ namespace pink.main
 
     private void SearchService_ProcessFile(string file)
     {
+      // The service raises it on the search thread.
+      if (InvokeRequired)
+      {
+        Invoke(new OnProcessFile(SearchService_ProcessFile), new object[] { file });
+        return;
+      }
       labelProgress.Text = "Process File: " + file;
     }
 
     private void SearchService_ProcessDirectory(string directory)
     {
+      // The service raises it on the search thread.
+      if (InvokeRequired)
+      {
+        Invoke(new OnProcessDirectory(SearchService_ProcessDirectory), new object[] { directory });
+        return;
+      }
       labelProgress.Text = "Process Directory: " + directory;
     }
 
     private void SearchService_ItemFound(string item)
     {
+      // The service raises it on the search thread.
+      if (InvokeRequired)
+      {
+        Invoke(new OnItemFound(SearchService_ItemFound), new object[] { item });
+        return;
+      }
       // The hit goes to the main form's list first, then to the list view. Both must grow together
       // for the index mapping on selection.
       _callingForm._images.Add(item);
