@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using pink.data;
@@ -69,6 +70,31 @@ public class SearchTests
 		// every criterion is met by one note: Ann's notes are from 2020 and 2022
 		Assert.Empty(Search("", "", "Ann", new DateTime(2021, 1, 1), new DateTime(2021, 12, 31)));
 	}
+
+	[Fact]
+	public void ASequentialSearchPassesOverAFolderTheUserMayNotRead()
+	{
+		Picture("locked/secret.jpg", Note("Ann", "Secret", null, new DateTime(2020, 1, 1)));
+		chmod(Path.Combine(Folder, "locked"), 0);
+		// the tests run as root, who may read every folder: this thread reads as an ordinary user
+		setfsuid(65534);
+		string[] found;
+		try
+		{
+			found = Search("", "", "ann", DateTime.MinValue, DateTime.MaxValue);
+		}
+		finally
+		{
+			setfsuid(0);
+		}
+		Assert.Equal(new[] { "beach.jpg", "hills/peak.jpg" }, found);
+	}
+
+	[DllImport("libc")]
+	static extern int chmod(string path, uint mode);
+
+	[DllImport("libc")]
+	static extern int setfsuid(uint fsuid);
 
 	[Fact]
 	public void AnIndexingServiceSearchReportsThatThereIsNoOleDbHere()

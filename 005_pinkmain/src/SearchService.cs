@@ -262,8 +262,14 @@ namespace pink.main
             foreach(string subDir in subDirEntries)
             {
                 // A false from a subfolder means stopped, so it is passed straight up instead of
-                // walking siblings.
-                if (!searchSequentially(subDir, filePart, searchExpression, author, fromDate, toDate, foundItems)) return false;
+                // walking siblings. A subfolder the user may not read is passed over.
+                try
+                {
+                    if (!searchSequentially(subDir, filePart, searchExpression, author, fromDate, toDate, foundItems)) return false;
+                }
+                catch (UnauthorizedAccessException)
+                {
+                }
             }
             
             return true;
