@@ -284,10 +284,12 @@ namespace pink.main
             try
             {
                 // With a path, the scope covers that folder and below; an empty path leaves the
-                // scope empty so the whole catalog is searched.
+                // scope empty so the whole catalog is searched. Without a file part and a text
+                // there is no condition, and no Where.
                 string queryString =
                     "Select DocTitle,Filename,Size,PATH,URL from Scope(" +
-                    (path.Length > 0 ? "' \"" + escapeQueryValue(path) + "\" ' " : "") + ") Where";
+                    (path.Length > 0 ? "' \"" + escapeQueryValue(path) + "\" ' " : "") + ")" +
+                    ((filePart.Length > 0) || (searchExpression.Length > 0) ? " Where" : "");
                 // Text filtering happens in FREETEXT here, which is why the annotation loop below
                 // checks only author and dates.
                 queryString += filePart.Length > 0 ? " PATH Like '%" + escapeQueryValue(filePart) + "%'" : "";
@@ -361,7 +363,13 @@ namespace pink.main
                                                                 {
                                                                     Annotation ann = anns[i];
 
-                                                                    if (_searchStopped) break;
+                                                                    // A stopped search does not report the
+                                                                    // file whose notes it did not check.
+                                                                    if (_searchStopped)
+                                                                    {
+                                                                        found = false;
+                                                                        break;
+                                                                    }
 
                                                                     found = true;
                                                                     if (found && (author != null) && (author.Length > 0))
@@ -377,6 +385,9 @@ namespace pink.main
                                                     }
                                                     catch (Exception)
                                                     {
+                                                        // As in the folder scan, an image that cannot be
+                                                        // opened or read is not reported as a hit.
+                                                        found = false;
                                                     }
                                                 }
 
