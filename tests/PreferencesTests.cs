@@ -102,6 +102,21 @@ public class PreferencesTests
 	}
 
 	[Fact]
+	public void TheCreditsStopWhenTheDialogCloses()
+	{
+		Timer credits = null;
+		string messages;
+		DialogResult result = SetPreferences(delegate(Preferences p)
+		{
+			credits = Ui.Field<Timer>(p, "_creditsTimer");
+			Assert.True(credits.Enabled);
+			Ui.Click(Ui.Field<Control>(p, "btnCancel"));
+		}, out messages);
+		Assert.Equal(DialogResult.Cancel, result);
+		Assert.False(credits.Enabled);
+	}
+
+	[Fact]
 	public void TheFilterSwitchReportsThatMonoCanNotRegisterThePlugIn()
 	{
 		PreferencesManager pm = PreferencesManager.Instance;

@@ -192,6 +192,7 @@ namespace pink.main
             // seconds per credit.
             _creditsTimer.Interval = 5000;
             _creditsTimer.Start();
+            this.VisibleChanged += new EventHandler(Preferences_VisibleChanged);
         }
 
 		/// <summary>
@@ -2293,6 +2294,12 @@ namespace pink.main
         }
         private void tabControl_SelectedTabChanged(object sender, Infragistics.Win.UltraWinTabControl.SelectedTabChangedEventArgs e)
         {
+        }
+        private void Preferences_VisibleChanged(object sender, EventArgs e)
+        {
+            // The credits turn while the dialog shows: closing it stops the timer, which would
+            // otherwise keep ticking and keep the dialog alive, and showing it again starts it.
+            _creditsTimer.Enabled = this.Visible;
         }
         private void _creditsTimer_Tick(object sender, EventArgs e)
         {
