@@ -1792,8 +1792,11 @@ namespace pink.main
                             catch (Exception){}
                         }
                         
-                        // Every candidate matching either rule sets the selection, so whichever
-                        // matching candidate comes last in enumeration order ends up selected.
+                        // The caller's recognizer is selected wherever it comes in enumeration
+                        // order, the default one only while nothing is selected. Selecting fires
+                        // recognizersCbx_SelectedIndexChanged, which sets _recognizer, so the
+                        // caller's recognizer is kept aside first.
+                        Recognizer callerRecognizer = _recognizer;
                         foreach (Recognizer candidate in _recognizers)
                         {
                             // Only recognizers whose capability flags include FreeInput are
@@ -1802,12 +1805,12 @@ namespace pink.main
                             {
                                 // Add all supporting recognizers
                                 this.recognizersCbx.Items.Add(candidate);
-                                if (_recognizer != null && _recognizer.Name == candidate.Name)
+                                if (callerRecognizer != null && callerRecognizer.Name == candidate.Name)
                                 {
                                     // Select candidate
                                     this.recognizersCbx.SelectedIndex = this.recognizersCbx.Items.Count - 1;
                                 }
-                                else if (defaultSystemRecognizer != null && defaultSystemRecognizer.Name == candidate.Name)
+                                else if (defaultSystemRecognizer != null && defaultSystemRecognizer.Name == candidate.Name && this.recognizersCbx.SelectedIndex == -1)
                                 {
                                     // Select default candidate
                                     this.recognizersCbx.SelectedIndex = this.recognizersCbx.Items.Count - 1;
