@@ -34,8 +34,8 @@ namespace pink.main
         public Microsoft.Ink.Recognizers Recognizers { get { return _recognizers; } set { _recognizers = value; } }
         
         /// <summary>
-        /// Filter state as read at load time. It serves as the baseline ApplyValues compares
-        /// against.
+        /// Filter state as read at load time, then as last applied. It serves as the baseline
+        /// ApplyValues compares against.
         /// </summary>
         private bool _pinkIFilterEnabled = false;
         
@@ -1899,8 +1899,8 @@ namespace pink.main
                 #endregion
 
                 #region Search
-                // Remembers the state as loaded so ApplyValues can tell whether the user toggled
-                // the filter during this dialog session.
+                // Remembers the state as loaded, and ApplyValues the state it applied, so it can
+                // tell whether the user toggled the filter since.
                 this._pinkIFilterEnabled = this.enablePinkIFilterChk.Checked = (bool)settings.GetValue("Search", "EnablePinkIFilter", false);
                 // "System" is preselected when no catalog was stored, provided that catalog
                 // exists.
@@ -1938,7 +1938,7 @@ namespace pink.main
         /// <summary>
         /// Write values from Control.
         /// </summary>
-        private void WriteValues()
+        private bool WriteValues()
         {
             // Save preferences in Preferences
             try
@@ -2010,11 +2010,14 @@ namespace pink.main
                 // list was disabled because enumeration failed.
                 settings.SetValue("Search", "Catalog", this.lbxCatalogs.SelectedItem != null ? this.lbxCatalogs.SelectedItem.ToString() : "System");
                 #endregion
+                return true;
             }
             catch (Exception ex)
             {
                 System.Windows.Forms.MessageBox.Show("Can not save Preferences" + Environment.NewLine + Environment.NewLine + ex.Message, FormMain.TITLE, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
+            // Reached only after an exception: the callers then apply and save nothing.
+            return false;
         }
         /// <summary>
         /// Apply values from Control.
@@ -2027,8 +2030,8 @@ namespace pink.main
                 pink.controls.PreferencesManager settings = pink.controls.PreferencesManager.Instance;
 
                 // Registration runs only when the filter setting differs from the value captured
-                // at load. WriteValues must already have stored the checkbox state for this
-                // comparison to see a change.
+                // at load or at the last apply. WriteValues must already have stored the checkbox
+                // state for this comparison to see a change.
                 if (this._pinkIFilterEnabled != (bool)settings.GetValue("Search", "EnablePinkIFilter"))
                 {
                     string iFilterAssembly = null;
@@ -2060,6 +2063,7 @@ namespace pink.main
                     {
                         registrator.UnregisterAssembly(Assembly.Load(iFilterAssembly));
                     }
+                    this._pinkIFilterEnabled = (bool)settings.GetValue("Search", "EnablePinkIFilter");
                 }
                 return true;
             }
@@ -2111,7 +2115,12 @@ namespace pink.main
         /// </summary>
         private void btnOK_Click(object sender, System.EventArgs e)
         {
-            WriteValues();
+            // As Apply does, OK validates first and keeps the dialog open while validation or
+            // writing fails.
+            if (!CheckValues() || !WriteValues())
+            {
+                return;
+            }
             ApplyValues();
             
             pink.controls.PreferencesManager.Instance.Save();
@@ -2128,10 +2137,9 @@ namespace pink.main
         private void btnApply_Click(object sender, System.EventArgs e)
         {
             // Apply validates first and keeps the dialog open. Nothing is written while validation
-            // fails.
-            if (CheckValues())
+            // fails, and nothing applied or saved while writing fails.
+            if (CheckValues() && WriteValues())
             {
-                WriteValues();
                 ApplyValues();
                 pink.controls.PreferencesManager.Instance.Save();
             }
