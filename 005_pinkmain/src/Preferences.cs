@@ -1875,9 +1875,10 @@ namespace pink.main
                 this.soundOnChk.Checked = (bool)settings.GetValue("Sound", "SoundOn", (bool)true);
 
                 string soundTheme = (string)settings.GetValue("Sound", "SoundTheme", (string)"p\'Ink Default");
-                // If the Themes folder is missing, GetDirectories throws. The outer catch then
-                // also skips the Search section below.
-                string[] fullSoundThemes = System.IO.Directory.GetDirectories(Application.StartupPath + Path.DirectorySeparatorChar + "Themes");
+                // A missing Themes folder lists no theme, so the Search section below is still
+                // read.
+                string themesFolder = Application.StartupPath + Path.DirectorySeparatorChar + "Themes";
+                string[] fullSoundThemes = System.IO.Directory.Exists(themesFolder) ? System.IO.Directory.GetDirectories(themesFolder) : null;
                 if (fullSoundThemes != null)
                 {
                     foreach (string aSoundTheme in fullSoundThemes)
@@ -2283,6 +2284,7 @@ namespace pink.main
             // Guards against SelectedIndex being -1 while the list has no selection.
             if (0 <= this.soundThemeCbx.SelectedIndex && this.soundThemeCbx.SelectedIndex < this.soundThemeCbx.Items.Count)
             {
+                Image previous = this.soundThemePicture.Image;
                 try
                 {
                     // Expects the preview at Themes\<theme>\Sounds\SoundTheme.gif under the
@@ -2300,6 +2302,11 @@ namespace pink.main
                     catch
                     {
                     }
+                }
+                // The picture replaced is released, and with it the file it was read from.
+                if (previous != null && previous != this.soundThemePicture.Image)
+                {
+                    previous.Dispose();
                 }
             }
         }
