@@ -75,7 +75,8 @@ public class SearchTests
 	public void ASequentialSearchPassesOverAFolderTheUserMayNotRead()
 	{
 		Picture("locked/secret.jpg", Note("Ann", "Secret", null, new DateTime(2020, 1, 1)));
-		chmod(Path.Combine(Folder, "locked"), 0);
+		string locked = Path.Combine(Folder, "locked");
+		chmod(locked, 0);
 		// the tests run as root, who may read every folder: this thread reads as an ordinary user
 		setfsuid(65534);
 		string[] found;
@@ -86,6 +87,8 @@ public class SearchTests
 		finally
 		{
 			setfsuid(0);
+			// rwx------ again, so that the next test can delete it
+			chmod(locked, 448);
 		}
 		Assert.Equal(new[] { "beach.jpg", "hills/peak.jpg" }, found);
 	}
