@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
+using System.Threading;
 using System.Windows.Forms;
 using pink.data;
 using pink.main;
@@ -70,6 +72,34 @@ public class SearchTests
 	}
 
 	[Fact]
+	public void ASequentialSearchPassesOverAFolderTheUserMayNotRead()
+	{
+		Picture("locked/secret.jpg", Note("Ann", "Secret", null, new DateTime(2020, 1, 1)));
+		string locked = Path.Combine(Folder, "locked");
+		chmod(locked, 0);
+		// the tests run as root, who may read every folder: this thread reads as an ordinary user
+		setfsuid(65534);
+		string[] found;
+		try
+		{
+			found = Search("", "", "ann", DateTime.MinValue, DateTime.MaxValue);
+		}
+		finally
+		{
+			setfsuid(0);
+			// rwx------ again, so that the next test can delete it
+			chmod(locked, 448);
+		}
+		Assert.Equal(new[] { "beach.jpg", "hills/peak.jpg" }, found);
+	}
+
+	[DllImport("libc")]
+	static extern int chmod(string path, uint mode);
+
+	[DllImport("libc")]
+	static extern int setfsuid(uint fsuid);
+
+	[Fact]
 	public void AnIndexingServiceSearchReportsThatThereIsNoOleDbHere()
 	{
 		string message = null;
@@ -79,6 +109,34 @@ public class SearchTests
 		Assert.Empty(found);
 		// the Indexing Service's OLE DB provider is reached through System.Data.OleDb, which Mono lacks
 		Assert.Equal("Error while searching" + Environment.NewLine + Environment.NewLine + "OleDb is not implemented.", message);
+	}
+
+	[Fact]
+	public void TheSearchShowsAndResetsThePanelOnThePanelsThread()
+	{
+		// the panel alone, as FormMain can't be built past its licence: the search ends at once
+		// in an error for want of the main form's pictures, and ends as every search does
+		using (Form form = new Form())
+		using (SearchDialogLandscape dialog = new SearchDialogLandscape())
+		{
+			form.Controls.Add(dialog);
+			form.Show();
+			List<int> threads = new List<int>();
+			Control label = Ui.Field<Control>(dialog, "labelFoundItems"), search = Ui.Field<Control>(dialog, "btnSearch");
+			label.Text = "Found Items (2)";
+			label.TextChanged += delegate { threads.Add(Thread.CurrentThread.ManagedThreadId); };
+			search.EnabledChanged += delegate { threads.Add(Thread.CurrentThread.ManagedThreadId); };
+			using (Ui.Answer(delegate(Form f) { f.Close(); }))
+			{
+				Ui.Click(search);
+				Thread searching = Ui.Field<Thread>(dialog, "_searchThread");
+				while (searching.IsAlive)
+					Application.DoEvents();
+			}
+			Assert.Equal("Found Items", label.Text);
+			Assert.True(search.Enabled);
+			Assert.Equal(Enumerable.Repeat(Thread.CurrentThread.ManagedThreadId, 3), threads);
+		}
 	}
 
 	[Fact]

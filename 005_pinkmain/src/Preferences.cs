@@ -34,8 +34,8 @@ namespace pink.main
         public Microsoft.Ink.Recognizers Recognizers { get { return _recognizers; } set { _recognizers = value; } }
         
         /// <summary>
-        /// Filter state as read at load time. It serves as the baseline ApplyValues compares
-        /// against.
+        /// Filter state as read at load time, then as last applied. It serves as the baseline
+        /// ApplyValues compares against.
         /// </summary>
         private bool _pinkIFilterEnabled = false;
         
@@ -192,6 +192,7 @@ namespace pink.main
             // seconds per credit.
             _creditsTimer.Interval = 5000;
             _creditsTimer.Start();
+            this.VisibleChanged += new EventHandler(Preferences_VisibleChanged);
         }
 
 		/// <summary>
@@ -1791,8 +1792,11 @@ namespace pink.main
                             catch (Exception){}
                         }
                         
-                        // Every candidate matching either rule sets the selection, so whichever
-                        // matching candidate comes last in enumeration order ends up selected.
+                        // The caller's recognizer is selected wherever it comes in enumeration
+                        // order, the default one only while nothing is selected. Selecting fires
+                        // recognizersCbx_SelectedIndexChanged, which sets _recognizer, so the
+                        // caller's recognizer is kept aside first.
+                        Recognizer callerRecognizer = _recognizer;
                         foreach (Recognizer candidate in _recognizers)
                         {
                             // Only recognizers whose capability flags include FreeInput are
@@ -1801,12 +1805,12 @@ namespace pink.main
                             {
                                 // Add all supporting recognizers
                                 this.recognizersCbx.Items.Add(candidate);
-                                if (_recognizer != null && _recognizer.Name == candidate.Name)
+                                if (callerRecognizer != null && callerRecognizer.Name == candidate.Name)
                                 {
                                     // Select candidate
                                     this.recognizersCbx.SelectedIndex = this.recognizersCbx.Items.Count - 1;
                                 }
-                                else if (defaultSystemRecognizer != null && defaultSystemRecognizer.Name == candidate.Name)
+                                else if (defaultSystemRecognizer != null && defaultSystemRecognizer.Name == candidate.Name && this.recognizersCbx.SelectedIndex == -1)
                                 {
                                     // Select default candidate
                                     this.recognizersCbx.SelectedIndex = this.recognizersCbx.Items.Count - 1;
@@ -1871,9 +1875,10 @@ namespace pink.main
                 this.soundOnChk.Checked = (bool)settings.GetValue("Sound", "SoundOn", (bool)true);
 
                 string soundTheme = (string)settings.GetValue("Sound", "SoundTheme", (string)"p\'Ink Default");
-                // If the Themes folder is missing, GetDirectories throws. The outer catch then
-                // also skips the Search section below.
-                string[] fullSoundThemes = System.IO.Directory.GetDirectories(Application.StartupPath + Path.DirectorySeparatorChar + "Themes");
+                // A missing Themes folder lists no theme, so the Search section below is still
+                // read.
+                string themesFolder = Application.StartupPath + Path.DirectorySeparatorChar + "Themes";
+                string[] fullSoundThemes = System.IO.Directory.Exists(themesFolder) ? System.IO.Directory.GetDirectories(themesFolder) : null;
                 if (fullSoundThemes != null)
                 {
                     foreach (string aSoundTheme in fullSoundThemes)
@@ -1895,8 +1900,8 @@ namespace pink.main
                 #endregion
 
                 #region Search
-                // Remembers the state as loaded so ApplyValues can tell whether the user toggled
-                // the filter during this dialog session.
+                // Remembers the state as loaded, and ApplyValues the state it applied, so it can
+                // tell whether the user toggled the filter since.
                 this._pinkIFilterEnabled = this.enablePinkIFilterChk.Checked = (bool)settings.GetValue("Search", "EnablePinkIFilter", false);
                 // "System" is preselected when no catalog was stored, provided that catalog
                 // exists.
@@ -1934,7 +1939,7 @@ namespace pink.main
         /// <summary>
         /// Write values from Control.
         /// </summary>
-        private void WriteValues()
+        private bool WriteValues()
         {
             // Save preferences in Preferences
             try
@@ -2006,11 +2011,14 @@ namespace pink.main
                 // list was disabled because enumeration failed.
                 settings.SetValue("Search", "Catalog", this.lbxCatalogs.SelectedItem != null ? this.lbxCatalogs.SelectedItem.ToString() : "System");
                 #endregion
+                return true;
             }
             catch (Exception ex)
             {
                 System.Windows.Forms.MessageBox.Show("Can not save Preferences" + Environment.NewLine + Environment.NewLine + ex.Message, FormMain.TITLE, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
+            // Reached only after an exception: the callers then apply and save nothing.
+            return false;
         }
         /// <summary>
         /// Apply values from Control.
@@ -2023,8 +2031,8 @@ namespace pink.main
                 pink.controls.PreferencesManager settings = pink.controls.PreferencesManager.Instance;
 
                 // Registration runs only when the filter setting differs from the value captured
-                // at load. WriteValues must already have stored the checkbox state for this
-                // comparison to see a change.
+                // at load or at the last apply. WriteValues must already have stored the checkbox
+                // state for this comparison to see a change.
                 if (this._pinkIFilterEnabled != (bool)settings.GetValue("Search", "EnablePinkIFilter"))
                 {
                     string iFilterAssembly = null;
@@ -2056,6 +2064,7 @@ namespace pink.main
                     {
                         registrator.UnregisterAssembly(Assembly.Load(iFilterAssembly));
                     }
+                    this._pinkIFilterEnabled = (bool)settings.GetValue("Search", "EnablePinkIFilter");
                 }
                 return true;
             }
@@ -2107,7 +2116,12 @@ namespace pink.main
         /// </summary>
         private void btnOK_Click(object sender, System.EventArgs e)
         {
-            WriteValues();
+            // As Apply does, OK validates first and keeps the dialog open while validation or
+            // writing fails.
+            if (!CheckValues() || !WriteValues())
+            {
+                return;
+            }
             ApplyValues();
             
             pink.controls.PreferencesManager.Instance.Save();
@@ -2124,10 +2138,9 @@ namespace pink.main
         private void btnApply_Click(object sender, System.EventArgs e)
         {
             // Apply validates first and keeps the dialog open. Nothing is written while validation
-            // fails.
-            if (CheckValues())
+            // fails, and nothing applied or saved while writing fails.
+            if (CheckValues() && WriteValues())
             {
-                WriteValues();
                 ApplyValues();
                 pink.controls.PreferencesManager.Instance.Save();
             }
@@ -2271,6 +2284,7 @@ namespace pink.main
             // Guards against SelectedIndex being -1 while the list has no selection.
             if (0 <= this.soundThemeCbx.SelectedIndex && this.soundThemeCbx.SelectedIndex < this.soundThemeCbx.Items.Count)
             {
+                Image previous = this.soundThemePicture.Image;
                 try
                 {
                     // Expects the preview at Themes\<theme>\Sounds\SoundTheme.gif under the
@@ -2289,10 +2303,21 @@ namespace pink.main
                     {
                     }
                 }
+                // The picture replaced is released, and with it the file it was read from.
+                if (previous != null && previous != this.soundThemePicture.Image)
+                {
+                    previous.Dispose();
+                }
             }
         }
         private void tabControl_SelectedTabChanged(object sender, Infragistics.Win.UltraWinTabControl.SelectedTabChangedEventArgs e)
         {
+        }
+        private void Preferences_VisibleChanged(object sender, EventArgs e)
+        {
+            // The credits turn while the dialog shows: closing it stops the timer, which would
+            // otherwise keep ticking and keep the dialog alive, and showing it again starts it.
+            _creditsTimer.Enabled = this.Visible;
         }
         private void _creditsTimer_Tick(object sender, EventArgs e)
         {
