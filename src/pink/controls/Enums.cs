@@ -20,10 +20,7 @@ namespace pink.controls
 		LeftRight,
 		RightLeft,
 		TopDown,
-		BottomUp,		FlyInLeft = LeftRight,
-		FlyInRight = RightLeft,
-		FlyInTop = TopDown,
-		FlyInBottom = BottomUp,
+		BottomUp,
 	}
 
 	/// <summary>

@@ -249,10 +249,10 @@ namespace pink.main
 			this.panelTopBoard.Visible     = this.splitterPanelTopBoard.Visible     = false;
 			this.panelBottomBoard.Visible  = this.splitterPanelBottomBoard.Visible  = false;
 
-			_leftBoardAnimator   = new pink.controls.FlyInAnimator(FlyInAnimationStyle.FlyInLeft  , panelLeftBoard  , panelSearchLandscape);
-			_rightBoardAnimator  = new pink.controls.FlyInAnimator(FlyInAnimationStyle.FlyInRight , panelRightBoard , panelAnnotationsLandscape);
-			_topBoardAnimator    = new pink.controls.FlyInAnimator(FlyInAnimationStyle.FlyInTop   , panelTopBoard   , panelSearchPortrait);
-			_bottomBoardAnimator = new pink.controls.FlyInAnimator(FlyInAnimationStyle.FlyInBottom, panelBottomBoard, panelAnnotationsPortrait);
+			_leftBoardAnimator   = new pink.controls.FlyInAnimator(FlyInAnimationStyle.LeftRight  , panelLeftBoard  , panelSearchLandscape);
+			_rightBoardAnimator  = new pink.controls.FlyInAnimator(FlyInAnimationStyle.RightLeft  , panelRightBoard , panelAnnotationsLandscape);
+			_topBoardAnimator    = new pink.controls.FlyInAnimator(FlyInAnimationStyle.TopDown    , panelTopBoard   , panelSearchPortrait);
+			_bottomBoardAnimator = new pink.controls.FlyInAnimator(FlyInAnimationStyle.BottomUp   , panelBottomBoard, panelAnnotationsPortrait);
 
 			_leftBoardAnimator.Speed   = 100;
 			_rightBoardAnimator.Speed  = 100;
