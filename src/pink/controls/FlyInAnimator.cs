@@ -107,9 +107,9 @@ namespace pink.controls
 				// This is true only when no frame was set before, so Hide runs on the first
 				// assignment only. Hide does nothing until both Frame and Content are set, so the
 				// second of the two first assignments is the one that moves the content out.
-				bool isAssigned = (this._frame == null);	
+				bool isFirstAssignment = (this._frame == null);	
 				this._frame = value;
-				if(isAssigned)
+				if(isFirstAssignment)
 				{
 					this.Hide();
 				}
@@ -130,9 +130,9 @@ namespace pink.controls
 			set{
 				// Same rule as Frame: only the first assignment hides. Replacing Content later
 				// leaves the new control where it is.
-				bool isAssigned = (this._content == null);	
+				bool isFirstAssignment = (this._content == null);	
 				this._content = value;
-				if(isAssigned)
+				if(isFirstAssignment)
 				{
 					this.Hide();
 				}

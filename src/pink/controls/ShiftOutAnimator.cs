@@ -115,7 +115,7 @@ namespace pink.controls
                     _frame.Resize -= new EventHandler( Frame_Resize );
                 }
 
-                bool isHidden = _frame == null;
+                bool isFirstAssignment = _frame == null;
 
                 _frame = value;
 
@@ -124,7 +124,7 @@ namespace pink.controls
 
                 _frame.Resize += new EventHandler( Frame_Resize );
 
-                if ( isHidden )
+                if ( isFirstAssignment )
                 {
 				    Hide();
                 }
@@ -139,11 +139,11 @@ namespace pink.controls
 			}
 			set
 			{
-				bool isHidden = _content == null;
+				bool isFirstAssignment = _content == null;
 				
 				_content = value;
 
-                if ( isHidden )
+                if ( isFirstAssignment )
 				{
 				    Hide();
 				}
