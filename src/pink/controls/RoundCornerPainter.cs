@@ -143,11 +143,11 @@ namespace pink.controls
 			float startY  = r.Y + _curveWidth;
 			float startCX = r.X;
 			float startCY = r.Y + _curveControl;
-			float endCY   = r.X + _curveControl;
-			float endCX   = r.Y;
-			float endY    = r.X + _curveWidth;
-			float endX    = r.Y;
-			_graphicsPath.AddBezier( startX, startY, startCX, startCY, endCY, endCX, endY, endX );
+			float endCX   = r.X + _curveControl;
+			float endCY   = r.Y;
+			float endX    = r.X + _curveWidth;
+			float endY    = r.Y;
+			_graphicsPath.AddBezier( startX, startY, startCX, startCY, endCX, endCY, endX, endY );
 
 			_graphicsPath.AddLine( r.X + _curveWidth, (float)r.Y, r.X + s.Width - _curveWidth, (float)r.Y );
 
@@ -155,11 +155,11 @@ namespace pink.controls
 			startY  = r.Y;
 			startCX = r.X + s.Width - _curveControl;
 			startCY = r.Y;
-			endCY   = r.X + s.Width;
-			endCX   = r.Y + _curveControl;
-			endY    = r.X + s.Width;
-			endX    = r.Y + _curveWidth;
-			_graphicsPath.AddBezier( startX, startY, startCX, startCY, endCY, endCX, endY, endX );
+			endCX   = r.X + s.Width;
+			endCY   = r.Y + _curveControl;
+			endX    = r.X + s.Width;
+			endY    = r.Y + _curveWidth;
+			_graphicsPath.AddBezier( startX, startY, startCX, startCY, endCX, endCY, endX, endY );
 
 			_graphicsPath.AddLine( (r.X + s.Width), r.Y + _curveWidth, 
 				(r.X + s.Width), r.Y + s.Height - _curveWidth );
@@ -168,11 +168,11 @@ namespace pink.controls
 			startY  = r.Y + s.Height - _curveWidth;
 			startCX = r.X + s.Width;
 			startCY = r.Y + s.Height - _curveControl;
-			endCY   = r.X + s.Width - _curveControl;
-			endCX   = r.Y + s.Height;
-			endY    = r.X + s.Width - _curveWidth;
-			endX    = r.Y + s.Height;
-			_graphicsPath.AddBezier( startX, startY, startCX, startCY, endCY, endCX, endY, endX );
+			endCX   = r.X + s.Width - _curveControl;
+			endCY   = r.Y + s.Height;
+			endX    = r.X + s.Width - _curveWidth;
+			endY    = r.Y + s.Height;
+			_graphicsPath.AddBezier( startX, startY, startCX, startCY, endCX, endCY, endX, endY );
 
 			_graphicsPath.AddLine( r.X + s.Width - _curveWidth, (r.Y + s.Height), 
 				r.X + _curveWidth, (r.Y + s.Height) );
@@ -181,11 +181,11 @@ namespace pink.controls
 			startY  = r.Y + s.Height;
 			startCX = r.X + _curveControl;
 			startCY = r.Y + s.Height;
-			endCY   = r.X;
-			endCX   = r.Y + s.Height - _curveControl;
-			endY    = r.X;
-			endX    = r.Y + s.Height - _curveWidth;
-			_graphicsPath.AddBezier( startX, startY, startCX, startCY, endCY, endCX, endY, endX );
+			endCX   = r.X;
+			endCY   = r.Y + s.Height - _curveControl;
+			endX    = r.X;
+			endY    = r.Y + s.Height - _curveWidth;
+			_graphicsPath.AddBezier( startX, startY, startCX, startCY, endCX, endCY, endX, endY );
 
 			_graphicsPath.AddLine( r.X, r.Y + s.Height - _curveWidth, r.X, r.Y + _curveWidth );
 

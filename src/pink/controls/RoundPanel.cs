@@ -81,11 +81,11 @@ namespace pink.controls
             float startY  = 8;
             float startCX = 0;
             float startCY = 5;
-            float endCY   = 5;
-            float endCX   = 0;
-            float endY    = 8;
-            float endX    = 0;
-            _path.AddBezier( startX, startY, startCX, startCY, endCY, endCX, endY, endX );
+            float endCX   = 5;
+            float endCY   = 0;
+            float endX    = 8;
+            float endY    = 0;
+            _path.AddBezier( startX, startY, startCX, startCY, endCX, endCY, endX, endY );
 
             _path.AddLine( 8, 0,  this.ClientSize.Width - 8, 0 );
 
@@ -93,11 +93,11 @@ namespace pink.controls
             startY  = 0;
             startCX = this.ClientSize.Width - 5;
             startCY = 0;
-            endCY   = this.ClientSize.Width;
-            endCX   = 5;
-            endY    = this.ClientSize.Width;
-            endX    = 8;
-            _path.AddBezier( startX, startY, startCX, startCY, endCY, endCX, endY, endX );
+            endCX   = this.ClientSize.Width;
+            endCY   = 5;
+            endX    = this.ClientSize.Width;
+            endY    = 8;
+            _path.AddBezier( startX, startY, startCX, startCY, endCX, endCY, endX, endY );
 
             _path.AddLine( this.ClientSize.Width, 8, 
                 this.ClientSize.Width, this.ClientSize.Height - 8 );
@@ -106,11 +106,11 @@ namespace pink.controls
             startY  = this.ClientSize.Height - 8;
             startCX = this.ClientSize.Width;
             startCY = this.ClientSize.Height - 5;
-            endCY   = this.ClientSize.Width - 5;
-            endCX   = this.ClientSize.Height;
-            endY    = this.ClientSize.Width - 8;
-            endX    = this.ClientSize.Height;
-            _path.AddBezier( startX, startY, startCX, startCY, endCY, endCX, endY, endX );
+            endCX   = this.ClientSize.Width - 5;
+            endCY   = this.ClientSize.Height;
+            endX    = this.ClientSize.Width - 8;
+            endY    = this.ClientSize.Height;
+            _path.AddBezier( startX, startY, startCX, startCY, endCX, endCY, endX, endY );
 
             _path.AddLine( this.ClientSize.Width - 8, this.ClientSize.Height, 
                 8, this.ClientSize.Height );
@@ -119,11 +119,11 @@ namespace pink.controls
             startY  = this.ClientSize.Height;
             startCX = 5;
             startCY = this.ClientSize.Height;
-            endCY   = 0;
-            endCX   = this.ClientSize.Height - 5;
-            endY    = 0;
-            endX    = this.ClientSize.Height - 8;
-            _path.AddBezier( startX, startY, startCX, startCY, endCY, endCX, endY, endX );
+            endCX   = 0;
+            endCY   = this.ClientSize.Height - 5;
+            endX    = 0;
+            endY    = this.ClientSize.Height - 8;
+            _path.AddBezier( startX, startY, startCX, startCY, endCX, endCY, endX, endY );
 
             _path.AddLine( 0, this.ClientSize.Height - 8, 0, 8 );
 
