@@ -469,7 +469,7 @@ namespace pink.controls
 						// The scroll below puts the item's bottom edge on the host panel's bottom
 						// edge. Example: an item at Y 300 and 50 high in a host 200 high gives 300
 						// - (200 - 50) = 150.
-						selectedControl = (Control)itemInfo.Control;
+						selectedControl = itemInfo.Control;
 
 						// now correct scroll pos.
 						// AutoScrollPosition has setter and getter 

@@ -149,7 +149,7 @@ namespace pink.controls
 			float endY    = r.Y;
 			_graphicsPath.AddBezier( startX, startY, startCX, startCY, endCX, endCY, endX, endY );
 
-			_graphicsPath.AddLine( r.X + _curveWidth, (float)r.Y, r.X + s.Width - _curveWidth, (float)r.Y );
+			_graphicsPath.AddLine( r.X + _curveWidth, r.Y, r.X + s.Width - _curveWidth, r.Y );
 
 			startX  = r.X + s.Width - _curveWidth;
 			startY  = r.Y;
