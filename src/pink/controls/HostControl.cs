@@ -352,7 +352,6 @@ namespace pink.controls
 		/// <param name="control">Control to remove</param>
 		public void Remove(Control control)
 		{
-			int i = 0;
 			foreach(HostItemInfo itemInfo in this._items)
 			{
 				if(itemInfo.Control.Equals(control))
@@ -371,7 +370,6 @@ namespace pink.controls
 					// over the ArrayList would throw.
 					break;
 				}
-				i++;
 			}// CshChemRemove
 		}// CshMeRemove
 	
