@@ -82,8 +82,8 @@ public class DataTests
 		byte[] data = Encoding.UTF8.GetBytes("<Annotations>" + new string('x', 5000) + "</Annotations>");
 		byte[] shrunk = Shrink.EnShrink(data, "pink", 9);
 		Assert.True(shrunk.Length < data.Length);
-		Assert.Equal(data, Shrink.DeSchrink(shrunk, "pink"));
-		Assert.Empty(Shrink.DeSchrink(shrunk, "other"));
+		Assert.Equal(data, Shrink.DeShrink(shrunk, "pink"));
+		Assert.Empty(Shrink.DeShrink(shrunk, "other"));
 		Assert.Null(Shrink.EnShrink(data, "pink", 10));
 	}
 }

@@ -321,7 +321,7 @@ namespace pink.data
 				{
 					UTF8Encoding enc = new UTF8Encoding(); 
 					DateTime before = DateTime.Now; 
-					string result = enc.GetString(Shrink.DeSchrink(pink.Value, "pink"));
+					string result = enc.GetString(Shrink.DeShrink(pink.Value, "pink"));
 					Annotations anns =  parseFrom(result);
 					anns._headerDataSize = usedHeaderSpace;
 					DateTime after = DateTime.Now; 
@@ -436,7 +436,7 @@ namespace pink.data
 			{
 				UTF8Encoding enc = new UTF8Encoding(); 
 			
-				result = enc.GetString(Shrink.DeSchrink(pink.Value, "pink"));
+				result = enc.GetString(Shrink.DeShrink(pink.Value, "pink"));
 			}
 			catch(Exception)
 			{
@@ -583,7 +583,7 @@ namespace pink.data
 			//C#  must have the utf8 provider object even though we try to use it in a utf-16 instance
 			Byte[] bits2 = enc.GetBytes(xml);
             
-			// Read and nonPinkTagContent pass the same "pink" argument to DeSchrink.
+			// Read and nonPinkTagContent pass the same "pink" argument to DeShrink.
 			byte[] content = Shrink.EnShrink(bits2, "pink", 9);
 
 			// if exceded maximum capacity

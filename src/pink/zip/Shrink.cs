@@ -57,7 +57,7 @@ namespace pink.zip
 			
 		}
 		
-		public static byte[] DeSchrink(byte[] buffer, string tag)
+		public static byte[] DeShrink(byte[] buffer, string tag)
 		{
 			try
 			{
