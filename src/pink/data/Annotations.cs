@@ -176,9 +176,9 @@ namespace pink.data
 		/// </summary>
 		public Annotation Add(Annotation annotation)
 		{
-			Envelope a = new Envelope();
-			a.Annotation = annotation;
-			_envelopes.Add(a);
+			Envelope envelope = new Envelope();
+			envelope.Annotation = annotation;
+			_envelopes.Add(envelope);
 			
 			//Add to the display collection;
 			_displayedAnnotations.Add(annotation);
@@ -201,9 +201,9 @@ namespace pink.data
 		{
 			Annotation annot = (Annotation)_displayedAnnotations[index];
 			int j = 0;
-			foreach (Envelope a in _envelopes)
+			foreach (Envelope envelope in _envelopes)
 			{
-				if (a.Annotation.Equals(annot))
+				if (envelope.Annotation.Equals(annot))
 				{
 						_envelopes.RemoveAt(j);
 						break;	
@@ -216,9 +216,9 @@ namespace pink.data
 		public void Delete(Annotation annotation)
 		{	
 			int j = 0;
-			foreach (Envelope a in _envelopes)
+			foreach (Envelope envelope in _envelopes)
 			{
-				if (a.Annotation.Equals(annotation))
+				if (envelope.Annotation.Equals(annotation))
 				{
 						_envelopes.RemoveAt(j);
 						break;	
@@ -349,12 +349,12 @@ namespace pink.data
 			sr.Close(); 
 
 			// build a list of the unsealed Annotations in thie collection.
-			foreach(Envelope a in anns._envelopes)
+			foreach(Envelope envelope in anns._envelopes)
 			{
 				// Only unsealed envelopes are shown. Sealed ones are still kept in _envelopes.
-				if (!a.IsSealed && !a.IsSealed)
+				if (!envelope.IsSealed && !envelope.IsSealed)
 				{
-					anns._displayedAnnotations.Add(a.Annotation);
+					anns._displayedAnnotations.Add(envelope.Annotation);
 				}
 			}
 			return anns;
@@ -478,18 +478,18 @@ namespace pink.data
 			tagValue = "";
 
 			// NO NULL Value types
-			foreach(NameValuePair a in NameValuePairs.Pairs)
+			foreach(NameValuePair pair in NameValuePairs.Pairs)
 			{
 				if (tagName.Length >0 && tagValue.Length >0 ) break;
 
-				if (a.Group == ORIGINAL_EXIF_PROPERTY && a.Name == TAG_NAME)
+				if (pair.Group == ORIGINAL_EXIF_PROPERTY && pair.Name == TAG_NAME)
 				{
-					tagName = a.Value.ToString();  // always a string
+					tagName = pair.Value.ToString();  // always a string
 				}
-				else if (a.Group == ORIGINAL_EXIF_PROPERTY && a.Name == TAG_VALUE)
+				else if (pair.Group == ORIGINAL_EXIF_PROPERTY && pair.Name == TAG_VALUE)
 				{
 					UTF8Encoding enc = new UTF8Encoding(); 
-					tagValue = enc.GetString((byte[])a.Value);
+					tagValue = enc.GetString((byte[])pair.Value);
 				}
 
 			}
@@ -504,12 +504,12 @@ namespace pink.data
 		public void addExifTagAddon(string content)
 		{
 			bool foundTagValue = false;
-			foreach(NameValuePair a in NameValuePairs.Pairs)
+			foreach(NameValuePair pair in NameValuePairs.Pairs)
 			{
-				if (a.Group == ORIGINAL_EXIF_PROPERTY && a.Name == TAG_VALUE)
+				if (pair.Group == ORIGINAL_EXIF_PROPERTY && pair.Name == TAG_VALUE)
 				{
 					UTF8Encoding enc = new UTF8Encoding(); 
-					a.Value = enc.GetBytes(content); 
+					pair.Value = enc.GetBytes(content); 
 					foundTagValue = true;
 					break;
 				}
@@ -541,21 +541,21 @@ namespace pink.data
 			{
 				bool foundName = false;
 				bool foundValue = false;
-				foreach(NameValuePair a in NameValuePairs.Pairs)
+				foreach(NameValuePair pair in NameValuePairs.Pairs)
 				{
 					if (foundName && foundValue) break;
 
 
 
-					if (a.Group == ORIGINAL_EXIF_PROPERTY && a.Name == TAG_NAME)
+					if (pair.Group == ORIGINAL_EXIF_PROPERTY && pair.Name == TAG_NAME)
 					{
 						foundName = true;
 					}
-					else if (a.Group == ORIGINAL_EXIF_PROPERTY && a.Name == TAG_VALUE)
+					else if (pair.Group == ORIGINAL_EXIF_PROPERTY && pair.Name == TAG_VALUE)
 					{
-						string val =  enc.GetString(bits) + enc.GetString((byte[])a.Value);
+						string val =  enc.GetString(bits) + enc.GetString((byte[])pair.Value);
 						val = val.Replace("\0", Environment.NewLine); 
-						a.Value = enc.GetBytes(val);
+						pair.Value = enc.GetBytes(val);
 						foundValue = true;
 					}
 				}
