@@ -320,11 +320,9 @@ namespace pink.data
 				try
 				{
 					UTF8Encoding enc = new UTF8Encoding(); 
-					DateTime before = DateTime.Now; 
 					string result = enc.GetString(Shrink.DeShrink(pink.Value, "pink"));
 					Annotations anns =  parseFrom(result);
 					anns._headerDataSize = usedHeaderSpace;
-					DateTime after = DateTime.Now; 
 					return anns; 
 				}
 				catch(Exception)
@@ -577,7 +575,6 @@ namespace pink.data
 			pink.Id = _exifPropertyTagId;
 			pink.Type = _exifPropertyTagType;
 
-			DateTime before = DateTime.Now; 
 			string xml = toXml();
          
 			//C#  must have the utf8 provider object even though we try to use it in a utf-16 instance
@@ -599,7 +596,6 @@ namespace pink.data
 			pink.Value = content;
 			
 			image.SetPropertyItem(pink);
-			DateTime after = DateTime.Now; 		
 		}
 		/// <summary>
 		/// Converts this object to an XML string
