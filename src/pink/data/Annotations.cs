@@ -393,9 +393,9 @@ namespace pink.data
 		{
 			initExifTag();
 
-			byte[] temp = null;
-			bool bln = nonPinkTagContent(image,_exifPropertyTagId,ref temp);
-			temp = null;
+			byte[] foreignContent = null;
+			bool bln = nonPinkTagContent(image,_exifPropertyTagId,ref foreignContent);
+			foreignContent = null;
 			return bln;
 		}
 		/// <summary>
@@ -578,10 +578,10 @@ namespace pink.data
 			string xml = toXml();
          
 			//C#  must have the utf8 provider object even though we try to use it in a utf-16 instance
-			Byte[] bits2 = enc.GetBytes(xml);
+			Byte[] xmlBytes = enc.GetBytes(xml);
             
 			// Read and nonPinkTagContent pass the same "pink" argument to DeShrink.
-			byte[] content = Shrink.EnShrink(bits2, "pink", 9);
+			byte[] content = Shrink.EnShrink(xmlBytes, "pink", 9);
 
 			// if exceded maximum capacity
 			if (HeaderMaxCapacity -_headerDataSize - HeaderAdminSpace - HeaderSpareSpace - content.Length < 0)
