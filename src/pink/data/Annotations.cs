@@ -394,9 +394,7 @@ namespace pink.data
 			initExifTag();
 
 			byte[] foreignContent = null;
-			bool bln = nonPinkTagContent(image,_exifPropertyTagId,ref foreignContent);
-			foreignContent = null;
-			return bln;
+			return nonPinkTagContent(image,_exifPropertyTagId,ref foreignContent);
 		}
 		/// <summary>
 		/// retrieves the data contained in a Exif tag that's not a valid pink Annot.xml file
