@@ -17,7 +17,7 @@ namespace pink.data
 
         public Envelope()
 		{
-			_nameValuePairs = new NameValuePairs();;
+			_nameValuePairs = new NameValuePairs();
 		}
 
 		/// <summary>
