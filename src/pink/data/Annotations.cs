@@ -34,7 +34,7 @@ namespace pink.data
         /// <summary>
         /// These are used when the registry gives no tag id and type.
         /// </summary>
-        public static int DefaultExifTagId = 37510;
+        public static int DefaultExifTagId = PropertyTag.ExifUserComment_ID;
         public static short DefaultExifTagType = 7;
 
         /// <summary>
