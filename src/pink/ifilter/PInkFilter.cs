@@ -272,7 +272,7 @@ namespace pink.ifilter
         // With no attributes, content is submitted only when no flags are set or
         // IFILTER_INIT_APPLY_INDEX_ATTRIBUTES is among them.
         if ((grfFlags == IFILTER_INIT.NONE) ||
-            (((uint)IFILTER_INIT.IFILTER_INIT_APPLY_INDEX_ATTRIBUTES & (uint)grfFlags) > 0))
+            ((IFILTER_INIT.IFILTER_INIT_APPLY_INDEX_ATTRIBUTES & grfFlags) > 0))
         {
           Log("IFILTER_INIT_APPLY_INDEX_ATTRIBUTES flag passed, Filter will submit content");
           _submitContent = true;
