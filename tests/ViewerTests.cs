@@ -135,7 +135,7 @@ public class ViewerTests
 		using (Form form = new Form())
 		{
 			Viewer viewer = Show(form, new Size(200, 150));
-			viewer.SizeMode = pink.ink.SizeMode.AutoFit;
+			viewer.SizeMode = pink.ink.SizeMode.BestFit;
 			Assert.Equal(0.5f, viewer.ScaleFactor);
 			Assert.Equal(new Size(200, 150), Ink(viewer).Size);
 
@@ -146,7 +146,7 @@ public class ViewerTests
 			Assert.Equal(0.5f, viewer.ScaleFactor);
 			Assert.Equal(pink.ink.SizeMode.BestFit, viewer.SizeMode);
 
-			viewer.SizeMode = pink.ink.SizeMode.RealSize;
+			viewer.SizeMode = pink.ink.SizeMode.Original;
 			Assert.Equal(1f, viewer.ScaleFactor);
 			Assert.Equal(new Size(400, 300), Ink(viewer).Size);
 		}
@@ -181,7 +181,7 @@ public class ViewerTests
 		using (Form form = new Form())
 		{
 			Viewer viewer = Show(form, new Size(200, 150));
-			viewer.SizeMode = pink.ink.SizeMode.RealSize;
+			viewer.SizeMode = pink.ink.SizeMode.Original;
 			Panel panel = Ui.Field<Panel>(viewer, "_Panel");
 			// the user scrolls the picture to 120, 85
 			panel.AutoScrollPosition = new Point(120, 85);
@@ -212,7 +212,7 @@ public class ViewerTests
 		using (Form form = new Form())
 		{
 			Viewer viewer = Show(form, new Size(200, 150));
-			viewer.SizeMode = pink.ink.SizeMode.AutoFit;
+			viewer.SizeMode = pink.ink.SizeMode.BestFit;
 			viewer.DisplayMode = pink.ink.DisplayMode.InkOnly;
 			viewer.InkPen = new InkPen(Color.Red, PenType.Marker, 100, 100);
 			Ui.Drag(Ink(viewer), new Point(25, 50), new Point(75, 50));

@@ -4,12 +4,7 @@ namespace pink.ink
     {
         BestFit,
         Original,
-        Stretch,
-        AutoFit = BestFit,
-        AutoSize = BestFit,
-        Normal = BestFit,
-        RealSize = Original,
-        Banner = Stretch
+        Stretch
     }
 
     /// <summary>

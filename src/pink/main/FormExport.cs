@@ -84,7 +84,7 @@ namespace pink.main
 			_viewer = new Viewer();
 			_viewer.Dock = DockStyle.Fill;
 			_viewer.DisplayMode = DisplayMode.Select;
-			_viewer.SizeMode = pink.ink.SizeMode.Normal;
+			_viewer.SizeMode = pink.ink.SizeMode.BestFit;
 			_viewer.Border = false;
 			_viewer.BackColor = Color.FromArgb(212,222,244);
 			viewerPanel.Controls.Add(_viewer);

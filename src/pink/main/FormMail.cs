@@ -63,7 +63,7 @@ namespace pink.main
             _viewer = new pink.ink.Viewer();
             _viewer.Dock = DockStyle.Fill;
             _viewer.DisplayMode = pink.ink.DisplayMode.ZoomToFitNoStretch;
-            _viewer.SizeMode = pink.ink.SizeMode.Normal;
+            _viewer.SizeMode = pink.ink.SizeMode.BestFit;
             _viewer.TabStop = false;
             _viewer.BackColor = this.BackColor;
             _viewer.Border = true;
@@ -91,7 +91,7 @@ namespace pink.main
 			_viewer = new pink.ink.Viewer();
 			_viewer.Dock = DockStyle.Fill;
 			_viewer.DisplayMode = pink.ink.DisplayMode.ZoomToFitNoStretch;
-			_viewer.SizeMode = pink.ink.SizeMode.Normal;
+			_viewer.SizeMode = pink.ink.SizeMode.BestFit;
 			_viewer.InkControl = false;
 			_viewer.BackColor = this.BackColor;
 			_viewer.Border = true;
@@ -111,7 +111,7 @@ namespace pink.main
 			_viewer = new pink.ink.Viewer();
 			_viewer.Dock = DockStyle.Fill;
 			_viewer.DisplayMode = pink.ink.DisplayMode.ZoomToFitNoStretch;
-			_viewer.SizeMode = pink.ink.SizeMode.Normal;
+			_viewer.SizeMode = pink.ink.SizeMode.BestFit;
 			_viewer.TabStop = false;
 			_viewer.BackColor = this.BackColor;
 			_viewer.Border = true;
@@ -137,7 +137,7 @@ namespace pink.main
 			_viewer = new pink.ink.Viewer();
 			_viewer.Dock = DockStyle.Fill;
 			_viewer.DisplayMode = pink.ink.DisplayMode.ZoomToFitNoStretch;
-			_viewer.SizeMode = pink.ink.SizeMode.Normal;
+			_viewer.SizeMode = pink.ink.SizeMode.BestFit;
 			_viewer.InkControl = false;
 			_viewer.BackColor = this.BackColor;
 			_viewer.Border = true;

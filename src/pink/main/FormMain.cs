@@ -1563,12 +1563,12 @@ namespace pink.main
 
 		private void viewerAutoSize()
 		{			
-			this._viewer.SizeMode = pink.ink.SizeMode.AutoFit;
+			this._viewer.SizeMode = pink.ink.SizeMode.BestFit;
 		}
 
 		private void viewerRealSize()
 		{
-			this._viewer.SizeMode = pink.ink.SizeMode.RealSize;
+			this._viewer.SizeMode = pink.ink.SizeMode.Original;
 		}
 
 		private void viewerZoomOut()

@@ -480,7 +480,7 @@ namespace pink.main
 			this._titleInk.ScaleFactor = 1F;
 			this._titleInk.ScratchOutEnabled = true;
 			this._titleInk.Size = new System.Drawing.Size(332, 39);
-			this._titleInk.SizeMode = pink.ink.SizeMode.AutoSize;
+			this._titleInk.SizeMode = pink.ink.SizeMode.BestFit;
 			this._titleInk.TabIndex = 0;
 			this._titleInk.ToolTips = false;
 			// 

@@ -117,7 +117,7 @@ namespace pink.main
 			_inkViewerAnnotation.InkAutoScale = true;
 			_inkViewerAnnotation.InkControl = true;
 			_inkViewerAnnotation.ScratchOutEnabled = true;
-			_inkViewerAnnotation.SizeMode = pink.ink.SizeMode.AutoSize;
+			_inkViewerAnnotation.SizeMode = pink.ink.SizeMode.BestFit;
 			_inkViewerAnnotation.InkAccepted += new Viewer.InkControlAcceptHandler(_inkViewerAnnotation_InkAccepted);
 			_inkViewerAnnotation.InkCanceled += new Viewer.InkControlCancelHandler(_inkViewerAnnotation_InkCanceled);
 			_inkViewerAnnotation.InkOutOfBounds += new Viewer.InkOutOfBoundsEventHandler(_inkViewerAnnotation_InkOutOfBounds);

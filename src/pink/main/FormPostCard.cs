@@ -73,7 +73,7 @@ namespace pink.main
 			// Set control members (appear only at runtime)
 			_viewer = new pink.ink.Viewer();
 			_viewer.Dock = DockStyle.Fill;
-			_viewer.SizeMode = pink.ink.SizeMode.Normal;
+			_viewer.SizeMode = pink.ink.SizeMode.BestFit;
 			_viewer.BackColor = this.BackColor;
 			_viewer.Border = true;
 			_viewer.ToolTips = false;
@@ -811,8 +811,8 @@ namespace pink.main
 
 		private void FormPostCard_Resize(object sender, System.EventArgs e)
 		{
-			// AutoSize is applied again on every resize of the form.
-			_viewer.SizeMode = SizeMode.AutoSize;
+			// BestFit is applied again on every resize of the form.
+			_viewer.SizeMode = SizeMode.BestFit;
 		}
 
 		private void FormPostCard_Activated(object sender, System.EventArgs e)

@@ -100,7 +100,7 @@ namespace pink.xui
             _inkViewerAnnotation.Dock = DockStyle.Fill;
             
             _inkViewerAnnotation.DisplayMode = DisplayMode.Fit;
-            _inkViewerAnnotation.SizeMode = SizeMode.AutoSize;
+            _inkViewerAnnotation.SizeMode = SizeMode.BestFit;
             _inkViewerAnnotation.ToolTips = true;
 
             // An annotation supplies its own colour. Without one, the colour comes from the user
@@ -253,7 +253,7 @@ namespace pink.xui
 			this.titleInkViewer.ScaleFactor = 1F;
 			this.titleInkViewer.ScratchOutEnabled = true;
 			this.titleInkViewer.Size = new System.Drawing.Size(280, 40);
-			this.titleInkViewer.SizeMode = pink.ink.SizeMode.Banner;
+			this.titleInkViewer.SizeMode = pink.ink.SizeMode.Stretch;
 			this.titleInkViewer.TabIndex = 3;
 			this.titleInkViewer.ToolTips = false;
 			this.titleInkViewer.WheelZoom = false;
