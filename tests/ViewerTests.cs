@@ -265,7 +265,7 @@ public class ViewerTests
 	{
 		PreferencesManager pm = PreferencesManager.Instance;
 		pm.SetValue("Internal", "MainInkPen", new InkPen(Color.Blue, PenType.Translucent, 350, 350));
-		pm.SetValue("Internal", "MainEraser", new Eraser(EraserMode.Band));
+		pm.SetValue("Internal", "MainEraser", new Eraser(EraserMode.Medium));
 		pm.Save();
 		pm.SetValue("Internal", "MainInkPen", null);
 		pm.SetValue("Internal", "MainEraser", null);

@@ -15,10 +15,7 @@ namespace pink.ink
         Small,
         Medium,
         Large,
-        Stroke,
-        // PinkActionPanel's names: Band | Text gives Stroke
-        Band = Medium,
-        Text = Large
+        Stroke
     }
 
     /// <summary>

@@ -1439,8 +1439,8 @@ namespace pink.xui
                     break ;
 
                 // The eraser entries build a new Eraser each time. Unlike the "Eraser" case, they
-                // do not uncheck the Pens and Select tools. Mapping: Small is Stroke, Medium is
-                // Band, Large is Text, Strokes is Band and Text combined.
+                // do not uncheck the Pens and Select tools. Small gives a Stroke eraser, the same
+                // as Strokes.
                 case "Small" : // small
                     _selectedEraser = new Eraser(EraserMode.Stroke);
                     ert.SharedProps.AppearancesSmall.Appearance.Image = this._case.GetImage( _selectedEraser ) ;             
@@ -1448,19 +1448,19 @@ namespace pink.xui
                     break ;
 
                 case "Medium" : // medium
-                    _selectedEraser = new Eraser(EraserMode.Band);
+                    _selectedEraser = new Eraser(EraserMode.Medium);
                     ert.SharedProps.AppearancesSmall.Appearance.Image = this._case.GetImage( _selectedEraser ) ;             
                     OnSelectEaser(this,new EraserEventArgs(_selectedEraser));
                     break ;
           
                 case "Large" : // large
-                    _selectedEraser = new Eraser(EraserMode.Text);
+                    _selectedEraser = new Eraser(EraserMode.Large);
                     ert.SharedProps.AppearancesSmall.Appearance.Image = this._case.GetImage( _selectedEraser ) ;             
                     OnSelectEaser(this,new EraserEventArgs(_selectedEraser));
                     break ;
          
                 case "Strokes" : // stroke
-                    _selectedEraser = new Eraser(EraserMode.Band | EraserMode.Text);
+                    _selectedEraser = new Eraser(EraserMode.Stroke);
                     ert.SharedProps.AppearancesSmall.Appearance.Image = this._case.GetImage( _selectedEraser ) ;             
                     OnSelectEaser(this,new EraserEventArgs(_selectedEraser));
                     break ;
