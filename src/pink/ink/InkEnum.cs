@@ -24,8 +24,7 @@ namespace pink.ink
     public enum StationaryMode
     {
         Image2Stationary,
-        Stationary2Image,
-        Overlay = Image2Stationary
+        Stationary2Image
     }
 
     /// <summary>

@@ -159,7 +159,7 @@ namespace pink.main
 				try
 				{
 					_viewer.ApplyStationary(stationaryPath, DEFAULT_STATIONARY_LANDSCAPE_IMAGE_RECT,
-						StationaryMode.Overlay);
+						StationaryMode.Image2Stationary);
 				}
 				catch(Exception ex)
 				{
@@ -173,7 +173,7 @@ namespace pink.main
 				try
 				{
 					_viewer.ApplyStationary(stationaryPath, DEFAULT_STATIONARY_PORTRAIT_IMAGE_RECT,
-						StationaryMode.Overlay);
+						StationaryMode.Image2Stationary);
 				}
 				catch(Exception ex)
 				{
@@ -261,7 +261,7 @@ namespace pink.main
 						// stationary error.
 						_viewer.Image = value;
 						_viewer.ApplyStationary(stationaryPath, DEFAULT_STATIONARY_LANDSCAPE_IMAGE_RECT,
-							StationaryMode.Overlay);
+							StationaryMode.Image2Stationary);
 					}
 					catch(Exception ex)
 					{
@@ -276,7 +276,7 @@ namespace pink.main
 					{
 						_viewer.Image = value;
 						_viewer.ApplyStationary(stationaryPath, DEFAULT_STATIONARY_PORTRAIT_IMAGE_RECT,
-							StationaryMode.Overlay);
+							StationaryMode.Image2Stationary);
 					}
 					catch(Exception ex)
 					{
