@@ -99,7 +99,7 @@ public class ViewerTests
 		using (Form form = new Form())
 		{
 			Viewer viewer = Drawn(form);
-			viewer.InkMode = pink.ink.InkMode.Eraser;
+			viewer.InkMode = pink.ink.InkMode.Delete;
 			viewer.Eraser = new Eraser(EraserMode.Medium);
 			Ui.Drag(Ink(viewer), new Point(150, 80), new Point(150, 120));
 			Assert.Equal(2, Ink(viewer).Ink.Strokes.Count);

@@ -35,13 +35,7 @@ namespace pink.ink
         Ink,
         Select,
         Delete,
-        TipDelete,
-        Pen = Ink,
-        InsertInk = Ink,
-        PenDrawing = Ink,
-        Eraser = Delete,
-        DeleteInk = Delete,
-        SelectInk = Select
+        TipDelete
     }
 
     public enum DisplayMode

@@ -3193,12 +3193,12 @@ namespace pink.main
 		private void pinkActionPanel_SelectPen(object sender, pink.xui.PenEventArgs e)
 		{
 			this._viewer.InkPen = e.Pen;
-			this._viewer.InkMode = InkMode.Pen;
+			this._viewer.InkMode = InkMode.Ink;
 
 			if (_formOuterInkInput != null) this._formOuterInkInput._inkViewerAnnotation.InkPen = e.Pen;
-			if (_formOuterInkInput != null) this._formOuterInkInput._inkViewerAnnotation.InkMode = InkMode.Pen;
+			if (_formOuterInkInput != null) this._formOuterInkInput._inkViewerAnnotation.InkMode = InkMode.Ink;
 			if (_formOuterInkInput != null) this._formOuterInkInput._titleInk.InkPen = e.Pen;
-			if (_formOuterInkInput != null) this._formOuterInkInput._titleInk.InkMode = InkMode.Pen;
+			if (_formOuterInkInput != null) this._formOuterInkInput._titleInk.InkMode = InkMode.Ink;
 			PreferencesManager pm = PreferencesManager.Instance;
 			pm.SetValue("Internal", "MainInkPen", this._viewer.InkPen);
 		}
@@ -3206,12 +3206,12 @@ namespace pink.main
 		private void pinkActionPanel_SelectEraser(object sender, pink.xui.EraserEventArgs e)
 		{
 			this._viewer.Eraser = e.Eraser;
-			this._viewer.InkMode = InkMode.Eraser;
+			this._viewer.InkMode = InkMode.Delete;
 			
 			if (this._formOuterInkInput != null) this._formOuterInkInput._inkViewerAnnotation.Eraser = e.Eraser;
-			if (this._formOuterInkInput != null) this._formOuterInkInput._inkViewerAnnotation.InkMode = InkMode.Eraser;
+			if (this._formOuterInkInput != null) this._formOuterInkInput._inkViewerAnnotation.InkMode = InkMode.Delete;
 			if (this._formOuterInkInput != null) this._formOuterInkInput._titleInk.Eraser = e.Eraser;
-			if (this._formOuterInkInput != null) this._formOuterInkInput._titleInk.InkMode = InkMode.Eraser;
+			if (this._formOuterInkInput != null) this._formOuterInkInput._titleInk.InkMode = InkMode.Delete;
 			PreferencesManager pm = PreferencesManager.Instance;
 			pm.SetValue("Internal", "MainEraser", this._viewer.Eraser);
 		}

@@ -635,18 +635,18 @@ namespace pink.main
 		private void pinkInkPanel1_SelectPen(object sender, pink.xui.PenEventArgs e)
 		{
 			_viewer.InkPen = e.Pen;
-			_viewer.InkMode = InkMode.InsertInk;
+			_viewer.InkMode = InkMode.Ink;
 		}
 
 		private void pinkInkPanel1_SelectEraser(object sender, pink.xui.EraserEventArgs e)
 		{
 			_viewer.Eraser = e.Eraser;
-			_viewer.InkMode = InkMode.DeleteInk;
+			_viewer.InkMode = InkMode.Delete;
 		}
 
 		private void pinkInkPanel1_SelectStrokes(object sender, pink.xui.StateEventArgs e)
 		{
-			_viewer.InkMode = InkMode.SelectInk;
+			_viewer.InkMode = InkMode.Select;
 		}
 
 		private void pinkInkPanel1_DeleteStrokes(object sender, System.EventArgs e)

@@ -245,7 +245,7 @@ namespace pink.xui
 			this.titleInkViewer.ImageName = null;
 			this.titleInkViewer.InkAutoScale = true;
 			this.titleInkViewer.InkControl = false;
-			this.titleInkViewer.InkMode = pink.ink.InkMode.PenDrawing;
+			this.titleInkViewer.InkMode = pink.ink.InkMode.Ink;
 			this.titleInkViewer.Location = new System.Drawing.Point(8, 8);
 			this.titleInkViewer.Name = "titleInkViewer";
 			this.titleInkViewer.ReadOnly = false;
