@@ -33,7 +33,7 @@ public class ExportTests
 			viewer.Size = new Size(300, 100);
 			form.Controls.Add(viewer);
 			form.Show();
-			viewer.DisplayMode = pink.ink.DisplayMode.InkOnly;
+			viewer.DisplayMode = pink.ink.DisplayMode.Ink;
 			Ui.Drag(Ui.Field<InkPicture>(viewer, "_pink"), new Point(20, 20), new Point(120, 60));
 			ink = viewer.GetInk(ref host);
 		}

@@ -159,7 +159,7 @@ public class NoteTests
 			annotations.Add(new Annotation("Ann"));
 			int index = annotations.Count - 1;
 			viewer.ClearInk();
-			viewer.DisplayMode = pink.ink.DisplayMode.InkOnly;
+			viewer.DisplayMode = pink.ink.DisplayMode.Ink;
 			Ui.Drag(Ink(viewer), new Point(2, 2), new Point(8, 6), new Point(14, 10));
 			Rectangle drawn = Ink(viewer).Ink.GetBoundingBox();
 
@@ -169,7 +169,7 @@ public class NoteTests
 			annotations[index].InnerHost = inkHost;
 			annotations[index].InnerText = viewer.GetRecognition(false);
 			annotations[index].Modified = DateTime.Now;
-			viewer.DisplayMode = pink.ink.DisplayMode.ViewOnly;
+			viewer.DisplayMode = pink.ink.DisplayMode.Viewer;
 			Save(annotations, viewer, "drawn.jpg");
 
 			annotations = Open(viewer, "drawn.jpg");

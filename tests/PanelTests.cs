@@ -141,7 +141,7 @@ public class PanelTests
 		Viewer viewer = new Viewer();
 		viewer.Size = new Size(300, 200);
 		form.Controls.Add(viewer);
-		viewer.DisplayMode = pink.ink.DisplayMode.InkOnly;
+		viewer.DisplayMode = pink.ink.DisplayMode.Ink;
 		Ui.Drag(Ui.Field<InkPicture>(viewer, "_pink"), new Point(20, 20), new Point(120, 60));
 		Annotation note = new Annotation(author);
 		Rectangle host = new Rectangle();

@@ -31,7 +31,7 @@ public class ViewerTests
 	static Viewer Drawn(Form form)
 	{
 		Viewer viewer = Show(form, new Size(600, 400));
-		viewer.DisplayMode = pink.ink.DisplayMode.InkOnly;
+		viewer.DisplayMode = pink.ink.DisplayMode.Ink;
 		viewer.InkPen = new InkPen(Color.Red, PenType.Metallic, 100, 100);
 		Ui.Drag(Ink(viewer), new Point(50, 100), new Point(150, 100), new Point(250, 100));
 		return viewer;
@@ -213,7 +213,7 @@ public class ViewerTests
 		{
 			Viewer viewer = Show(form, new Size(200, 150));
 			viewer.SizeMode = pink.ink.SizeMode.BestFit;
-			viewer.DisplayMode = pink.ink.DisplayMode.InkOnly;
+			viewer.DisplayMode = pink.ink.DisplayMode.Ink;
 			viewer.InkPen = new InkPen(Color.Red, PenType.Marker, 100, 100);
 			Ui.Drag(Ink(viewer), new Point(25, 50), new Point(75, 50));
 			// the picture is shown at half its size; the postcard's composite has no see-through ink

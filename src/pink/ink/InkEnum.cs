@@ -43,14 +43,7 @@ namespace pink.ink
         Ink,
         Gestures,
         Viewer,
-        SlideShow,
-        InkOnly = Ink,
-        Normal = Ink,
-        ViewOnly = Viewer,
-        Select = Viewer,
-        Fit = Viewer,
-        ZoomToFitNoStretch = Viewer,
-        BestFit = SlideShow
+        SlideShow
     }
 
     public enum PenType

@@ -83,7 +83,7 @@ namespace pink.main
 
 			_viewer = new Viewer();
 			_viewer.Dock = DockStyle.Fill;
-			_viewer.DisplayMode = DisplayMode.Select;
+			_viewer.DisplayMode = DisplayMode.Viewer;
 			_viewer.SizeMode = pink.ink.SizeMode.BestFit;
 			_viewer.Border = false;
 			_viewer.BackColor = Color.FromArgb(212,222,244);

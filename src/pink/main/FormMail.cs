@@ -62,7 +62,7 @@ namespace pink.main
             // Set control members (appear only at runtime)
             _viewer = new pink.ink.Viewer();
             _viewer.Dock = DockStyle.Fill;
-            _viewer.DisplayMode = pink.ink.DisplayMode.ZoomToFitNoStretch;
+            _viewer.DisplayMode = pink.ink.DisplayMode.Viewer;
             _viewer.SizeMode = pink.ink.SizeMode.BestFit;
             _viewer.TabStop = false;
             _viewer.BackColor = this.BackColor;
@@ -90,7 +90,7 @@ namespace pink.main
 			// Set control members (appear only at runtime)
 			_viewer = new pink.ink.Viewer();
 			_viewer.Dock = DockStyle.Fill;
-			_viewer.DisplayMode = pink.ink.DisplayMode.ZoomToFitNoStretch;
+			_viewer.DisplayMode = pink.ink.DisplayMode.Viewer;
 			_viewer.SizeMode = pink.ink.SizeMode.BestFit;
 			_viewer.InkControl = false;
 			_viewer.BackColor = this.BackColor;
@@ -110,7 +110,7 @@ namespace pink.main
 			// Set control members (appear only at runtime)
 			_viewer = new pink.ink.Viewer();
 			_viewer.Dock = DockStyle.Fill;
-			_viewer.DisplayMode = pink.ink.DisplayMode.ZoomToFitNoStretch;
+			_viewer.DisplayMode = pink.ink.DisplayMode.Viewer;
 			_viewer.SizeMode = pink.ink.SizeMode.BestFit;
 			_viewer.TabStop = false;
 			_viewer.BackColor = this.BackColor;
@@ -136,7 +136,7 @@ namespace pink.main
 			// Set control members (appear only at runtime)
 			_viewer = new pink.ink.Viewer();
 			_viewer.Dock = DockStyle.Fill;
-			_viewer.DisplayMode = pink.ink.DisplayMode.ZoomToFitNoStretch;
+			_viewer.DisplayMode = pink.ink.DisplayMode.Viewer;
 			_viewer.SizeMode = pink.ink.SizeMode.BestFit;
 			_viewer.InkControl = false;
 			_viewer.BackColor = this.BackColor;

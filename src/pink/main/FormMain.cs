@@ -200,7 +200,7 @@ namespace pink.main
 			_viewer.Size = new System.Drawing.Size(468, 188);
 			_viewer.TabIndex = 0;
 
-			_viewer.DisplayMode = pink.ink.DisplayMode.ViewOnly;
+			_viewer.DisplayMode = pink.ink.DisplayMode.Viewer;
 			_viewer.Gesture += new pink.ink.Viewer.GestureEventHandler(_viewer_Gesture);
 			_viewer.InkSelected += new pink.ink.Viewer.InkSelectionEventHandler(Viewer_InkSelected);
 			_viewer.DragDrop += new DragEventHandler(this.FormMain_DragDrop);
@@ -964,7 +964,7 @@ namespace pink.main
 				switch (_autoSenseClient)
 				{
 				case AutoSenseClient.Viewer :
-					_viewer.DisplayMode = pink.ink.DisplayMode.InkOnly;
+					_viewer.DisplayMode = pink.ink.DisplayMode.Ink;
 					enableAnnotationCommitment();
 					break;
 				case AutoSenseClient.Host	:
@@ -976,7 +976,7 @@ namespace pink.main
 			{
 				if ((bool)pm.GetValue("Annotations", "StartAnnotationWithinPictureOnNew", true))
 				{
-					_viewer.DisplayMode = pink.ink.DisplayMode.InkOnly;
+					_viewer.DisplayMode = pink.ink.DisplayMode.Ink;
 					enableAnnotationCommitment();
 				}
 				if ((bool)pm.GetValue("Annotations", "StartAnnotationBesidePictureOnNew", false))
@@ -1019,7 +1019,7 @@ namespace pink.main
 					switch (_autoSenseClient)
 					{
 					case AutoSenseClient.Viewer :
-						_viewer.DisplayMode = pink.ink.DisplayMode.InkOnly;
+						_viewer.DisplayMode = pink.ink.DisplayMode.Ink;
 						enableAnnotationCommitment();
 						break;
 					case AutoSenseClient.Host	:
@@ -1031,7 +1031,7 @@ namespace pink.main
 				{
 					if ((bool)pm.GetValue("Annotations", "StartAnnotationWithinPictureOnNew", true))
 					{
-						_viewer.DisplayMode = pink.ink.DisplayMode.InkOnly;
+						_viewer.DisplayMode = pink.ink.DisplayMode.Ink;
 						enableAnnotationCommitment();
 					}
 					if ((bool)pm.GetValue("Annotations", "StartAnnotationBesidePictureOnNew", false))
@@ -1141,7 +1141,7 @@ namespace pink.main
 
 			writeBackAnnotation();
 
-			_viewer.DisplayMode = pink.ink.DisplayMode.ViewOnly;
+			_viewer.DisplayMode = pink.ink.DisplayMode.Viewer;
 
 			_workingMode = WorkingMode.Navigate;
 			if (_formOuterInkInput != null)
@@ -1181,7 +1181,7 @@ namespace pink.main
 				break;
 			}
 
-			_viewer.DisplayMode = pink.ink.DisplayMode.ViewOnly;
+			_viewer.DisplayMode = pink.ink.DisplayMode.Viewer;
 
 			if (this._formOuterInkInput == null)
 			{
@@ -3005,7 +3005,7 @@ namespace pink.main
 
 			// If newAnnotation already switched to in-picture ink, editing is skipped. Otherwise
 			// the existing or new note enters edit mode.
-			if (this._viewer.DisplayMode != pink.ink.DisplayMode.InkOnly) editAnnotation();
+			if (this._viewer.DisplayMode != pink.ink.DisplayMode.Ink) editAnnotation();
 		}
 		
 		private void PinkNaviPanel_PreviousImage(object sender, System.EventArgs e)

@@ -465,7 +465,7 @@ namespace pink.main
 			this._titleInk.BestFitBorderX = 30;
 			this._titleInk.BestFitBorderY = 30;
 			this._titleInk.Border = false;
-			this._titleInk.DisplayMode = pink.ink.DisplayMode.Normal;
+			this._titleInk.DisplayMode = pink.ink.DisplayMode.Ink;
 			this._titleInk.Dock = System.Windows.Forms.DockStyle.Fill;
 			this._titleInk.Eraser = ((pink.ink.Eraser)(resources.GetObject("_titleInk.Eraser")));
 			this._titleInk.Image = null;

@@ -112,7 +112,7 @@ namespace pink.main
 
 			// The note's ink, with the buttons that accept or cancel it, below the title's ink.
 			_inkViewerAnnotation = new Viewer();
-			_inkViewerAnnotation.DisplayMode = pink.ink.DisplayMode.Normal;
+			_inkViewerAnnotation.DisplayMode = pink.ink.DisplayMode.Ink;
 			_inkViewerAnnotation.Dock = DockStyle.Fill;
 			_inkViewerAnnotation.InkAutoScale = true;
 			_inkViewerAnnotation.InkControl = true;

@@ -34,7 +34,7 @@ namespace pink.xui
         private int _oldHeight = 0;
         private bool _selectedFocus = false;
         private Color _unselectedBackColor;
-        private DisplayMode _displayMode = DisplayMode.Fit;
+        private DisplayMode _displayMode = DisplayMode.Viewer;
         private System.Windows.Forms.Cursor _cursor = Cursors.Default;
 
         public const float MAX_SCALE = 100.0f;
@@ -99,7 +99,7 @@ namespace pink.xui
             _inkViewerAnnotation.InkControl = false; // readonly
             _inkViewerAnnotation.Dock = DockStyle.Fill;
             
-            _inkViewerAnnotation.DisplayMode = DisplayMode.Fit;
+            _inkViewerAnnotation.DisplayMode = DisplayMode.Viewer;
             _inkViewerAnnotation.SizeMode = SizeMode.BestFit;
             _inkViewerAnnotation.ToolTips = true;
 
@@ -239,7 +239,7 @@ namespace pink.xui
 			this.titleInkViewer.BestFitBorderX = 30;
 			this.titleInkViewer.BestFitBorderY = 30;
 			this.titleInkViewer.Border = false;
-			this.titleInkViewer.DisplayMode = pink.ink.DisplayMode.Fit;
+			this.titleInkViewer.DisplayMode = pink.ink.DisplayMode.Viewer;
 			this.titleInkViewer.Eraser = null;
 			this.titleInkViewer.Image = null;
 			this.titleInkViewer.ImageName = null;

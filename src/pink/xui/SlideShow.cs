@@ -80,7 +80,7 @@ namespace pink.xui
             _viewer.Dock = DockStyle.Fill;
             _viewer.BackColor = panelViewer.BackColor;
             _viewer.InkControl = false;
-            _viewer.DisplayMode = ink.DisplayMode.BestFit;
+            _viewer.DisplayMode = ink.DisplayMode.SlideShow;
             _viewer.DoubleClick += new System.EventHandler(this.SlideShow_DoubleClick);
             panelViewer.Controls.Add(_viewer);
 
@@ -144,7 +144,7 @@ namespace pink.xui
                 _borderColor = Color.Black;
             }
 
-            _annotationDisplay.DisplayMode = ink.DisplayMode.BestFit;
+            _annotationDisplay.DisplayMode = ink.DisplayMode.SlideShow;
         }
 
         protected override void Dispose( bool disposing )
