@@ -30,7 +30,7 @@ public class PostCardTests
 			viewer.Size = new Size(300, 200);
 			form.Controls.Add(viewer);
 			form.Show();
-			viewer.InkPen = new InkPen(Color.Red, PenType.Metallic, 100, 100);
+			viewer.InkPen = new InkPen(Color.Red, PenType.Pen, 100, 100);
 			Ui.Drag(Ui.Field<InkPicture>(viewer, "_pink"), new Point(50, 66), new Point(150, 66), new Point(250, 66));
 			Rectangle host = new Rectangle();
 			note.InnerInkData = viewer.GetInk(ref host);

@@ -32,7 +32,7 @@ public class ViewerTests
 	{
 		Viewer viewer = Show(form, new Size(600, 400));
 		viewer.DisplayMode = pink.ink.DisplayMode.Ink;
-		viewer.InkPen = new InkPen(Color.Red, PenType.Metallic, 100, 100);
+		viewer.InkPen = new InkPen(Color.Red, PenType.Pen, 100, 100);
 		Ui.Drag(Ink(viewer), new Point(50, 100), new Point(150, 100), new Point(250, 100));
 		return viewer;
 	}
@@ -264,7 +264,7 @@ public class ViewerTests
 	public void PenAndEraserAreKeptInThePreferencesFile()
 	{
 		PreferencesManager pm = PreferencesManager.Instance;
-		pm.SetValue("Internal", "MainInkPen", new InkPen(Color.Blue, PenType.Translucent, 350, 350));
+		pm.SetValue("Internal", "MainInkPen", new InkPen(Color.Blue, PenType.Marker, 350, 350));
 		pm.SetValue("Internal", "MainEraser", new Eraser(EraserMode.Medium));
 		pm.Save();
 		pm.SetValue("Internal", "MainInkPen", null);

@@ -50,11 +50,7 @@ namespace pink.ink
     {
         Pen,
         Marker,
-        Glow,
-        Metallic = Pen,
-        Circle = Pen,
-        Translucent = Marker,
-        Square = Marker
+        Glow
     }
 
     public enum PenTipType

@@ -1349,10 +1349,10 @@ namespace pink.xui
                     ert.Checked = false ;
                     st.Checked = false ;
                     // Each size case also resets type and tip. Choosing a size after Highlighter
-                    // therefore returns to a round metallic pen.
+                    // therefore returns to a plain pen with a round tip.
                     _selectedPen.Width  = 40 ;
                     _selectedPen.Height = 40 ;
-                    _selectedPen.PenType = pink.ink.PenType.Metallic ;
+                    _selectedPen.PenType = pink.ink.PenType.Pen ;
                     _selectedPen.PenTipType = PenTipType.Round ;
                     // The Pens button icon is redrawn from the pen before the event, so the
                     // toolbar shows what listeners receive.
@@ -1366,7 +1366,7 @@ namespace pink.xui
                     st.Checked = false ;
                     _selectedPen.Width  = 120 ;
                     _selectedPen.Height = 120 ;
-                    _selectedPen.PenType = pink.ink.PenType.Metallic ;
+                    _selectedPen.PenType = pink.ink.PenType.Pen ;
                     _selectedPen.PenTipType = PenTipType.Round ;
                     pens.SharedProps.AppearancesSmall.Appearance.Image = 
                               this._case.GetImage( _selectedPen ) ;
@@ -1378,7 +1378,7 @@ namespace pink.xui
                     st.Checked = false ;
                     _selectedPen.Width  = 220 ;
                     _selectedPen.Height = 220 ;
-                    _selectedPen.PenType = pink.ink.PenType.Metallic ;
+                    _selectedPen.PenType = pink.ink.PenType.Pen ;
                     _selectedPen.PenTipType = PenTipType.Round ;
                     pens.SharedProps.AppearancesSmall.Appearance.Image = 
                               this._case.GetImage( _selectedPen ) ;
@@ -1394,7 +1394,7 @@ namespace pink.xui
                     // settings. Only the colour carries over. The two trailing flag arguments stay
                     // on this object after a later Thin, Medium or Large choice, because those set
                     // only size, type and tip.
-                    _selectedPen = new InkPen(_selectedPen.Color,pink.ink.PenType.Translucent,350,350,false,true);
+                    _selectedPen = new InkPen(_selectedPen.Color,pink.ink.PenType.Marker,350,350,false,true);
                     _selectedPen.PenTipType = PenTipType.Rectangle ;
 
                     pens.SharedProps.AppearancesSmall.Appearance.Image = 

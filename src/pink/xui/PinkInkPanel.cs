@@ -434,7 +434,7 @@ namespace pink.xui
 					select.Checked = false;
 					_selectedPen.Width  = 40;
 					_selectedPen.Height = 40;
-					_selectedPen.PenType = PenType.Circle;
+					_selectedPen.PenType = PenType.Pen;
 					_selectedPen.PenTipType = PenTipType.Crayon;
 					((ToolPropsBase)pens.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
 					OnSelectPen(this, new PenEventArgs(_selectedPen));
@@ -446,7 +446,7 @@ namespace pink.xui
 					select.Checked = false;
 					_selectedPen.Width  = 120;
 					_selectedPen.Height = 120;
-					_selectedPen.PenType = PenType.Circle;
+					_selectedPen.PenType = PenType.Pen;
 					_selectedPen.PenTipType = PenTipType.Crayon;
 					((ToolPropsBase)pens.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
 					OnSelectPen(this, new PenEventArgs(_selectedPen));
@@ -458,7 +458,7 @@ namespace pink.xui
 					select.Checked = false;
 					_selectedPen.Width  = 220;
 					_selectedPen.Height = 220;
-					_selectedPen.PenType = PenType.Circle;
+					_selectedPen.PenType = PenType.Pen;
 					_selectedPen.PenTipType = PenTipType.Crayon;
 					((ToolPropsBase)pens.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
 					OnSelectPen(this, new PenEventArgs(_selectedPen));
@@ -472,7 +472,7 @@ namespace pink.xui
 					// the current colour. The width buttons set the type and tip every time so
 					// that choosing a width after the highlighter turns the pen back into a round
 					// crayon.
-					_selectedPen = new InkPen(_selectedPen.Color, PenType.Square, 350, 350, false, true);
+					_selectedPen = new InkPen(_selectedPen.Color, PenType.Marker, 350, 350, false, true);
 					_selectedPen.PenTipType = PenTipType.Highlighter;
 					((ToolPropsBase)pens.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
 					OnSelectPen(this, new PenEventArgs(_selectedPen));
