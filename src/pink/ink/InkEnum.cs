@@ -56,9 +56,6 @@ namespace pink.ink
     public enum PenTipType
     {
         Ball,
-        Rectangle,
-        Round = Ball,
-        Crayon = Ball,
-        Highlighter = Rectangle
+        Rectangle
     }
 }

@@ -1349,11 +1349,11 @@ namespace pink.xui
                     ert.Checked = false ;
                     st.Checked = false ;
                     // Each size case also resets type and tip. Choosing a size after Highlighter
-                    // therefore returns to a plain pen with a round tip.
+                    // therefore returns to a plain pen with a ball tip.
                     _selectedPen.Width  = 40 ;
                     _selectedPen.Height = 40 ;
                     _selectedPen.PenType = pink.ink.PenType.Pen ;
-                    _selectedPen.PenTipType = PenTipType.Round ;
+                    _selectedPen.PenTipType = PenTipType.Ball ;
                     // The Pens button icon is redrawn from the pen before the event, so the
                     // toolbar shows what listeners receive.
                     pens.SharedProps.AppearancesSmall.Appearance.Image = 
@@ -1367,7 +1367,7 @@ namespace pink.xui
                     _selectedPen.Width  = 120 ;
                     _selectedPen.Height = 120 ;
                     _selectedPen.PenType = pink.ink.PenType.Pen ;
-                    _selectedPen.PenTipType = PenTipType.Round ;
+                    _selectedPen.PenTipType = PenTipType.Ball ;
                     pens.SharedProps.AppearancesSmall.Appearance.Image = 
                               this._case.GetImage( _selectedPen ) ;
                     OnSelectPen(this,new PenEventArgs(_selectedPen));
@@ -1379,7 +1379,7 @@ namespace pink.xui
                     _selectedPen.Width  = 220 ;
                     _selectedPen.Height = 220 ;
                     _selectedPen.PenType = pink.ink.PenType.Pen ;
-                    _selectedPen.PenTipType = PenTipType.Round ;
+                    _selectedPen.PenTipType = PenTipType.Ball ;
                     pens.SharedProps.AppearancesSmall.Appearance.Image = 
                               this._case.GetImage( _selectedPen ) ;
                     OnSelectPen(this,new PenEventArgs(_selectedPen));

@@ -435,7 +435,7 @@ namespace pink.xui
 					_selectedPen.Width  = 40;
 					_selectedPen.Height = 40;
 					_selectedPen.PenType = PenType.Pen;
-					_selectedPen.PenTipType = PenTipType.Crayon;
+					_selectedPen.PenTipType = PenTipType.Ball;
 					((ToolPropsBase)pens.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
 					OnSelectPen(this, new PenEventArgs(_selectedPen));
 					break;
@@ -447,7 +447,7 @@ namespace pink.xui
 					_selectedPen.Width  = 120;
 					_selectedPen.Height = 120;
 					_selectedPen.PenType = PenType.Pen;
-					_selectedPen.PenTipType = PenTipType.Crayon;
+					_selectedPen.PenTipType = PenTipType.Ball;
 					((ToolPropsBase)pens.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
 					OnSelectPen(this, new PenEventArgs(_selectedPen));
 					break;
@@ -459,7 +459,7 @@ namespace pink.xui
 					_selectedPen.Width  = 220;
 					_selectedPen.Height = 220;
 					_selectedPen.PenType = PenType.Pen;
-					_selectedPen.PenTipType = PenTipType.Crayon;
+					_selectedPen.PenTipType = PenTipType.Ball;
 					((ToolPropsBase)pens.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
 					OnSelectPen(this, new PenEventArgs(_selectedPen));
 					break;
@@ -473,7 +473,7 @@ namespace pink.xui
 					// that choosing a width after the highlighter turns the pen back into a round
 					// crayon.
 					_selectedPen = new InkPen(_selectedPen.Color, PenType.Marker, 350, 350, false, true);
-					_selectedPen.PenTipType = PenTipType.Highlighter;
+					_selectedPen.PenTipType = PenTipType.Rectangle;
 					((ToolPropsBase)pens.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
 					OnSelectPen(this, new PenEventArgs(_selectedPen));
 					break;
