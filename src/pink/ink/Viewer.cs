@@ -673,18 +673,18 @@ namespace pink.ink
             if (a == null)
                 return false;
 
-            Microsoft.Ink.Ink title = new Microsoft.Ink.Ink();
+            Microsoft.Ink.Ink inner = new Microsoft.Ink.Ink();
             if (a.InnerInkData != null && a.InnerInkData.Length > 0)
-                title.Load(a.InnerInkData);
-            foreach (Stroke s in title.Strokes)
+                inner.Load(a.InnerInkData);
+            foreach (Stroke s in inner.Strokes)
             {
                 if (s.DrawingAttributes.RasterOperation == RasterOperation.MaskPen)
                 {
-                    title.Dispose();
+                    inner.Dispose();
                     return true;
                 }
             }
-            title.Dispose();
+            inner.Dispose();
 
             Microsoft.Ink.Ink comment = new Microsoft.Ink.Ink();
             if (a.OuterInkData != null && a.OuterInkData.Length > 0)
@@ -699,18 +699,18 @@ namespace pink.ink
             }
             comment.Dispose();
 
-            Microsoft.Ink.Ink inner = new Microsoft.Ink.Ink();
+            Microsoft.Ink.Ink title = new Microsoft.Ink.Ink();
             if (a.TitleInkData != null && a.TitleInkData.Length > 0)
-                inner.Load(a.TitleInkData);
-            foreach (Stroke s in inner.Strokes)
+                title.Load(a.TitleInkData);
+            foreach (Stroke s in title.Strokes)
             {
                 if (s.DrawingAttributes.RasterOperation == RasterOperation.MaskPen)
                 {
-                    inner.Dispose();
+                    title.Dispose();
                     return true;
                 }
             }
-            inner.Dispose();
+            title.Dispose();
 
             return false;
         }
@@ -738,8 +738,8 @@ namespace pink.ink
             if (_pink == null || _pink.Image == null)
                 return null;
 
-            bool hasOuter = false;
-            bool hasInner = false;
+            bool hasTitle = false;
+            bool hasComment = false;
 
             Microsoft.Ink.Ink titleInk = null;
             Microsoft.Ink.Ink outerInk = null;
@@ -766,7 +766,7 @@ namespace pink.ink
                     titleInk.Load(a.TitleInkData);
                     if (titleInk.Strokes.Count > 0)
                     {
-                        hasOuter = true;
+                        hasTitle = true;
                     }
                     else
                     {
@@ -782,7 +782,7 @@ namespace pink.ink
                     outerInk.Load(a.OuterInkData);
                     if (outerInk.Strokes.Count > 0)
                     {
-                        hasInner = true;
+                        hasComment = true;
                     }
                     else
                     {
@@ -813,7 +813,7 @@ namespace pink.ink
             // The note panel is exported only when exOuter is set and either the title or the
             // comment ink has strokes; with neither, exportEmptyAnnotation decides. Inner ink
             // alone does not count.
-            bool hasContent = exOuter && (hasOuter || hasInner ? true : exportEmptyAnnotation);
+            bool hasContent = exOuter && (hasTitle || hasComment ? true : exportEmptyAnnotation);
             int w1 = _pink.Image.Width, h1 = _pink.Image.Height;
             // Landscape images (aspect > 1) get the note panel below them, portrait and square
             // ones get it to the right. Example: 800x600 gives 1.33, so the panel goes below.
