@@ -886,7 +886,7 @@ namespace pink.ink
             if (watermark)
             {
                 Brush brush = new SolidBrush(System.Drawing.Color.Yellow);
-                System.Drawing.Font font = new System.Drawing.Font(ANNOTATION_FONT_NAME, MAX_SCALE);
+                System.Drawing.Font font = new System.Drawing.Font(ANNOTATION_FONT_NAME, ANNOTATION_FONT_SIZE);
                 Rectangle r = new Rectangle(0, 0, w1, h1);
                 gr.DrawString(WATERMARK, font, brush, r);
                 brush.Dispose();
@@ -1033,7 +1033,7 @@ namespace pink.ink
                         if (outerInk != null && outerInk.Strokes.Count > 0)
                         {
                             Point p = new Point(
-                                _pink.Image.Width + ANNOTATION_GAP + ANNOTATION_HEADER_Y,
+                                _pink.Image.Width + ANNOTATION_GAP + ANNOTATION_BODY_X,
                                 h1 / 2 - ANNOTATION_FACTOR * _displayMail.Height / 2 + ANNOTATION_BODY_Y
                             );
                             _pink.Renderer.PixelToInkSpace(gr, ref p);
