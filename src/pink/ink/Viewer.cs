@@ -65,7 +65,7 @@ namespace pink.ink
         private static Recognizer _recognizer = null;		
 
 		private System.ComponentModel.IContainer components;
-		private readonly System.Drawing.Color ANNOTATION_FONT_COLOT = System.Drawing.Color.Black;
+		private readonly System.Drawing.Color ANNOTATION_FONT_COLOR = System.Drawing.Color.Black;
         private readonly System.Drawing.Color ANNOTATION_BKG_COLOR = System.Drawing.Color.FromArgb(255, 208, 226, 255);
         private readonly System.Drawing.Color DEFAULT_BKG_COLOR = System.Drawing.Color.White;
 
