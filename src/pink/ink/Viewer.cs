@@ -797,17 +797,17 @@ namespace pink.ink
 
             if (_displayMail == null)
             {
-                _displayMail = (System.Drawing.Image)new System.Drawing.Bitmap(ownAssembly.GetManifestResourceStream(ownAssembly.GetName().Name + ".display-mail-trans.png"));
+                _displayMail = new System.Drawing.Bitmap(ownAssembly.GetManifestResourceStream(ownAssembly.GetName().Name + ".display-mail-trans.png"));
             }
 
             if (_displayMailHeader == null)
             {
-                _displayMailHeader = (System.Drawing.Image)new System.Drawing.Bitmap(ownAssembly.GetManifestResourceStream(ownAssembly.GetName().Name + ".header_round.png"));
+                _displayMailHeader = new System.Drawing.Bitmap(ownAssembly.GetManifestResourceStream(ownAssembly.GetName().Name + ".header_round.png"));
             }
 
             if (_displayMailFooter == null)
             {
-                _displayMailFooter = (System.Drawing.Image)new System.Drawing.Bitmap(ownAssembly.GetManifestResourceStream(ownAssembly.GetName().Name + ".footer_round.png"));
+                _displayMailFooter = new System.Drawing.Bitmap(ownAssembly.GetManifestResourceStream(ownAssembly.GetName().Name + ".footer_round.png"));
             }
 
             // The note panel is exported only when exOuter is set and either the title or the
@@ -849,8 +849,7 @@ namespace pink.ink
 
             if (a != null && hasContent)
             {
-                Brush b = null;
-                b = new SolidBrush(a.BackColor);
+                Brush b = new SolidBrush(a.BackColor);
                 if (aspect > 1.0f)
                 {
                     // The rounded fill is skipped when the note colour matches the canvas colour,
@@ -1266,7 +1265,7 @@ namespace pink.ink
 			float dx = ((float)Int16.MaxValue)/((float)_pink.Image.Width);
 			float dy = ((float)Int16.MaxValue)/((float)_pink.Image.Height);
 			if(_scale > dx || _scale > dy) 
-				_scale = (float)System.Math.Min(dx,dy);
+				_scale = System.Math.Min(dx,dy);
 
 			_sizeMode = SizeMode.Original;
 			_renderImage(InkAutoScale);
@@ -1618,9 +1617,6 @@ namespace pink.ink
 				imageHeight = _pink.Image.Height;
 			}
 
-			float dx = (float)imageWidth/(float)_pink.Width;
-			float dy = (float)imageHeight/(float)_pink.Height;
-			
 			Microsoft.Ink.Ink normInk = _pink.Ink.Clone();
 			_scaleInk(normInk, _pink.Width, _pink.Height, imageWidth, imageHeight);
 
@@ -1853,8 +1849,6 @@ namespace pink.ink
 			float dx = ((float)destWidth) / ((float)srcWidth);
 			float dy = ((float)destHeight) / ((float)srcHeight);
 			System.Drawing.Drawing2D.Matrix m = new System.Drawing.Drawing2D.Matrix();
-			Rectangle r = ink.Strokes.GetBoundingBox();
-			PointF cpo = new PointF(0.5f * (r.Left + r.Right), 0.5f * (r.Top + r.Bottom));             
 			m.Scale(dx, dy);				
 			ink.Strokes.Transform(m, true);
 			m.Dispose();
