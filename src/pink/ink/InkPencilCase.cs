@@ -97,21 +97,21 @@ namespace pink.ink
 		/// </summary>
 		public Image GetImage(Eraser eraser, int border)
 		{
-			Image iconIcon=null;
+			Image icon=null;
 			switch (eraser.EraserMode)
 			{
-				case EraserMode.Stroke: iconIcon=_iconEraserStroke; break;
-				case EraserMode.Small: iconIcon=_iconEraserSmall; break;
-				case EraserMode.Medium: iconIcon=_iconEraserMedium; break;
-				case EraserMode.Large: iconIcon=_iconEraserLarge; break;
+				case EraserMode.Stroke: icon=_iconEraserStroke; break;
+				case EraserMode.Small: icon=_iconEraserSmall; break;
+				case EraserMode.Medium: icon=_iconEraserMedium; break;
+				case EraserMode.Large: icon=_iconEraserLarge; break;
 			}
 			// Any mode without an icon, or no match, yields null rather than an empty bitmap.
-			if (iconIcon==null) return null;
-			int w=iconIcon.Width+2*border;
-			int h=iconIcon.Height+2*border;
+			if (icon==null) return null;
+			int w=icon.Width+2*border;
+			int h=icon.Height+2*border;
 			Bitmap bmpImage=new Bitmap(w,h);
 			Graphics gfxImage=Graphics.FromImage(bmpImage);
-			gfxImage.DrawImage(iconIcon,border,border);
+			gfxImage.DrawImage(icon,border,border);
 			gfxImage.Dispose();
 			return bmpImage;
 
@@ -127,21 +127,21 @@ namespace pink.ink
 		public Image GetImage(InkPen pen, int border, int barHeight, int gap)
 		{
 			if (pen==null) return null;
-			Image iconIcon=null;
+			Image icon=null;
 			switch (pen.PenType)
 			{
-				case PenType.Pen: iconIcon=_iconPencil; break;
-				case PenType.Marker: iconIcon=_iconHighlighter; break;
-				case PenType.Glow: iconIcon=_iconGlower; break;
+				case PenType.Pen: icon=_iconPencil; break;
+				case PenType.Marker: icon=_iconHighlighter; break;
+				case PenType.Glow: icon=_iconGlower; break;
 			}
-			if (iconIcon==null) return null;
-			int w=iconIcon.Width+2*border;
+			if (icon==null) return null;
+			int w=icon.Width+2*border;
 			// With the defaults and a 24x24 icon, w = 24+4 = 28 and h = 24+4+4+1 = 33.
-			int h=iconIcon.Height+barHeight+2*border+gap;
+			int h=icon.Height+barHeight+2*border+gap;
 			Bitmap bmpImage=new Bitmap(w,h);
 			Graphics gfxImage=Graphics.FromImage(bmpImage);
 			gfxImage.Clear(Color.Transparent);
-			gfxImage.DrawImage(iconIcon,new Rectangle(border,border,iconIcon.Width,iconIcon.Height));
+			gfxImage.DrawImage(icon,new Rectangle(border,border,icon.Width,icon.Height));
 
 			Brush brshBlack=new SolidBrush(Color.Black);
 			Pen penLine=new Pen (brshBlack,1);
@@ -164,20 +164,20 @@ namespace pink.ink
 		public Image GetColorImage(InkPen pen, int border, int barHeight, int gap)
 		{
 			if (pen==null) return null;
-			Image iconIcon=null;
+			Image icon=null;
 			switch (pen.PenType)
 			{
-				case PenType.Pen: iconIcon=_iconPencil; break;
-				case PenType.Marker: iconIcon=_iconHighlighter; break;
-				case PenType.Glow: iconIcon=_iconGlower; break;
+				case PenType.Pen: icon=_iconPencil; break;
+				case PenType.Marker: icon=_iconHighlighter; break;
+				case PenType.Glow: icon=_iconGlower; break;
 			}
-			if (iconIcon==null) return null;
-			int w=iconIcon.Width+2*border;
-			int h=iconIcon.Height+barHeight+2*border+gap;
+			if (icon==null) return null;
+			int w=icon.Width+2*border;
+			int h=icon.Height+barHeight+2*border+gap;
 			Bitmap bmpImage=new Bitmap(w,h);
 			Graphics gfxImage=Graphics.FromImage(bmpImage);
 			gfxImage.Clear(Color.Transparent);
-			gfxImage.DrawImage(iconIcon,new Rectangle(border,border,iconIcon.Width,iconIcon.Height));
+			gfxImage.DrawImage(icon,new Rectangle(border,border,icon.Width,icon.Height));
 
 			Brush brushColor=new SolidBrush(pen.Color);
 			// The pen is barHeight wide and centred on the line, so half of the bar lies above y.
