@@ -31,8 +31,8 @@ public class ViewerTests
 	static Viewer Drawn(Form form)
 	{
 		Viewer viewer = Show(form, new Size(600, 400));
-		viewer.DisplayMode = pink.ink.DisplayMode.InkOnly;
-		viewer.InkPen = new InkPen(Color.Red, PenType.Metallic, 100, 100);
+		viewer.DisplayMode = pink.ink.DisplayMode.Ink;
+		viewer.InkPen = new InkPen(Color.Red, PenType.Pen, 100, 100);
 		Ui.Drag(Ink(viewer), new Point(50, 100), new Point(150, 100), new Point(250, 100));
 		return viewer;
 	}
@@ -99,7 +99,7 @@ public class ViewerTests
 		using (Form form = new Form())
 		{
 			Viewer viewer = Drawn(form);
-			viewer.InkMode = pink.ink.InkMode.Eraser;
+			viewer.InkMode = pink.ink.InkMode.Delete;
 			viewer.Eraser = new Eraser(EraserMode.Medium);
 			Ui.Drag(Ink(viewer), new Point(150, 80), new Point(150, 120));
 			Assert.Equal(2, Ink(viewer).Ink.Strokes.Count);
@@ -135,7 +135,7 @@ public class ViewerTests
 		using (Form form = new Form())
 		{
 			Viewer viewer = Show(form, new Size(200, 150));
-			viewer.SizeMode = pink.ink.SizeMode.AutoFit;
+			viewer.SizeMode = pink.ink.SizeMode.BestFit;
 			Assert.Equal(0.5f, viewer.ScaleFactor);
 			Assert.Equal(new Size(200, 150), Ink(viewer).Size);
 
@@ -146,7 +146,7 @@ public class ViewerTests
 			Assert.Equal(0.5f, viewer.ScaleFactor);
 			Assert.Equal(pink.ink.SizeMode.BestFit, viewer.SizeMode);
 
-			viewer.SizeMode = pink.ink.SizeMode.RealSize;
+			viewer.SizeMode = pink.ink.SizeMode.Original;
 			Assert.Equal(1f, viewer.ScaleFactor);
 			Assert.Equal(new Size(400, 300), Ink(viewer).Size);
 		}
@@ -181,7 +181,7 @@ public class ViewerTests
 		using (Form form = new Form())
 		{
 			Viewer viewer = Show(form, new Size(200, 150));
-			viewer.SizeMode = pink.ink.SizeMode.RealSize;
+			viewer.SizeMode = pink.ink.SizeMode.Original;
 			Panel panel = Ui.Field<Panel>(viewer, "_Panel");
 			// the user scrolls the picture to 120, 85
 			panel.AutoScrollPosition = new Point(120, 85);
@@ -212,8 +212,8 @@ public class ViewerTests
 		using (Form form = new Form())
 		{
 			Viewer viewer = Show(form, new Size(200, 150));
-			viewer.SizeMode = pink.ink.SizeMode.AutoFit;
-			viewer.DisplayMode = pink.ink.DisplayMode.InkOnly;
+			viewer.SizeMode = pink.ink.SizeMode.BestFit;
+			viewer.DisplayMode = pink.ink.DisplayMode.Ink;
 			viewer.InkPen = new InkPen(Color.Red, PenType.Marker, 100, 100);
 			Ui.Drag(Ink(viewer), new Point(25, 50), new Point(75, 50));
 			// the picture is shown at half its size; the postcard's composite has no see-through ink
@@ -264,8 +264,8 @@ public class ViewerTests
 	public void PenAndEraserAreKeptInThePreferencesFile()
 	{
 		PreferencesManager pm = PreferencesManager.Instance;
-		pm.SetValue("Internal", "MainInkPen", new InkPen(Color.Blue, PenType.Translucent, 350, 350));
-		pm.SetValue("Internal", "MainEraser", new Eraser(EraserMode.Band));
+		pm.SetValue("Internal", "MainInkPen", new InkPen(Color.Blue, PenType.Marker, 350, 350));
+		pm.SetValue("Internal", "MainEraser", new Eraser(EraserMode.Medium));
 		pm.Save();
 		pm.SetValue("Internal", "MainInkPen", null);
 		pm.SetValue("Internal", "MainEraser", null);

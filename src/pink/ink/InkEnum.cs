@@ -4,12 +4,7 @@ namespace pink.ink
     {
         BestFit,
         Original,
-        Stretch,
-        AutoFit = BestFit,
-        AutoSize = BestFit,
-        Normal = BestFit,
-        RealSize = Original,
-        Banner = Stretch
+        Stretch
     }
 
     /// <summary>
@@ -20,10 +15,7 @@ namespace pink.ink
         Small,
         Medium,
         Large,
-        Stroke,
-        // PinkActionPanel's names: Band | Text gives Stroke
-        Band = Medium,
-        Text = Large
+        Stroke
     }
 
     /// <summary>
@@ -32,8 +24,7 @@ namespace pink.ink
     public enum StationaryMode
     {
         Image2Stationary,
-        Stationary2Image,
-        Overlay = Image2Stationary
+        Stationary2Image
     }
 
     /// <summary>
@@ -44,13 +35,7 @@ namespace pink.ink
         Ink,
         Select,
         Delete,
-        TipDelete,
-        Pen = Ink,
-        InsertInk = Ink,
-        PenDrawing = Ink,
-        Eraser = Delete,
-        DeleteInk = Delete,
-        SelectInk = Select
+        TipDelete
     }
 
     public enum DisplayMode
@@ -58,33 +43,19 @@ namespace pink.ink
         Ink,
         Gestures,
         Viewer,
-        SlideShow,
-        InkOnly = Ink,
-        Normal = Ink,
-        ViewOnly = Viewer,
-        Select = Viewer,
-        Fit = Viewer,
-        ZoomToFitNoStretch = Viewer,
-        BestFit = SlideShow
+        SlideShow
     }
 
     public enum PenType
     {
         Pen,
         Marker,
-        Glow,
-        Metallic = Pen,
-        Circle = Pen,
-        Translucent = Marker,
-        Square = Marker
+        Glow
     }
 
     public enum PenTipType
     {
         Ball,
-        Rectangle,
-        Round = Ball,
-        Crayon = Ball,
-        Highlighter = Rectangle
+        Rectangle
     }
 }

@@ -65,7 +65,7 @@ namespace pink.ink
         private static Recognizer _recognizer = null;		
 
 		private System.ComponentModel.IContainer components;
-		private readonly System.Drawing.Color ANNOTATION_FONT_COLOT = System.Drawing.Color.Black;
+		private readonly System.Drawing.Color ANNOTATION_FONT_COLOR = System.Drawing.Color.Black;
         private readonly System.Drawing.Color ANNOTATION_BKG_COLOR = System.Drawing.Color.FromArgb(255, 208, 226, 255);
         private readonly System.Drawing.Color DEFAULT_BKG_COLOR = System.Drawing.Color.White;
 
@@ -673,18 +673,18 @@ namespace pink.ink
             if (a == null)
                 return false;
 
-            Microsoft.Ink.Ink title = new Microsoft.Ink.Ink();
+            Microsoft.Ink.Ink inner = new Microsoft.Ink.Ink();
             if (a.InnerInkData != null && a.InnerInkData.Length > 0)
-                title.Load(a.InnerInkData);
-            foreach (Stroke s in title.Strokes)
+                inner.Load(a.InnerInkData);
+            foreach (Stroke s in inner.Strokes)
             {
                 if (s.DrawingAttributes.RasterOperation == RasterOperation.MaskPen)
                 {
-                    title.Dispose();
+                    inner.Dispose();
                     return true;
                 }
             }
-            title.Dispose();
+            inner.Dispose();
 
             Microsoft.Ink.Ink comment = new Microsoft.Ink.Ink();
             if (a.OuterInkData != null && a.OuterInkData.Length > 0)
@@ -699,18 +699,18 @@ namespace pink.ink
             }
             comment.Dispose();
 
-            Microsoft.Ink.Ink inner = new Microsoft.Ink.Ink();
+            Microsoft.Ink.Ink title = new Microsoft.Ink.Ink();
             if (a.TitleInkData != null && a.TitleInkData.Length > 0)
-                inner.Load(a.TitleInkData);
-            foreach (Stroke s in inner.Strokes)
+                title.Load(a.TitleInkData);
+            foreach (Stroke s in title.Strokes)
             {
                 if (s.DrawingAttributes.RasterOperation == RasterOperation.MaskPen)
                 {
-                    inner.Dispose();
+                    title.Dispose();
                     return true;
                 }
             }
-            inner.Dispose();
+            title.Dispose();
 
             return false;
         }
@@ -738,8 +738,8 @@ namespace pink.ink
             if (_pink == null || _pink.Image == null)
                 return null;
 
-            bool hasOuter = false;
-            bool hasInner = false;
+            bool hasTitle = false;
+            bool hasComment = false;
 
             Microsoft.Ink.Ink titleInk = null;
             Microsoft.Ink.Ink outerInk = null;
@@ -766,7 +766,7 @@ namespace pink.ink
                     titleInk.Load(a.TitleInkData);
                     if (titleInk.Strokes.Count > 0)
                     {
-                        hasOuter = true;
+                        hasTitle = true;
                     }
                     else
                     {
@@ -782,7 +782,7 @@ namespace pink.ink
                     outerInk.Load(a.OuterInkData);
                     if (outerInk.Strokes.Count > 0)
                     {
-                        hasInner = true;
+                        hasComment = true;
                     }
                     else
                     {
@@ -797,23 +797,23 @@ namespace pink.ink
 
             if (_displayMail == null)
             {
-                _displayMail = (System.Drawing.Image)new System.Drawing.Bitmap(ownAssembly.GetManifestResourceStream(ownAssembly.GetName().Name + ".display-mail-trans.png"));
+                _displayMail = new System.Drawing.Bitmap(ownAssembly.GetManifestResourceStream(ownAssembly.GetName().Name + ".display-mail-trans.png"));
             }
 
             if (_displayMailHeader == null)
             {
-                _displayMailHeader = (System.Drawing.Image)new System.Drawing.Bitmap(ownAssembly.GetManifestResourceStream(ownAssembly.GetName().Name + ".header_round.png"));
+                _displayMailHeader = new System.Drawing.Bitmap(ownAssembly.GetManifestResourceStream(ownAssembly.GetName().Name + ".header_round.png"));
             }
 
             if (_displayMailFooter == null)
             {
-                _displayMailFooter = (System.Drawing.Image)new System.Drawing.Bitmap(ownAssembly.GetManifestResourceStream(ownAssembly.GetName().Name + ".footer_round.png"));
+                _displayMailFooter = new System.Drawing.Bitmap(ownAssembly.GetManifestResourceStream(ownAssembly.GetName().Name + ".footer_round.png"));
             }
 
             // The note panel is exported only when exOuter is set and either the title or the
             // comment ink has strokes; with neither, exportEmptyAnnotation decides. Inner ink
             // alone does not count.
-            bool hasContent = exOuter && (hasOuter || hasInner ? true : exportEmptyAnnotation);
+            bool hasContent = exOuter && (hasTitle || hasComment ? true : exportEmptyAnnotation);
             int w1 = _pink.Image.Width, h1 = _pink.Image.Height;
             // Landscape images (aspect > 1) get the note panel below them, portrait and square
             // ones get it to the right. Example: 800x600 gives 1.33, so the panel goes below.
@@ -849,8 +849,7 @@ namespace pink.ink
 
             if (a != null && hasContent)
             {
-                Brush b = null;
-                b = new SolidBrush(a.BackColor);
+                Brush b = new SolidBrush(a.BackColor);
                 if (aspect > 1.0f)
                 {
                     // The rounded fill is skipped when the note colour matches the canvas colour,
@@ -886,7 +885,7 @@ namespace pink.ink
             if (watermark)
             {
                 Brush brush = new SolidBrush(System.Drawing.Color.Yellow);
-                System.Drawing.Font font = new System.Drawing.Font(ANNOTATION_FONT_NAME, MAX_SCALE);
+                System.Drawing.Font font = new System.Drawing.Font(ANNOTATION_FONT_NAME, ANNOTATION_FONT_SIZE);
                 Rectangle r = new Rectangle(0, 0, w1, h1);
                 gr.DrawString(WATERMARK, font, brush, r);
                 brush.Dispose();
@@ -1033,7 +1032,7 @@ namespace pink.ink
                         if (outerInk != null && outerInk.Strokes.Count > 0)
                         {
                             Point p = new Point(
-                                _pink.Image.Width + ANNOTATION_GAP + ANNOTATION_HEADER_Y,
+                                _pink.Image.Width + ANNOTATION_GAP + ANNOTATION_BODY_X,
                                 h1 / 2 - ANNOTATION_FACTOR * _displayMail.Height / 2 + ANNOTATION_BODY_Y
                             );
                             _pink.Renderer.PixelToInkSpace(gr, ref p);
@@ -1266,7 +1265,7 @@ namespace pink.ink
 			float dx = ((float)Int16.MaxValue)/((float)_pink.Image.Width);
 			float dy = ((float)Int16.MaxValue)/((float)_pink.Image.Height);
 			if(_scale > dx || _scale > dy) 
-				_scale = (float)System.Math.Min(dx,dy);
+				_scale = System.Math.Min(dx,dy);
 
 			_sizeMode = SizeMode.Original;
 			_renderImage(InkAutoScale);
@@ -1618,9 +1617,6 @@ namespace pink.ink
 				imageHeight = _pink.Image.Height;
 			}
 
-			float dx = (float)imageWidth/(float)_pink.Width;
-			float dy = (float)imageHeight/(float)_pink.Height;
-			
 			Microsoft.Ink.Ink normInk = _pink.Ink.Clone();
 			_scaleInk(normInk, _pink.Width, _pink.Height, imageWidth, imageHeight);
 
@@ -1853,8 +1849,6 @@ namespace pink.ink
 			float dx = ((float)destWidth) / ((float)srcWidth);
 			float dy = ((float)destHeight) / ((float)srcHeight);
 			System.Drawing.Drawing2D.Matrix m = new System.Drawing.Drawing2D.Matrix();
-			Rectangle r = ink.Strokes.GetBoundingBox();
-			PointF cpo = new PointF(0.5f * (r.Left + r.Right), 0.5f * (r.Top + r.Bottom));             
 			m.Scale(dx, dy);				
 			ink.Strokes.Transform(m, true);
 			m.Dispose();

@@ -62,8 +62,8 @@ namespace pink.main
             // Set control members (appear only at runtime)
             _viewer = new pink.ink.Viewer();
             _viewer.Dock = DockStyle.Fill;
-            _viewer.DisplayMode = pink.ink.DisplayMode.ZoomToFitNoStretch;
-            _viewer.SizeMode = pink.ink.SizeMode.Normal;
+            _viewer.DisplayMode = pink.ink.DisplayMode.Viewer;
+            _viewer.SizeMode = pink.ink.SizeMode.BestFit;
             _viewer.TabStop = false;
             _viewer.BackColor = this.BackColor;
             _viewer.Border = true;
@@ -90,8 +90,8 @@ namespace pink.main
 			// Set control members (appear only at runtime)
 			_viewer = new pink.ink.Viewer();
 			_viewer.Dock = DockStyle.Fill;
-			_viewer.DisplayMode = pink.ink.DisplayMode.ZoomToFitNoStretch;
-			_viewer.SizeMode = pink.ink.SizeMode.Normal;
+			_viewer.DisplayMode = pink.ink.DisplayMode.Viewer;
+			_viewer.SizeMode = pink.ink.SizeMode.BestFit;
 			_viewer.InkControl = false;
 			_viewer.BackColor = this.BackColor;
 			_viewer.Border = true;
@@ -110,8 +110,8 @@ namespace pink.main
 			// Set control members (appear only at runtime)
 			_viewer = new pink.ink.Viewer();
 			_viewer.Dock = DockStyle.Fill;
-			_viewer.DisplayMode = pink.ink.DisplayMode.ZoomToFitNoStretch;
-			_viewer.SizeMode = pink.ink.SizeMode.Normal;
+			_viewer.DisplayMode = pink.ink.DisplayMode.Viewer;
+			_viewer.SizeMode = pink.ink.SizeMode.BestFit;
 			_viewer.TabStop = false;
 			_viewer.BackColor = this.BackColor;
 			_viewer.Border = true;
@@ -136,8 +136,8 @@ namespace pink.main
 			// Set control members (appear only at runtime)
 			_viewer = new pink.ink.Viewer();
 			_viewer.Dock = DockStyle.Fill;
-			_viewer.DisplayMode = pink.ink.DisplayMode.ZoomToFitNoStretch;
-			_viewer.SizeMode = pink.ink.SizeMode.Normal;
+			_viewer.DisplayMode = pink.ink.DisplayMode.Viewer;
+			_viewer.SizeMode = pink.ink.SizeMode.BestFit;
 			_viewer.InkControl = false;
 			_viewer.BackColor = this.BackColor;
 			_viewer.Border = true;

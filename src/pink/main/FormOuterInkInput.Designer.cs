@@ -465,7 +465,7 @@ namespace pink.main
 			this._titleInk.BestFitBorderX = 30;
 			this._titleInk.BestFitBorderY = 30;
 			this._titleInk.Border = false;
-			this._titleInk.DisplayMode = pink.ink.DisplayMode.Normal;
+			this._titleInk.DisplayMode = pink.ink.DisplayMode.Ink;
 			this._titleInk.Dock = System.Windows.Forms.DockStyle.Fill;
 			this._titleInk.Eraser = ((pink.ink.Eraser)(resources.GetObject("_titleInk.Eraser")));
 			this._titleInk.Image = null;
@@ -480,7 +480,7 @@ namespace pink.main
 			this._titleInk.ScaleFactor = 1F;
 			this._titleInk.ScratchOutEnabled = true;
 			this._titleInk.Size = new System.Drawing.Size(332, 39);
-			this._titleInk.SizeMode = pink.ink.SizeMode.AutoSize;
+			this._titleInk.SizeMode = pink.ink.SizeMode.BestFit;
 			this._titleInk.TabIndex = 0;
 			this._titleInk.ToolTips = false;
 			// 

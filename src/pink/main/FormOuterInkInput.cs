@@ -112,12 +112,12 @@ namespace pink.main
 
 			// The note's ink, with the buttons that accept or cancel it, below the title's ink.
 			_inkViewerAnnotation = new Viewer();
-			_inkViewerAnnotation.DisplayMode = pink.ink.DisplayMode.Normal;
+			_inkViewerAnnotation.DisplayMode = pink.ink.DisplayMode.Ink;
 			_inkViewerAnnotation.Dock = DockStyle.Fill;
 			_inkViewerAnnotation.InkAutoScale = true;
 			_inkViewerAnnotation.InkControl = true;
 			_inkViewerAnnotation.ScratchOutEnabled = true;
-			_inkViewerAnnotation.SizeMode = pink.ink.SizeMode.AutoSize;
+			_inkViewerAnnotation.SizeMode = pink.ink.SizeMode.BestFit;
 			_inkViewerAnnotation.InkAccepted += new Viewer.InkControlAcceptHandler(_inkViewerAnnotation_InkAccepted);
 			_inkViewerAnnotation.InkCanceled += new Viewer.InkControlCancelHandler(_inkViewerAnnotation_InkCanceled);
 			_inkViewerAnnotation.InkOutOfBounds += new Viewer.InkOutOfBoundsEventHandler(_inkViewerAnnotation_InkOutOfBounds);

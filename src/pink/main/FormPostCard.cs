@@ -73,7 +73,7 @@ namespace pink.main
 			// Set control members (appear only at runtime)
 			_viewer = new pink.ink.Viewer();
 			_viewer.Dock = DockStyle.Fill;
-			_viewer.SizeMode = pink.ink.SizeMode.Normal;
+			_viewer.SizeMode = pink.ink.SizeMode.BestFit;
 			_viewer.BackColor = this.BackColor;
 			_viewer.Border = true;
 			_viewer.ToolTips = false;
@@ -159,7 +159,7 @@ namespace pink.main
 				try
 				{
 					_viewer.ApplyStationary(stationaryPath, DEFAULT_STATIONARY_LANDSCAPE_IMAGE_RECT,
-						StationaryMode.Overlay);
+						StationaryMode.Image2Stationary);
 				}
 				catch(Exception ex)
 				{
@@ -173,7 +173,7 @@ namespace pink.main
 				try
 				{
 					_viewer.ApplyStationary(stationaryPath, DEFAULT_STATIONARY_PORTRAIT_IMAGE_RECT,
-						StationaryMode.Overlay);
+						StationaryMode.Image2Stationary);
 				}
 				catch(Exception ex)
 				{
@@ -261,7 +261,7 @@ namespace pink.main
 						// stationary error.
 						_viewer.Image = value;
 						_viewer.ApplyStationary(stationaryPath, DEFAULT_STATIONARY_LANDSCAPE_IMAGE_RECT,
-							StationaryMode.Overlay);
+							StationaryMode.Image2Stationary);
 					}
 					catch(Exception ex)
 					{
@@ -276,7 +276,7 @@ namespace pink.main
 					{
 						_viewer.Image = value;
 						_viewer.ApplyStationary(stationaryPath, DEFAULT_STATIONARY_PORTRAIT_IMAGE_RECT,
-							StationaryMode.Overlay);
+							StationaryMode.Image2Stationary);
 					}
 					catch(Exception ex)
 					{
@@ -635,18 +635,18 @@ namespace pink.main
 		private void pinkInkPanel1_SelectPen(object sender, pink.xui.PenEventArgs e)
 		{
 			_viewer.InkPen = e.Pen;
-			_viewer.InkMode = InkMode.InsertInk;
+			_viewer.InkMode = InkMode.Ink;
 		}
 
 		private void pinkInkPanel1_SelectEraser(object sender, pink.xui.EraserEventArgs e)
 		{
 			_viewer.Eraser = e.Eraser;
-			_viewer.InkMode = InkMode.DeleteInk;
+			_viewer.InkMode = InkMode.Delete;
 		}
 
 		private void pinkInkPanel1_SelectStrokes(object sender, pink.xui.StateEventArgs e)
 		{
-			_viewer.InkMode = InkMode.SelectInk;
+			_viewer.InkMode = InkMode.Select;
 		}
 
 		private void pinkInkPanel1_DeleteStrokes(object sender, System.EventArgs e)
@@ -811,8 +811,8 @@ namespace pink.main
 
 		private void FormPostCard_Resize(object sender, System.EventArgs e)
 		{
-			// AutoSize is applied again on every resize of the form.
-			_viewer.SizeMode = SizeMode.AutoSize;
+			// BestFit is applied again on every resize of the form.
+			_viewer.SizeMode = SizeMode.BestFit;
 		}
 
 		private void FormPostCard_Activated(object sender, System.EventArgs e)

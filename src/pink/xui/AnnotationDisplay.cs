@@ -34,7 +34,7 @@ namespace pink.xui
         private int _oldHeight = 0;
         private bool _selectedFocus = false;
         private Color _unselectedBackColor;
-        private DisplayMode _displayMode = DisplayMode.Fit;
+        private DisplayMode _displayMode = DisplayMode.Viewer;
         private System.Windows.Forms.Cursor _cursor = Cursors.Default;
 
         public const float MAX_SCALE = 100.0f;
@@ -99,8 +99,8 @@ namespace pink.xui
             _inkViewerAnnotation.InkControl = false; // readonly
             _inkViewerAnnotation.Dock = DockStyle.Fill;
             
-            _inkViewerAnnotation.DisplayMode = DisplayMode.Fit;
-            _inkViewerAnnotation.SizeMode = SizeMode.AutoSize;
+            _inkViewerAnnotation.DisplayMode = DisplayMode.Viewer;
+            _inkViewerAnnotation.SizeMode = SizeMode.BestFit;
             _inkViewerAnnotation.ToolTips = true;
 
             // An annotation supplies its own colour. Without one, the colour comes from the user
@@ -239,13 +239,13 @@ namespace pink.xui
 			this.titleInkViewer.BestFitBorderX = 30;
 			this.titleInkViewer.BestFitBorderY = 30;
 			this.titleInkViewer.Border = false;
-			this.titleInkViewer.DisplayMode = pink.ink.DisplayMode.Fit;
+			this.titleInkViewer.DisplayMode = pink.ink.DisplayMode.Viewer;
 			this.titleInkViewer.Eraser = null;
 			this.titleInkViewer.Image = null;
 			this.titleInkViewer.ImageName = null;
 			this.titleInkViewer.InkAutoScale = true;
 			this.titleInkViewer.InkControl = false;
-			this.titleInkViewer.InkMode = pink.ink.InkMode.PenDrawing;
+			this.titleInkViewer.InkMode = pink.ink.InkMode.Ink;
 			this.titleInkViewer.Location = new System.Drawing.Point(8, 8);
 			this.titleInkViewer.Name = "titleInkViewer";
 			this.titleInkViewer.ReadOnly = false;
@@ -253,7 +253,7 @@ namespace pink.xui
 			this.titleInkViewer.ScaleFactor = 1F;
 			this.titleInkViewer.ScratchOutEnabled = true;
 			this.titleInkViewer.Size = new System.Drawing.Size(280, 40);
-			this.titleInkViewer.SizeMode = pink.ink.SizeMode.Banner;
+			this.titleInkViewer.SizeMode = pink.ink.SizeMode.Stretch;
 			this.titleInkViewer.TabIndex = 3;
 			this.titleInkViewer.ToolTips = false;
 			this.titleInkViewer.WheelZoom = false;

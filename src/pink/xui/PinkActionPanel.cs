@@ -1349,11 +1349,11 @@ namespace pink.xui
                     ert.Checked = false ;
                     st.Checked = false ;
                     // Each size case also resets type and tip. Choosing a size after Highlighter
-                    // therefore returns to a round metallic pen.
+                    // therefore returns to a plain pen with a ball tip.
                     _selectedPen.Width  = 40 ;
                     _selectedPen.Height = 40 ;
-                    _selectedPen.PenType = pink.ink.PenType.Metallic ;
-                    _selectedPen.PenTipType = PenTipType.Round ;
+                    _selectedPen.PenType = pink.ink.PenType.Pen ;
+                    _selectedPen.PenTipType = PenTipType.Ball ;
                     // The Pens button icon is redrawn from the pen before the event, so the
                     // toolbar shows what listeners receive.
                     pens.SharedProps.AppearancesSmall.Appearance.Image = 
@@ -1366,8 +1366,8 @@ namespace pink.xui
                     st.Checked = false ;
                     _selectedPen.Width  = 120 ;
                     _selectedPen.Height = 120 ;
-                    _selectedPen.PenType = pink.ink.PenType.Metallic ;
-                    _selectedPen.PenTipType = PenTipType.Round ;
+                    _selectedPen.PenType = pink.ink.PenType.Pen ;
+                    _selectedPen.PenTipType = PenTipType.Ball ;
                     pens.SharedProps.AppearancesSmall.Appearance.Image = 
                               this._case.GetImage( _selectedPen ) ;
                     OnSelectPen(this,new PenEventArgs(_selectedPen));
@@ -1378,8 +1378,8 @@ namespace pink.xui
                     st.Checked = false ;
                     _selectedPen.Width  = 220 ;
                     _selectedPen.Height = 220 ;
-                    _selectedPen.PenType = pink.ink.PenType.Metallic ;
-                    _selectedPen.PenTipType = PenTipType.Round ;
+                    _selectedPen.PenType = pink.ink.PenType.Pen ;
+                    _selectedPen.PenTipType = PenTipType.Ball ;
                     pens.SharedProps.AppearancesSmall.Appearance.Image = 
                               this._case.GetImage( _selectedPen ) ;
                     OnSelectPen(this,new PenEventArgs(_selectedPen));
@@ -1394,7 +1394,7 @@ namespace pink.xui
                     // settings. Only the colour carries over. The two trailing flag arguments stay
                     // on this object after a later Thin, Medium or Large choice, because those set
                     // only size, type and tip.
-                    _selectedPen = new InkPen(_selectedPen.Color,pink.ink.PenType.Translucent,350,350,false,true);
+                    _selectedPen = new InkPen(_selectedPen.Color,pink.ink.PenType.Marker,350,350,false,true);
                     _selectedPen.PenTipType = PenTipType.Rectangle ;
 
                     pens.SharedProps.AppearancesSmall.Appearance.Image = 
@@ -1439,8 +1439,8 @@ namespace pink.xui
                     break ;
 
                 // The eraser entries build a new Eraser each time. Unlike the "Eraser" case, they
-                // do not uncheck the Pens and Select tools. Mapping: Small is Stroke, Medium is
-                // Band, Large is Text, Strokes is Band and Text combined.
+                // do not uncheck the Pens and Select tools. Small gives a Stroke eraser, the same
+                // as Strokes.
                 case "Small" : // small
                     _selectedEraser = new Eraser(EraserMode.Stroke);
                     ert.SharedProps.AppearancesSmall.Appearance.Image = this._case.GetImage( _selectedEraser ) ;             
@@ -1448,19 +1448,19 @@ namespace pink.xui
                     break ;
 
                 case "Medium" : // medium
-                    _selectedEraser = new Eraser(EraserMode.Band);
+                    _selectedEraser = new Eraser(EraserMode.Medium);
                     ert.SharedProps.AppearancesSmall.Appearance.Image = this._case.GetImage( _selectedEraser ) ;             
                     OnSelectEaser(this,new EraserEventArgs(_selectedEraser));
                     break ;
           
                 case "Large" : // large
-                    _selectedEraser = new Eraser(EraserMode.Text);
+                    _selectedEraser = new Eraser(EraserMode.Large);
                     ert.SharedProps.AppearancesSmall.Appearance.Image = this._case.GetImage( _selectedEraser ) ;             
                     OnSelectEaser(this,new EraserEventArgs(_selectedEraser));
                     break ;
          
                 case "Strokes" : // stroke
-                    _selectedEraser = new Eraser(EraserMode.Band | EraserMode.Text);
+                    _selectedEraser = new Eraser(EraserMode.Stroke);
                     ert.SharedProps.AppearancesSmall.Appearance.Image = this._case.GetImage( _selectedEraser ) ;             
                     OnSelectEaser(this,new EraserEventArgs(_selectedEraser));
                     break ;
