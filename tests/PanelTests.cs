@@ -194,7 +194,7 @@ public class PanelTests
 			form.Show();
 			AnnotationDisplay first = new AnnotationDisplay(Note(form, "Ann"), null);
 			AnnotationDisplay second = new AnnotationDisplay(Note(form, "Bob"), null);
-			AnnotationDisplayHost host = new AnnotationDisplayHost(panel, AnnotationHostingLayout.Vertical, false);
+			AnnotationDisplayHost host = new AnnotationDisplayHost(panel, AnnotationHostingLayout.TopDown, false);
 			host.Add(new AnnotationDisplay[] { first, second });
 			Assert.Equal(2, host.ItemCount);
 
@@ -219,7 +219,7 @@ public class PanelTests
 			Panel panel = Shown(form, new Panel());
 			AnnotationDisplay first = new AnnotationDisplay(Note(form, "Ann"), null);
 			AnnotationDisplay second = new AnnotationDisplay(Note(form, "Bob"), null);
-			AnnotationDisplayHost host = new AnnotationDisplayHost(panel, AnnotationHostingLayout.Vertical, false);
+			AnnotationDisplayHost host = new AnnotationDisplayHost(panel, AnnotationHostingLayout.TopDown, false);
 			host.Add(new AnnotationDisplay[] { first, second });
 			AnnotationDisplay edited = null;
 			host.ItemEdit += delegate(AnnotationDisplay display) { edited = display; };
@@ -241,8 +241,8 @@ public class PanelTests
 			Panel landscape = Shown(form, new Panel());
 			Panel portrait = Shown(form, new Panel());
 			AnnotationDisplay first = new AnnotationDisplay(Note(form, "Ann"), null);
-			AnnotationDisplayHost from = new AnnotationDisplayHost(landscape, AnnotationHostingLayout.Vertical, false);
-			AnnotationDisplayHost to = new AnnotationDisplayHost(portrait, AnnotationHostingLayout.Horizontal, false);
+			AnnotationDisplayHost from = new AnnotationDisplayHost(landscape, AnnotationHostingLayout.TopDown, false);
+			AnnotationDisplayHost to = new AnnotationDisplayHost(portrait, AnnotationHostingLayout.LeftRight, false);
 			from.Add(first);
 
 			from.swap(to);

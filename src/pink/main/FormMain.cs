@@ -259,13 +259,13 @@ namespace pink.main
 			_topBoardAnimator.Speed    = 100;
 			_bottomBoardAnimator.Speed = 100;
 
-			_hostAnnotationsPortrait = new AnnotationDisplayHost(panelAnnotationsPortraitHost,AnnotationHostingLayout.Horizontal,false);
+			_hostAnnotationsPortrait = new AnnotationDisplayHost(panelAnnotationsPortraitHost,AnnotationHostingLayout.LeftRight,false);
 			_hostAnnotationsPortrait.SelectionChanged += new OnAnnotationSelectionChanged(AnnotationHost_OnSelectionChanged);
 			_hostAnnotationsPortrait.ItemClicked += new OnAnnotationItemClicked(AnnotationHost_OnItemClicked);
 			_hostAnnotationsPortrait.ItemDoubleClicked += new OnAnnotationItemDoubleClicked(AnnotationHost_OnItemDoubleClicked);
 			_hostAnnotationsPortrait.ItemEdit += new OnAnnotationItemEdit(AnnotationHost_OnItemEdit);
 
-			_hostAnnotationsLandscape = new AnnotationDisplayHost(panelAnnotationsLandscapeHost,AnnotationHostingLayout.Vertical,false);
+			_hostAnnotationsLandscape = new AnnotationDisplayHost(panelAnnotationsLandscapeHost,AnnotationHostingLayout.TopDown,false);
 			_hostAnnotationsLandscape.SelectionChanged += new OnAnnotationSelectionChanged(AnnotationHost_OnSelectionChanged);
 			_hostAnnotationsLandscape.ItemClicked += new OnAnnotationItemClicked(AnnotationHost_OnItemClicked);
 			_hostAnnotationsLandscape.ItemDoubleClicked += new OnAnnotationItemDoubleClicked(AnnotationHost_OnItemDoubleClicked);

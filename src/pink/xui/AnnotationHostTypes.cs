@@ -8,9 +8,7 @@ namespace pink.xui
         TopDown,
         BottomUp,
         LeftRight,
-        RightLeft,
-        Horizontal = LeftRight,
-        Vertical = TopDown
+        RightLeft
     }
     #endregion
     #region Events
