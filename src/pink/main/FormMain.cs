@@ -1328,7 +1328,7 @@ namespace pink.main
 		private void enableImageEditing()
 		{
 			pinkNaviPanel.EnableActualSize = true;
-			pinkNaviPanel.EnbaleBestFit = true;
+			pinkNaviPanel.EnableBestFit = true;
 			pinkNaviPanel.EnableRotateCW = true;
 			pinkNaviPanel.EnableRotateCCW = true;
 			pinkNaviPanel.EnableZoomIn = true;
@@ -1338,7 +1338,7 @@ namespace pink.main
 		private void disableImageEditing()
 		{
 			pinkNaviPanel.EnableActualSize = false;
-			pinkNaviPanel.EnbaleBestFit = false;
+			pinkNaviPanel.EnableBestFit = false;
 			pinkNaviPanel.EnableRotateCW = false;
 			pinkNaviPanel.EnableRotateCCW = false;
 			pinkNaviPanel.EnableZoomIn = false;
@@ -1374,7 +1374,7 @@ namespace pink.main
 			pinkNaviPanel.EnableSave = false;
 
 			pinkNaviPanel.EnableActualSize = false;
-			pinkNaviPanel.EnbaleBestFit = false;
+			pinkNaviPanel.EnableBestFit = false;
 			pinkNaviPanel.EnableRotateCW = false;
 			pinkNaviPanel.EnableRotateCCW = false;
 			pinkNaviPanel.EnableZoomIn = false;
@@ -2675,7 +2675,7 @@ namespace pink.main
 			this.pinkNaviPanel.EnableSlideShow = true;
 			this.pinkNaviPanel.EnableZoomIn = true;
 			this.pinkNaviPanel.EnableZoomOut = true;
-			this.pinkNaviPanel.EnbaleBestFit = true;
+			this.pinkNaviPanel.EnableBestFit = true;
 			this.pinkNaviPanel.Location = new System.Drawing.Point(0, -1);
 			this.pinkNaviPanel.Name = "pinkNaviPanel";
 			this.pinkNaviPanel.Size = new System.Drawing.Size(984, 97);

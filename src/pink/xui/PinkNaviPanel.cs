@@ -187,7 +187,7 @@ namespace pink.xui
 			}
 		}
 
-		public bool EnbaleBestFit
+		public bool EnableBestFit
 		{
 			get{	return fitButton.Enabled;	}
 			set
