@@ -261,7 +261,7 @@ namespace pink.xui
             }
         }
 
-        private void OnSelectEaser( object sender,EraserEventArgs e )
+        private void OnSelectEraser( object sender,EraserEventArgs e )
         {
             if ( SelectEraser != null )
             {
@@ -1435,7 +1435,7 @@ namespace pink.xui
                     pens.Checked = false ;
                     st.Checked = false ;
                  
-                    OnSelectEaser(this,new EraserEventArgs(_selectedEraser));
+                    OnSelectEraser(this,new EraserEventArgs(_selectedEraser));
                     break ;
 
                 // The eraser entries build a new Eraser each time. Unlike the "Eraser" case, they
@@ -1444,25 +1444,25 @@ namespace pink.xui
                 case "Small" : // small
                     _selectedEraser = new Eraser(EraserMode.Stroke);
                     ert.SharedProps.AppearancesSmall.Appearance.Image = this._case.GetImage( _selectedEraser ) ;             
-                    OnSelectEaser(this,new EraserEventArgs(_selectedEraser));
+                    OnSelectEraser(this,new EraserEventArgs(_selectedEraser));
                     break ;
 
                 case "Medium" : // medium
                     _selectedEraser = new Eraser(EraserMode.Band);
                     ert.SharedProps.AppearancesSmall.Appearance.Image = this._case.GetImage( _selectedEraser ) ;             
-                    OnSelectEaser(this,new EraserEventArgs(_selectedEraser));
+                    OnSelectEraser(this,new EraserEventArgs(_selectedEraser));
                     break ;
           
                 case "Large" : // large
                     _selectedEraser = new Eraser(EraserMode.Text);
                     ert.SharedProps.AppearancesSmall.Appearance.Image = this._case.GetImage( _selectedEraser ) ;             
-                    OnSelectEaser(this,new EraserEventArgs(_selectedEraser));
+                    OnSelectEraser(this,new EraserEventArgs(_selectedEraser));
                     break ;
          
                 case "Strokes" : // stroke
                     _selectedEraser = new Eraser(EraserMode.Band | EraserMode.Text);
                     ert.SharedProps.AppearancesSmall.Appearance.Image = this._case.GetImage( _selectedEraser ) ;             
-                    OnSelectEaser(this,new EraserEventArgs(_selectedEraser));
+                    OnSelectEraser(this,new EraserEventArgs(_selectedEraser));
                     break ;
 
                 // Colour picks are handled in ToolValueChanged. A click alone changes nothing.

@@ -118,7 +118,7 @@ namespace pink.xui
 			}
 		}
 
-		private void OnSelectEaser(object sender, EraserEventArgs e)
+		private void OnSelectEraser(object sender, EraserEventArgs e)
 		{
 			if (SelectEraser != null)
 				SelectEraser(this, e);
@@ -507,7 +507,7 @@ namespace pink.xui
 				{
 					pens.Checked = false;
 					select.Checked = false;
-					OnSelectEaser(this, new EraserEventArgs(_selectedEraser));
+					OnSelectEraser(this, new EraserEventArgs(_selectedEraser));
 					break;
 				}
 				// The size buttons replace the eraser with a new one and refresh the Eraser icon.
@@ -516,28 +516,28 @@ namespace pink.xui
 				{
 					_selectedEraser = new Eraser(EraserMode.Small);
 					((ToolPropsBase)eraser.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedEraser);
-					OnSelectEaser(this, new EraserEventArgs(_selectedEraser));
+					OnSelectEraser(this, new EraserEventArgs(_selectedEraser));
 					break;
 				}
 				case "Medium":
 				{
 					_selectedEraser = new Eraser(EraserMode.Medium);
 					((ToolPropsBase)eraser.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedEraser);
-					OnSelectEaser(this, new EraserEventArgs(_selectedEraser));
+					OnSelectEraser(this, new EraserEventArgs(_selectedEraser));
 					break;
 				}
 				case "Large":
 				{
 					_selectedEraser = new Eraser(EraserMode.Large);
 					((ToolPropsBase)eraser.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedEraser);
-					OnSelectEaser(this, new EraserEventArgs(_selectedEraser));
+					OnSelectEraser(this, new EraserEventArgs(_selectedEraser));
 					break;
 				}
 				case "Strokes":
 				{
 					_selectedEraser = new Eraser(EraserMode.Stroke);
 					((ToolPropsBase)eraser.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedEraser);
-					OnSelectEaser(this, new EraserEventArgs(_selectedEraser));
+					OnSelectEraser(this, new EraserEventArgs(_selectedEraser));
 					break;
 				}
 				// Colour is applied in ToolValueChanged when the picker's SelectedColor changes,
