@@ -41,10 +41,9 @@ namespace pink.xui
 			// code has added them.
 			PopupMenuTool	pens   = (PopupMenuTool) inkFormatting.Tools["Pens"];
 			((ToolPropsBase)pens.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
-			// The tool variable here is the Pressure button, despite its name. Clearing its image
-			// starts pressure sensitivity as off.
-			StateButtonTool	select = (StateButtonTool) inkFormatting.Tools["Pressure"];
-			((ToolPropsBase)select.SharedProps).AppearancesSmall.Appearance.Image = null;
+			// Clearing the Pressure button's image starts pressure sensitivity as off.
+			StateButtonTool	pressure = (StateButtonTool) inkFormatting.Tools["Pressure"];
+			((ToolPropsBase)pressure.SharedProps).AppearancesSmall.Appearance.Image = null;
 		}
 
 		/// <summary> 
