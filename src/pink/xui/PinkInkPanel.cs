@@ -135,7 +135,7 @@ namespace pink.xui
 			Infragistics.Win.UltraWinToolbars.UltraToolbar inkFormatting_Toolbar = new Infragistics.Win.UltraWinToolbars.UltraToolbar("InkFormatting");
 			Infragistics.Win.UltraWinToolbars.PopupMenuTool inkFormatting_PopupMenuTool1 = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("Pens");
 			Infragistics.Win.UltraWinToolbars.PopupMenuTool inkFormatting_PopupMenuTool2 = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("Eraser");
-			Infragistics.Win.UltraWinToolbars.PopupColorPickerTool inkFormatting_PopupColorPickerTool8 = new Infragistics.Win.UltraWinToolbars.PopupColorPickerTool("Color");
+			Infragistics.Win.UltraWinToolbars.PopupColorPickerTool inkFormatting_PopupColorPickerTool1 = new Infragistics.Win.UltraWinToolbars.PopupColorPickerTool("Color");
 			Infragistics.Win.UltraWinToolbars.StateButtonTool inkFormatting_StateButtonTool1 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("Select", "");
 			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool1 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Delete");
 			Infragistics.Win.UltraWinToolbars.PopupMenuTool inkFormatting_PopupMenuTool3 = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("Pens");
@@ -145,7 +145,7 @@ namespace pink.xui
 			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool3 = new Infragistics.Win.UltraWinToolbars.ButtonTool("PenMedium");
 			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool4 = new Infragistics.Win.UltraWinToolbars.ButtonTool("PenLarge");
 			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool5 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Highlighter");
-			Infragistics.Win.UltraWinToolbars.StateButtonTool inkFormatting_StateButtonTool5 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("Pressure", "");
+			Infragistics.Win.UltraWinToolbars.StateButtonTool inkFormatting_StateButtonTool2 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("Pressure", "");
 			Infragistics.Win.UltraWinToolbars.PopupMenuTool inkFormatting_PopupMenuTool4 = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("Eraser");
 			Infragistics.Win.Appearance appearance4 = new Infragistics.Win.Appearance();
 			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool6 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Small");
@@ -154,36 +154,36 @@ namespace pink.xui
 			Infragistics.Win.UltraWinToolbars.LabelTool inkFormatting_LabelTool1 = new Infragistics.Win.UltraWinToolbars.LabelTool("Stroke");
 			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool9 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Strokes");
 			Infragistics.Win.UltraWinToolbars.PopupMenuTool inkFormatting_PopupMenuTool5 = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("Line");
-			Infragistics.Win.UltraWinToolbars.StateButtonTool inkFormatting_StateButtonTool2 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("Select", "");
+			Infragistics.Win.UltraWinToolbars.StateButtonTool inkFormatting_StateButtonTool3 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("Select", "");
 			Infragistics.Win.Appearance appearance5 = new Infragistics.Win.Appearance();
 			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool10 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Delete");
 			Infragistics.Win.Appearance appearance6 = new Infragistics.Win.Appearance();
-			Infragistics.Win.UltraWinToolbars.PopupColorPickerTool inkFormatting_PopupColorPickerTool6 = new Infragistics.Win.UltraWinToolbars.PopupColorPickerTool("Color");
+			Infragistics.Win.UltraWinToolbars.PopupColorPickerTool inkFormatting_PopupColorPickerTool2 = new Infragistics.Win.UltraWinToolbars.PopupColorPickerTool("Color");
 			Infragistics.Win.Appearance appearance7 = new Infragistics.Win.Appearance();
 			Infragistics.Win.Appearance appearance8 = new Infragistics.Win.Appearance();
-			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool16 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Small");
+			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool11 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Small");
 			Infragistics.Win.Appearance appearance9 = new Infragistics.Win.Appearance();
-			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool17 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Medium");
+			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool12 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Medium");
 			Infragistics.Win.Appearance appearance10 = new Infragistics.Win.Appearance();
-			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool18 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Large");
+			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool13 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Large");
 			Infragistics.Win.Appearance appearance11 = new Infragistics.Win.Appearance();
 			Infragistics.Win.UltraWinToolbars.LabelTool inkFormatting_LabelTool2 = new Infragistics.Win.UltraWinToolbars.LabelTool("Stoke");
-			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool19 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Stokes");
+			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool14 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Stokes");
 			Infragistics.Win.Appearance appearance12 = new Infragistics.Win.Appearance();
 			Infragistics.Win.UltraWinToolbars.LabelTool inkFormatting_LabelTool3 = new Infragistics.Win.UltraWinToolbars.LabelTool("------");
 			Infragistics.Win.UltraWinToolbars.LabelTool inkFormatting_LabelTool4 = new Infragistics.Win.UltraWinToolbars.LabelTool("Stroke");
 			Infragistics.Win.Appearance appearance13 = new Infragistics.Win.Appearance();
-			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool20 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Strokes");
+			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool15 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Strokes");
 			Infragistics.Win.Appearance appearance14 = new Infragistics.Win.Appearance();
-			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool10L = new Infragistics.Win.UltraWinToolbars.ButtonTool("PenThin");
+			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool16 = new Infragistics.Win.UltraWinToolbars.ButtonTool("PenThin");
 			Infragistics.Win.Appearance appearance15 = new Infragistics.Win.Appearance();
-			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool11 = new Infragistics.Win.UltraWinToolbars.ButtonTool("PenMedium");
+			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool17 = new Infragistics.Win.UltraWinToolbars.ButtonTool("PenMedium");
 			Infragistics.Win.Appearance appearance16 = new Infragistics.Win.Appearance();
-			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool12 = new Infragistics.Win.UltraWinToolbars.ButtonTool("PenLarge");
+			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool18 = new Infragistics.Win.UltraWinToolbars.ButtonTool("PenLarge");
 			Infragistics.Win.Appearance appearance17 = new Infragistics.Win.Appearance();
-			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool13 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Highlighter");
+			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool19 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Highlighter");
 			Infragistics.Win.Appearance appearance18 = new Infragistics.Win.Appearance();
-			Infragistics.Win.UltraWinToolbars.StateButtonTool inkFormatting_StateButtonTool6 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("Pressure", "");
+			Infragistics.Win.UltraWinToolbars.StateButtonTool inkFormatting_StateButtonTool4 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("Pressure", "");
 			Infragistics.Win.Appearance appearance19 = new Infragistics.Win.Appearance();
 			this.panel1 = new System.Windows.Forms.Panel();
 			this._Form1_Toolbars_Dock_Area_Bottom = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();
@@ -244,7 +244,7 @@ namespace pink.xui
 			inkFormatting_Toolbar.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
 																									  inkFormatting_PopupMenuTool1,
 																									  inkFormatting_PopupMenuTool2,
-																									  inkFormatting_PopupColorPickerTool8,
+																									  inkFormatting_PopupColorPickerTool1,
 																									  inkFormatting_StateButtonTool1,
 																									  inkFormatting_ButtonTool1});
 			this.inkFormatting.Toolbars.AddRange(new Infragistics.Win.UltraWinToolbars.UltraToolbar[] {
@@ -267,7 +267,7 @@ namespace pink.xui
 																											 inkFormatting_ButtonTool3,
 																											 inkFormatting_ButtonTool4,
 																											 inkFormatting_ButtonTool5,
-																											 inkFormatting_StateButtonTool5});
+																											 inkFormatting_StateButtonTool2});
 			inkFormatting_PopupMenuTool4.DropDownArrowStyle = Infragistics.Win.UltraWinToolbars.DropDownArrowStyle.SegmentedStateButton;
 			appearance4.Image = ((object)(resources.GetObject("appearance4.Image")));
 			inkFormatting_PopupMenuTool4.SharedProps.AppearancesSmall.Appearance = appearance4;
@@ -283,37 +283,37 @@ namespace pink.xui
 			inkFormatting_PopupMenuTool5.SharedProps.Caption = "Line";
 			appearance5.Image = ((object)(resources.GetObject("appearance5.Image")));
 			appearance5.ImageBackgroundStyle = Infragistics.Win.ImageBackgroundStyle.Centered;
-			inkFormatting_StateButtonTool2.SharedProps.AppearancesSmall.Appearance = appearance5;
-			inkFormatting_StateButtonTool2.SharedProps.Caption = "Select";
-			inkFormatting_StateButtonTool2.SharedProps.ToolTipText = "Select Ink";
+			inkFormatting_StateButtonTool3.SharedProps.AppearancesSmall.Appearance = appearance5;
+			inkFormatting_StateButtonTool3.SharedProps.Caption = "Select";
+			inkFormatting_StateButtonTool3.SharedProps.ToolTipText = "Select Ink";
 			appearance6.Image = ((object)(resources.GetObject("appearance6.Image")));
 			inkFormatting_ButtonTool10.SharedProps.AppearancesSmall.Appearance = appearance6;
 			inkFormatting_ButtonTool10.SharedProps.Caption = "Delete";
 			inkFormatting_ButtonTool10.SharedProps.ToolTipText = "Cut Selected Ink";
-			inkFormatting_PopupColorPickerTool6.DropDownArrowStyle = Infragistics.Win.UltraWinToolbars.DropDownArrowStyle.Standard;
+			inkFormatting_PopupColorPickerTool2.DropDownArrowStyle = Infragistics.Win.UltraWinToolbars.DropDownArrowStyle.Standard;
 			appearance7.Image = ((object)(resources.GetObject("appearance7.Image")));
-			inkFormatting_PopupColorPickerTool6.SharedProps.AppearancesLarge.Appearance = appearance7;
+			inkFormatting_PopupColorPickerTool2.SharedProps.AppearancesLarge.Appearance = appearance7;
 			appearance8.Image = ((object)(resources.GetObject("appearance8.Image")));
-			inkFormatting_PopupColorPickerTool6.SharedProps.AppearancesSmall.Appearance = appearance8;
-			inkFormatting_PopupColorPickerTool6.SharedProps.Caption = "Color";
-			inkFormatting_PopupColorPickerTool6.SharedProps.ToolTipText = "Choose Ink Color";
+			inkFormatting_PopupColorPickerTool2.SharedProps.AppearancesSmall.Appearance = appearance8;
+			inkFormatting_PopupColorPickerTool2.SharedProps.Caption = "Color";
+			inkFormatting_PopupColorPickerTool2.SharedProps.ToolTipText = "Choose Ink Color";
 			appearance9.Image = ((object)(resources.GetObject("appearance9.Image")));
 			appearance9.ImageBackgroundStyle = Infragistics.Win.ImageBackgroundStyle.Centered;
-			inkFormatting_ButtonTool16.SharedProps.AppearancesSmall.Appearance = appearance9;
-			inkFormatting_ButtonTool16.SharedProps.Caption = "Small";
+			inkFormatting_ButtonTool11.SharedProps.AppearancesSmall.Appearance = appearance9;
+			inkFormatting_ButtonTool11.SharedProps.Caption = "Small";
 			appearance10.Image = ((object)(resources.GetObject("appearance10.Image")));
 			appearance10.ImageBackgroundStyle = Infragistics.Win.ImageBackgroundStyle.Centered;
-			inkFormatting_ButtonTool17.SharedProps.AppearancesSmall.Appearance = appearance10;
-			inkFormatting_ButtonTool17.SharedProps.Caption = "Medium";
+			inkFormatting_ButtonTool12.SharedProps.AppearancesSmall.Appearance = appearance10;
+			inkFormatting_ButtonTool12.SharedProps.Caption = "Medium";
 			appearance11.Image = ((object)(resources.GetObject("appearance11.Image")));
 			appearance11.ImageBackgroundStyle = Infragistics.Win.ImageBackgroundStyle.Stretched;
-			inkFormatting_ButtonTool18.SharedProps.AppearancesSmall.Appearance = appearance11;
-			inkFormatting_ButtonTool18.SharedProps.Caption = "Large";
+			inkFormatting_ButtonTool13.SharedProps.AppearancesSmall.Appearance = appearance11;
+			inkFormatting_ButtonTool13.SharedProps.Caption = "Large";
 			inkFormatting_LabelTool2.SharedProps.Caption = "Stoke";
 			appearance12.Image = ((object)(resources.GetObject("appearance12.Image")));
 			appearance12.ImageBackgroundStyle = Infragistics.Win.ImageBackgroundStyle.Centered;
-			inkFormatting_ButtonTool19.SharedProps.AppearancesSmall.Appearance = appearance12;
-			inkFormatting_ButtonTool19.SharedProps.Caption = "Stokes";
+			inkFormatting_ButtonTool14.SharedProps.AppearancesSmall.Appearance = appearance12;
+			inkFormatting_ButtonTool14.SharedProps.Caption = "Stokes";
 			inkFormatting_LabelTool3.SharedProps.Caption = "------";
 			inkFormatting_LabelTool4.SharedProps.AccessibleRole = System.Windows.Forms.AccessibleRole.Separator;
 			appearance13.BackColor = System.Drawing.SystemColors.InactiveCaptionText;
@@ -325,43 +325,43 @@ namespace pink.xui
 			inkFormatting_LabelTool4.SharedProps.ShowInCustomizer = false;
 			appearance14.Image = ((object)(resources.GetObject("appearance14.Image")));
 			appearance14.ImageBackgroundStyle = Infragistics.Win.ImageBackgroundStyle.Centered;
-			inkFormatting_ButtonTool20.SharedProps.AppearancesSmall.Appearance = appearance14;
-			inkFormatting_ButtonTool20.SharedProps.Caption = "Strokes";
+			inkFormatting_ButtonTool15.SharedProps.AppearancesSmall.Appearance = appearance14;
+			inkFormatting_ButtonTool15.SharedProps.Caption = "Strokes";
 			appearance15.Image = ((object)(resources.GetObject("appearance15.Image")));
-			inkFormatting_ButtonTool10L.SharedProps.AppearancesSmall.Appearance = appearance15;
-			inkFormatting_ButtonTool10L.SharedProps.Caption = "Pen (Thin)";
+			inkFormatting_ButtonTool16.SharedProps.AppearancesSmall.Appearance = appearance15;
+			inkFormatting_ButtonTool16.SharedProps.Caption = "Pen (Thin)";
 			appearance16.Image = ((object)(resources.GetObject("appearance16.Image")));
-			inkFormatting_ButtonTool11.SharedProps.AppearancesSmall.Appearance = appearance16;
-			inkFormatting_ButtonTool11.SharedProps.Caption = "Pen (Medium)";
+			inkFormatting_ButtonTool17.SharedProps.AppearancesSmall.Appearance = appearance16;
+			inkFormatting_ButtonTool17.SharedProps.Caption = "Pen (Medium)";
 			appearance17.Image = ((object)(resources.GetObject("appearance17.Image")));
-			inkFormatting_ButtonTool12.SharedProps.AppearancesSmall.Appearance = appearance17;
-			inkFormatting_ButtonTool12.SharedProps.Caption = "Pen (Large)";
+			inkFormatting_ButtonTool18.SharedProps.AppearancesSmall.Appearance = appearance17;
+			inkFormatting_ButtonTool18.SharedProps.Caption = "Pen (Large)";
 			appearance18.Image = ((object)(resources.GetObject("appearance18.Image")));
-			inkFormatting_ButtonTool13.SharedProps.AppearancesSmall.Appearance = appearance18;
-			inkFormatting_ButtonTool13.SharedProps.Caption = "Highlighter";
+			inkFormatting_ButtonTool19.SharedProps.AppearancesSmall.Appearance = appearance18;
+			inkFormatting_ButtonTool19.SharedProps.Caption = "Highlighter";
 			appearance19.Image = ((object)(resources.GetObject("appearance19.Image")));
-			inkFormatting_StateButtonTool6.SharedProps.AppearancesSmall.Appearance = appearance19;
-			inkFormatting_StateButtonTool6.SharedProps.Caption = "Pressure";
+			inkFormatting_StateButtonTool4.SharedProps.AppearancesSmall.Appearance = appearance19;
+			inkFormatting_StateButtonTool4.SharedProps.Caption = "Pressure";
 			this.inkFormatting.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
 																								   inkFormatting_PopupMenuTool3,
 																								   inkFormatting_PopupMenuTool4,
 																								   inkFormatting_PopupMenuTool5,
-																								   inkFormatting_StateButtonTool2,
+																								   inkFormatting_StateButtonTool3,
 																								   inkFormatting_ButtonTool10,
-																								   inkFormatting_PopupColorPickerTool6,
-																								   inkFormatting_ButtonTool16,
-																								   inkFormatting_ButtonTool17,
-																								   inkFormatting_ButtonTool18,
-																								   inkFormatting_LabelTool2,
-																								   inkFormatting_ButtonTool19,
-																								   inkFormatting_LabelTool3,
-																								   inkFormatting_LabelTool4,
-																								   inkFormatting_ButtonTool20,
-																								   inkFormatting_ButtonTool10L,
+																								   inkFormatting_PopupColorPickerTool2,
 																								   inkFormatting_ButtonTool11,
 																								   inkFormatting_ButtonTool12,
 																								   inkFormatting_ButtonTool13,
-																								   inkFormatting_StateButtonTool6});
+																								   inkFormatting_LabelTool2,
+																								   inkFormatting_ButtonTool14,
+																								   inkFormatting_LabelTool3,
+																								   inkFormatting_LabelTool4,
+																								   inkFormatting_ButtonTool15,
+																								   inkFormatting_ButtonTool16,
+																								   inkFormatting_ButtonTool17,
+																								   inkFormatting_ButtonTool18,
+																								   inkFormatting_ButtonTool19,
+																								   inkFormatting_StateButtonTool4});
 			this.inkFormatting.AfterToolCloseup += new Infragistics.Win.UltraWinToolbars.ToolDropdownEventHandler(this.inkFormatting_AfterToolCloseup);
 			this.inkFormatting.ToolClick += new Infragistics.Win.UltraWinToolbars.ToolClickEventHandler(this.inkFormatting_ToolClick);
 			this.inkFormatting.ToolValueChanged += new Infragistics.Win.UltraWinToolbars.ToolEventHandler(this.inkFormatting_ToolValueChanged);
