@@ -779,12 +779,12 @@ namespace pink.xui
                 {
                     // An alpha level of 0 draws the button image normally, while 140 fades it to
                     // mark it as disabled.
-                    editButton.Appearance.AlphaLevel = (short)ALPHA_ENABLED;
+                    editButton.Appearance.AlphaLevel = ALPHA_ENABLED;
                     this.Cursor = Cursors.Default;
                 }
                 else
                 {
-                    editButton.Appearance.AlphaLevel = (short)ALPHA_DISABLED;
+                    editButton.Appearance.AlphaLevel = ALPHA_DISABLED;
                     this.Cursor = Cursors.No;
                 }
 
@@ -812,7 +812,7 @@ namespace pink.xui
             set
             {
                 _displayMode = value;
-                _inkViewerAnnotation.DisplayMode = (pink.ink.DisplayMode)_displayMode;
+                _inkViewerAnnotation.DisplayMode = _displayMode;
             }
         }
 

@@ -40,10 +40,10 @@ namespace pink.xui
 			// This runs after InitializeComponent because the tools exist only once the designer
 			// code has added them.
 			PopupMenuTool	pens   = (PopupMenuTool) inkFormatting.Tools["Pens"];
-			((ToolPropsBase)pens.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
+			pens.SharedProps.AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
 			// Clearing the Pressure button's image starts pressure sensitivity as off.
 			StateButtonTool	pressure = (StateButtonTool) inkFormatting.Tools["Pressure"];
-			((ToolPropsBase)pressure.SharedProps).AppearancesSmall.Appearance.Image = null;
+			pressure.SharedProps.AppearancesSmall.Appearance.Image = null;
 		}
 
 		/// <summary> 
@@ -435,7 +435,7 @@ namespace pink.xui
 					_selectedPen.Height = 40;
 					_selectedPen.PenType = PenType.Circle;
 					_selectedPen.PenTipType = PenTipType.Crayon;
-					((ToolPropsBase)pens.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
+					pens.SharedProps.AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
 					OnSelectPen(this, new PenEventArgs(_selectedPen));
 					break;
 				}
@@ -447,7 +447,7 @@ namespace pink.xui
 					_selectedPen.Height = 120;
 					_selectedPen.PenType = PenType.Circle;
 					_selectedPen.PenTipType = PenTipType.Crayon;
-					((ToolPropsBase)pens.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
+					pens.SharedProps.AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
 					OnSelectPen(this, new PenEventArgs(_selectedPen));
 					break;
 				}
@@ -459,7 +459,7 @@ namespace pink.xui
 					_selectedPen.Height = 220;
 					_selectedPen.PenType = PenType.Circle;
 					_selectedPen.PenTipType = PenTipType.Crayon;
-					((ToolPropsBase)pens.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
+					pens.SharedProps.AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
 					OnSelectPen(this, new PenEventArgs(_selectedPen));
 					break;
 				}
@@ -473,7 +473,7 @@ namespace pink.xui
 					// crayon.
 					_selectedPen = new InkPen(_selectedPen.Color, PenType.Square, 350, 350, false, true);
 					_selectedPen.PenTipType = PenTipType.Highlighter;
-					((ToolPropsBase)pens.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
+					pens.SharedProps.AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
 					OnSelectPen(this, new PenEventArgs(_selectedPen));
 					break;
 				}
@@ -485,15 +485,15 @@ namespace pink.xui
 					// The on/off state of pressure is held by the tool's image, not by Checked. A
 					// null image means off. The constructor clears the image so that it matches
 					// the initial false flag.
-					if (((ToolPropsBase)pressure.SharedProps).AppearancesSmall.Appearance.Image != null)
+					if (pressure.SharedProps.AppearancesSmall.Appearance.Image != null)
 					{
-						((ToolPropsBase)pressure.SharedProps).AppearancesSmall.Appearance.Image = null;					
+						pressure.SharedProps.AppearancesSmall.Appearance.Image = null;					
 						_penPressure = false;
 					}
 					else
 					{
 						ResourceManager	resources = new ResourceManager(typeof(PinkInkPanel));
-						((ToolPropsBase)pressure.SharedProps).AppearancesSmall.Appearance.Image = resources.GetObject("appearance19.Image");					
+						pressure.SharedProps.AppearancesSmall.Appearance.Image = resources.GetObject("appearance19.Image");					
 						_penPressure = true;
 					}
 					// The flag is also stored on the pen itself, so the pen carries it even when
@@ -514,28 +514,28 @@ namespace pink.xui
 				case "Small":
 				{
 					_selectedEraser = new Eraser(EraserMode.Small);
-					((ToolPropsBase)eraser.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedEraser);
+					eraser.SharedProps.AppearancesSmall.Appearance.Image = _case.GetImage(_selectedEraser);
 					OnSelectEraser(this, new EraserEventArgs(_selectedEraser));
 					break;
 				}
 				case "Medium":
 				{
 					_selectedEraser = new Eraser(EraserMode.Medium);
-					((ToolPropsBase)eraser.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedEraser);
+					eraser.SharedProps.AppearancesSmall.Appearance.Image = _case.GetImage(_selectedEraser);
 					OnSelectEraser(this, new EraserEventArgs(_selectedEraser));
 					break;
 				}
 				case "Large":
 				{
 					_selectedEraser = new Eraser(EraserMode.Large);
-					((ToolPropsBase)eraser.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedEraser);
+					eraser.SharedProps.AppearancesSmall.Appearance.Image = _case.GetImage(_selectedEraser);
 					OnSelectEraser(this, new EraserEventArgs(_selectedEraser));
 					break;
 				}
 				case "Strokes":
 				{
 					_selectedEraser = new Eraser(EraserMode.Stroke);
-					((ToolPropsBase)eraser.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedEraser);
+					eraser.SharedProps.AppearancesSmall.Appearance.Image = _case.GetImage(_selectedEraser);
 					OnSelectEraser(this, new EraserEventArgs(_selectedEraser));
 					break;
 				}
@@ -581,7 +581,7 @@ namespace pink.xui
 						// highlighter. The Pens icon is then redrawn to match.
 						_selectedPen.Color = color.SelectedColor;
 						PopupMenuTool	pens = (PopupMenuTool) inkFormatting.Tools["Pens"];
-						((ToolPropsBase)pens.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
+						pens.SharedProps.AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
 						OnSelectPen(this, new PenEventArgs(_selectedPen));
 					}
 					break;
