@@ -1333,9 +1333,7 @@ namespace pink.xui
             // key. Keys are unique within the manager, which is why the pen sizes use
             // "PenThin"/"PenMedium"/"PenLarge" while "Small"/"Medium"/"Large" are the eraser
             // entries.
-            String t = (String)e.Tool.Key;
-            
-            switch( t )
+            switch( e.Tool.Key )
             {
                 case "Pens" : // pens
                     // Unchecking the eraser and select tools leaves pen mode as the only active

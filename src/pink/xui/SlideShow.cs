@@ -131,8 +131,7 @@ namespace pink.xui
             {
                 try
                 {
-                    Color c = data.ColorSerializer.DeserializeColor((string)p.GetValue("SlideShow","BkgColor","NC:Black"));
-                    _borderColor = c;
+                    _borderColor = data.ColorSerializer.DeserializeColor((string)p.GetValue("SlideShow","BkgColor","NC:Black"));
                 }
                 catch
                 {
@@ -527,8 +526,7 @@ namespace pink.xui
         #region Event handler
         private void SlideShow_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            Keys k = e.KeyCode;
-            switch (k)
+            switch (e.KeyCode)
             {
                 case Keys.Escape:
                     try
