@@ -40,11 +40,10 @@ namespace pink.xui
 			// This runs after InitializeComponent because the tools exist only once the designer
 			// code has added them.
 			PopupMenuTool	pens   = (PopupMenuTool) inkFormatting.Tools["Pens"];
-			((ToolPropsBase)pens.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
-			// The tool variable here is the Pressure button, despite its name. Clearing its image
-			// starts pressure sensitivity as off.
-			StateButtonTool	select = (StateButtonTool) inkFormatting.Tools["Pressure"];
-			((ToolPropsBase)select.SharedProps).AppearancesSmall.Appearance.Image = null;
+			pens.SharedProps.AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
+			// Clearing the Pressure button's image starts pressure sensitivity as off.
+			StateButtonTool	pressure = (StateButtonTool) inkFormatting.Tools["Pressure"];
+			pressure.SharedProps.AppearancesSmall.Appearance.Image = null;
 		}
 
 		/// <summary> 
@@ -118,7 +117,7 @@ namespace pink.xui
 			}
 		}
 
-		private void OnSelectEaser(object sender, EraserEventArgs e)
+		private void OnSelectEraser(object sender, EraserEventArgs e)
 		{
 			if (SelectEraser != null)
 				SelectEraser(this, e);
@@ -130,62 +129,62 @@ namespace pink.xui
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			Infragistics.Win.Appearance appearance3 = new Infragistics.Win.Appearance();
-			Infragistics.Win.Appearance appearance4 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance1 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance2 = new Infragistics.Win.Appearance();
 			Infragistics.Win.UltraWinToolbars.OptionSet optionSet1 = new Infragistics.Win.UltraWinToolbars.OptionSet("Mode");
 			Infragistics.Win.UltraWinToolbars.UltraToolbar inkFormatting_Toolbar = new Infragistics.Win.UltraWinToolbars.UltraToolbar("InkFormatting");
 			Infragistics.Win.UltraWinToolbars.PopupMenuTool inkFormatting_PopupMenuTool1 = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("Pens");
 			Infragistics.Win.UltraWinToolbars.PopupMenuTool inkFormatting_PopupMenuTool2 = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("Eraser");
-			Infragistics.Win.UltraWinToolbars.PopupColorPickerTool inkFormatting_PopupColorPickerTool8 = new Infragistics.Win.UltraWinToolbars.PopupColorPickerTool("Color");
+			Infragistics.Win.UltraWinToolbars.PopupColorPickerTool inkFormatting_PopupColorPickerTool1 = new Infragistics.Win.UltraWinToolbars.PopupColorPickerTool("Color");
 			Infragistics.Win.UltraWinToolbars.StateButtonTool inkFormatting_StateButtonTool1 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("Select", "");
 			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool1 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Delete");
 			Infragistics.Win.UltraWinToolbars.PopupMenuTool inkFormatting_PopupMenuTool3 = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("Pens");
-			Infragistics.Win.Appearance appearance2 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance3 = new Infragistics.Win.Appearance();
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(PinkInkPanel));
 			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool2 = new Infragistics.Win.UltraWinToolbars.ButtonTool("PenThin");
 			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool3 = new Infragistics.Win.UltraWinToolbars.ButtonTool("PenMedium");
 			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool4 = new Infragistics.Win.UltraWinToolbars.ButtonTool("PenLarge");
 			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool5 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Highlighter");
-			Infragistics.Win.UltraWinToolbars.StateButtonTool inkFormatting_StateButtonTool5 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("Pressure", "");
+			Infragistics.Win.UltraWinToolbars.StateButtonTool inkFormatting_StateButtonTool2 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("Pressure", "");
 			Infragistics.Win.UltraWinToolbars.PopupMenuTool inkFormatting_PopupMenuTool4 = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("Eraser");
-			Infragistics.Win.Appearance appearance6 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance4 = new Infragistics.Win.Appearance();
 			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool6 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Small");
 			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool7 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Medium");
 			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool8 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Large");
 			Infragistics.Win.UltraWinToolbars.LabelTool inkFormatting_LabelTool1 = new Infragistics.Win.UltraWinToolbars.LabelTool("Stroke");
 			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool9 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Strokes");
 			Infragistics.Win.UltraWinToolbars.PopupMenuTool inkFormatting_PopupMenuTool5 = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("Line");
-			Infragistics.Win.UltraWinToolbars.StateButtonTool inkFormatting_StateButtonTool2 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("Select", "");
-			Infragistics.Win.Appearance appearance21 = new Infragistics.Win.Appearance();
+			Infragistics.Win.UltraWinToolbars.StateButtonTool inkFormatting_StateButtonTool3 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("Select", "");
+			Infragistics.Win.Appearance appearance5 = new Infragistics.Win.Appearance();
 			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool10 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Delete");
-			Infragistics.Win.Appearance appearance22 = new Infragistics.Win.Appearance();
-			Infragistics.Win.UltraWinToolbars.PopupColorPickerTool inkFormatting_PopupColorPickerTool6 = new Infragistics.Win.UltraWinToolbars.PopupColorPickerTool("Color");
-			Infragistics.Win.Appearance appearance12L = new Infragistics.Win.Appearance();
-			Infragistics.Win.Appearance appearance8L = new Infragistics.Win.Appearance();
-			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool16 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Small");
-			Infragistics.Win.Appearance appearance11S = new Infragistics.Win.Appearance();
-			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool17 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Medium");
-			Infragistics.Win.Appearance appearance15S = new Infragistics.Win.Appearance();
-			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool18 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Large");
-			Infragistics.Win.Appearance appearance14S = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance6 = new Infragistics.Win.Appearance();
+			Infragistics.Win.UltraWinToolbars.PopupColorPickerTool inkFormatting_PopupColorPickerTool2 = new Infragistics.Win.UltraWinToolbars.PopupColorPickerTool("Color");
+			Infragistics.Win.Appearance appearance7 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance8 = new Infragistics.Win.Appearance();
+			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool11 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Small");
+			Infragistics.Win.Appearance appearance9 = new Infragistics.Win.Appearance();
+			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool12 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Medium");
+			Infragistics.Win.Appearance appearance10 = new Infragistics.Win.Appearance();
+			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool13 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Large");
+			Infragistics.Win.Appearance appearance11 = new Infragistics.Win.Appearance();
 			Infragistics.Win.UltraWinToolbars.LabelTool inkFormatting_LabelTool2 = new Infragistics.Win.UltraWinToolbars.LabelTool("Stoke");
-			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool19 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Stokes");
-			Infragistics.Win.Appearance appearance17S = new Infragistics.Win.Appearance();
+			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool14 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Stokes");
+			Infragistics.Win.Appearance appearance12 = new Infragistics.Win.Appearance();
 			Infragistics.Win.UltraWinToolbars.LabelTool inkFormatting_LabelTool3 = new Infragistics.Win.UltraWinToolbars.LabelTool("------");
 			Infragistics.Win.UltraWinToolbars.LabelTool inkFormatting_LabelTool4 = new Infragistics.Win.UltraWinToolbars.LabelTool("Stroke");
-			Infragistics.Win.Appearance appearance13S = new Infragistics.Win.Appearance();
-			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool20 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Strokes");
-			Infragistics.Win.Appearance appearance2S = new Infragistics.Win.Appearance();
-			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool10L = new Infragistics.Win.UltraWinToolbars.ButtonTool("PenThin");
-			Infragistics.Win.Appearance appearance3S = new Infragistics.Win.Appearance();
-			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool11 = new Infragistics.Win.UltraWinToolbars.ButtonTool("PenMedium");
-			Infragistics.Win.Appearance appearance5S = new Infragistics.Win.Appearance();
-			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool12 = new Infragistics.Win.UltraWinToolbars.ButtonTool("PenLarge");
-			Infragistics.Win.Appearance appearance7S = new Infragistics.Win.Appearance();
-			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool13 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Highlighter");
-			Infragistics.Win.Appearance appearance10S = new Infragistics.Win.Appearance();
-			Infragistics.Win.UltraWinToolbars.StateButtonTool inkFormatting_StateButtonTool6 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("Pressure", "");
-			Infragistics.Win.Appearance appearance19S = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance13 = new Infragistics.Win.Appearance();
+			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool15 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Strokes");
+			Infragistics.Win.Appearance appearance14 = new Infragistics.Win.Appearance();
+			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool16 = new Infragistics.Win.UltraWinToolbars.ButtonTool("PenThin");
+			Infragistics.Win.Appearance appearance15 = new Infragistics.Win.Appearance();
+			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool17 = new Infragistics.Win.UltraWinToolbars.ButtonTool("PenMedium");
+			Infragistics.Win.Appearance appearance16 = new Infragistics.Win.Appearance();
+			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool18 = new Infragistics.Win.UltraWinToolbars.ButtonTool("PenLarge");
+			Infragistics.Win.Appearance appearance17 = new Infragistics.Win.Appearance();
+			Infragistics.Win.UltraWinToolbars.ButtonTool inkFormatting_ButtonTool19 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Highlighter");
+			Infragistics.Win.Appearance appearance18 = new Infragistics.Win.Appearance();
+			Infragistics.Win.UltraWinToolbars.StateButtonTool inkFormatting_StateButtonTool4 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("Pressure", "");
+			Infragistics.Win.Appearance appearance19 = new Infragistics.Win.Appearance();
 			this.panel1 = new System.Windows.Forms.Panel();
 			this._Form1_Toolbars_Dock_Area_Bottom = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();
 			this.inkFormatting = new Infragistics.Win.UltraWinToolbars.UltraToolbarsManager(this.components);
@@ -222,18 +221,18 @@ namespace pink.xui
 			// inkFormatting
 			// 
 			this.inkFormatting.AlwaysShowFullMenus = true;
-			appearance3.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(212)), ((System.Byte)(222)), ((System.Byte)(244)));
-			appearance3.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
-			appearance3.ImageBackgroundStyle = Infragistics.Win.ImageBackgroundStyle.Centered;
-			this.inkFormatting.Appearance = appearance3;
+			appearance1.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(212)), ((System.Byte)(222)), ((System.Byte)(244)));
+			appearance1.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+			appearance1.ImageBackgroundStyle = Infragistics.Win.ImageBackgroundStyle.Centered;
+			this.inkFormatting.Appearance = appearance1;
 			this.inkFormatting.DesignerFlags = 1;
 			this.inkFormatting.DockWithinContainer = this;
 			this.inkFormatting.Enabled = false;
 			this.inkFormatting.ImageSizeSmall = new System.Drawing.Size(20, 20);
 			this.inkFormatting.LockToolbars = true;
 			this.inkFormatting.MdiMergeable = false;
-			appearance4.BackColor = System.Drawing.Color.Transparent;
-			this.inkFormatting.MenuSettings.Appearance = appearance4;
+			appearance2.BackColor = System.Drawing.Color.Transparent;
+			this.inkFormatting.MenuSettings.Appearance = appearance2;
 			optionSet1.AllowAllUp = false;
 			this.inkFormatting.OptionSets.Add(optionSet1);
 			this.inkFormatting.RuntimeCustomizationOptions = Infragistics.Win.UltraWinToolbars.RuntimeCustomizationOptions.None;
@@ -245,7 +244,7 @@ namespace pink.xui
 			inkFormatting_Toolbar.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
 																									  inkFormatting_PopupMenuTool1,
 																									  inkFormatting_PopupMenuTool2,
-																									  inkFormatting_PopupColorPickerTool8,
+																									  inkFormatting_PopupColorPickerTool1,
 																									  inkFormatting_StateButtonTool1,
 																									  inkFormatting_ButtonTool1});
 			this.inkFormatting.Toolbars.AddRange(new Infragistics.Win.UltraWinToolbars.UltraToolbar[] {
@@ -258,8 +257,8 @@ namespace pink.xui
 			this.inkFormatting.ToolbarSettings.AllowFloating = Infragistics.Win.DefaultableBoolean.False;
 			this.inkFormatting.ToolbarSettings.AllowHiding = Infragistics.Win.DefaultableBoolean.False;
 			inkFormatting_PopupMenuTool3.DropDownArrowStyle = Infragistics.Win.UltraWinToolbars.DropDownArrowStyle.SegmentedStateButton;
-			appearance2.Image = ((object)(resources.GetObject("appearance3.Image")));
-			inkFormatting_PopupMenuTool3.SharedProps.AppearancesSmall.Appearance = appearance2;
+			appearance3.Image = ((object)(resources.GetObject("appearance3.Image")));
+			inkFormatting_PopupMenuTool3.SharedProps.AppearancesSmall.Appearance = appearance3;
 			inkFormatting_PopupMenuTool3.SharedProps.Caption = "Pens";
 			inkFormatting_PopupMenuTool3.SharedProps.DisplayStyle = Infragistics.Win.UltraWinToolbars.ToolDisplayStyle.ImageOnlyOnToolbars;
 			inkFormatting_PopupMenuTool3.SharedProps.ToolTipText = "Select Pen Width";
@@ -268,10 +267,10 @@ namespace pink.xui
 																											 inkFormatting_ButtonTool3,
 																											 inkFormatting_ButtonTool4,
 																											 inkFormatting_ButtonTool5,
-																											 inkFormatting_StateButtonTool5});
+																											 inkFormatting_StateButtonTool2});
 			inkFormatting_PopupMenuTool4.DropDownArrowStyle = Infragistics.Win.UltraWinToolbars.DropDownArrowStyle.SegmentedStateButton;
-			appearance6.Image = ((object)(resources.GetObject("appearance4.Image")));
-			inkFormatting_PopupMenuTool4.SharedProps.AppearancesSmall.Appearance = appearance6;
+			appearance4.Image = ((object)(resources.GetObject("appearance4.Image")));
+			inkFormatting_PopupMenuTool4.SharedProps.AppearancesSmall.Appearance = appearance4;
 			inkFormatting_PopupMenuTool4.SharedProps.Caption = "Eraser";
 			inkFormatting_PopupMenuTool4.SharedProps.DisplayStyle = Infragistics.Win.UltraWinToolbars.ToolDisplayStyle.ImageOnlyOnToolbars;
 			inkFormatting_PopupMenuTool4.SharedProps.ToolTipText = "Select Eraser Size";
@@ -282,87 +281,87 @@ namespace pink.xui
 																											 inkFormatting_LabelTool1,
 																											 inkFormatting_ButtonTool9});
 			inkFormatting_PopupMenuTool5.SharedProps.Caption = "Line";
-			appearance21.Image = ((object)(resources.GetObject("appearance5.Image")));
-			appearance21.ImageBackgroundStyle = Infragistics.Win.ImageBackgroundStyle.Centered;
-			inkFormatting_StateButtonTool2.SharedProps.AppearancesSmall.Appearance = appearance21;
-			inkFormatting_StateButtonTool2.SharedProps.Caption = "Select";
-			inkFormatting_StateButtonTool2.SharedProps.ToolTipText = "Select Ink";
-			appearance22.Image = ((object)(resources.GetObject("appearance6.Image")));
-			inkFormatting_ButtonTool10.SharedProps.AppearancesSmall.Appearance = appearance22;
+			appearance5.Image = ((object)(resources.GetObject("appearance5.Image")));
+			appearance5.ImageBackgroundStyle = Infragistics.Win.ImageBackgroundStyle.Centered;
+			inkFormatting_StateButtonTool3.SharedProps.AppearancesSmall.Appearance = appearance5;
+			inkFormatting_StateButtonTool3.SharedProps.Caption = "Select";
+			inkFormatting_StateButtonTool3.SharedProps.ToolTipText = "Select Ink";
+			appearance6.Image = ((object)(resources.GetObject("appearance6.Image")));
+			inkFormatting_ButtonTool10.SharedProps.AppearancesSmall.Appearance = appearance6;
 			inkFormatting_ButtonTool10.SharedProps.Caption = "Delete";
 			inkFormatting_ButtonTool10.SharedProps.ToolTipText = "Cut Selected Ink";
-			inkFormatting_PopupColorPickerTool6.DropDownArrowStyle = Infragistics.Win.UltraWinToolbars.DropDownArrowStyle.Standard;
-			appearance12L.Image = ((object)(resources.GetObject("appearance7.Image")));
-			inkFormatting_PopupColorPickerTool6.SharedProps.AppearancesLarge.Appearance = appearance12L;
-			appearance8L.Image = ((object)(resources.GetObject("appearance8.Image")));
-			inkFormatting_PopupColorPickerTool6.SharedProps.AppearancesSmall.Appearance = appearance8L;
-			inkFormatting_PopupColorPickerTool6.SharedProps.Caption = "Color";
-			inkFormatting_PopupColorPickerTool6.SharedProps.ToolTipText = "Choose Ink Color";
-			appearance11S.Image = ((object)(resources.GetObject("appearance9.Image")));
-			appearance11S.ImageBackgroundStyle = Infragistics.Win.ImageBackgroundStyle.Centered;
-			inkFormatting_ButtonTool16.SharedProps.AppearancesSmall.Appearance = appearance11S;
-			inkFormatting_ButtonTool16.SharedProps.Caption = "Small";
-			appearance15S.Image = ((object)(resources.GetObject("appearance10.Image")));
-			appearance15S.ImageBackgroundStyle = Infragistics.Win.ImageBackgroundStyle.Centered;
-			inkFormatting_ButtonTool17.SharedProps.AppearancesSmall.Appearance = appearance15S;
-			inkFormatting_ButtonTool17.SharedProps.Caption = "Medium";
-			appearance14S.Image = ((object)(resources.GetObject("appearance11.Image")));
-			appearance14S.ImageBackgroundStyle = Infragistics.Win.ImageBackgroundStyle.Stretched;
-			inkFormatting_ButtonTool18.SharedProps.AppearancesSmall.Appearance = appearance14S;
-			inkFormatting_ButtonTool18.SharedProps.Caption = "Large";
+			inkFormatting_PopupColorPickerTool2.DropDownArrowStyle = Infragistics.Win.UltraWinToolbars.DropDownArrowStyle.Standard;
+			appearance7.Image = ((object)(resources.GetObject("appearance7.Image")));
+			inkFormatting_PopupColorPickerTool2.SharedProps.AppearancesLarge.Appearance = appearance7;
+			appearance8.Image = ((object)(resources.GetObject("appearance8.Image")));
+			inkFormatting_PopupColorPickerTool2.SharedProps.AppearancesSmall.Appearance = appearance8;
+			inkFormatting_PopupColorPickerTool2.SharedProps.Caption = "Color";
+			inkFormatting_PopupColorPickerTool2.SharedProps.ToolTipText = "Choose Ink Color";
+			appearance9.Image = ((object)(resources.GetObject("appearance9.Image")));
+			appearance9.ImageBackgroundStyle = Infragistics.Win.ImageBackgroundStyle.Centered;
+			inkFormatting_ButtonTool11.SharedProps.AppearancesSmall.Appearance = appearance9;
+			inkFormatting_ButtonTool11.SharedProps.Caption = "Small";
+			appearance10.Image = ((object)(resources.GetObject("appearance10.Image")));
+			appearance10.ImageBackgroundStyle = Infragistics.Win.ImageBackgroundStyle.Centered;
+			inkFormatting_ButtonTool12.SharedProps.AppearancesSmall.Appearance = appearance10;
+			inkFormatting_ButtonTool12.SharedProps.Caption = "Medium";
+			appearance11.Image = ((object)(resources.GetObject("appearance11.Image")));
+			appearance11.ImageBackgroundStyle = Infragistics.Win.ImageBackgroundStyle.Stretched;
+			inkFormatting_ButtonTool13.SharedProps.AppearancesSmall.Appearance = appearance11;
+			inkFormatting_ButtonTool13.SharedProps.Caption = "Large";
 			inkFormatting_LabelTool2.SharedProps.Caption = "Stoke";
-			appearance17S.Image = ((object)(resources.GetObject("appearance12.Image")));
-			appearance17S.ImageBackgroundStyle = Infragistics.Win.ImageBackgroundStyle.Centered;
-			inkFormatting_ButtonTool19.SharedProps.AppearancesSmall.Appearance = appearance17S;
-			inkFormatting_ButtonTool19.SharedProps.Caption = "Stokes";
+			appearance12.Image = ((object)(resources.GetObject("appearance12.Image")));
+			appearance12.ImageBackgroundStyle = Infragistics.Win.ImageBackgroundStyle.Centered;
+			inkFormatting_ButtonTool14.SharedProps.AppearancesSmall.Appearance = appearance12;
+			inkFormatting_ButtonTool14.SharedProps.Caption = "Stokes";
 			inkFormatting_LabelTool3.SharedProps.Caption = "------";
 			inkFormatting_LabelTool4.SharedProps.AccessibleRole = System.Windows.Forms.AccessibleRole.Separator;
-			appearance13S.BackColor = System.Drawing.SystemColors.InactiveCaptionText;
-			appearance13S.BackGradientAlignment = Infragistics.Win.GradientAlignment.Form;
-			appearance13S.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
-			inkFormatting_LabelTool4.SharedProps.AppearancesSmall.Appearance = appearance13S;
+			appearance13.BackColor = System.Drawing.SystemColors.InactiveCaptionText;
+			appearance13.BackGradientAlignment = Infragistics.Win.GradientAlignment.Form;
+			appearance13.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+			inkFormatting_LabelTool4.SharedProps.AppearancesSmall.Appearance = appearance13;
 			inkFormatting_LabelTool4.SharedProps.Caption = "Stroke";
 			inkFormatting_LabelTool4.SharedProps.Enabled = false;
 			inkFormatting_LabelTool4.SharedProps.ShowInCustomizer = false;
-			appearance2S.Image = ((object)(resources.GetObject("appearance14.Image")));
-			appearance2S.ImageBackgroundStyle = Infragistics.Win.ImageBackgroundStyle.Centered;
-			inkFormatting_ButtonTool20.SharedProps.AppearancesSmall.Appearance = appearance2S;
-			inkFormatting_ButtonTool20.SharedProps.Caption = "Strokes";
-			appearance3S.Image = ((object)(resources.GetObject("appearance15.Image")));
-			inkFormatting_ButtonTool10L.SharedProps.AppearancesSmall.Appearance = appearance3S;
-			inkFormatting_ButtonTool10L.SharedProps.Caption = "Pen (Thin)";
-			appearance5S.Image = ((object)(resources.GetObject("appearance16.Image")));
-			inkFormatting_ButtonTool11.SharedProps.AppearancesSmall.Appearance = appearance5S;
-			inkFormatting_ButtonTool11.SharedProps.Caption = "Pen (Medium)";
-			appearance7S.Image = ((object)(resources.GetObject("appearance17.Image")));
-			inkFormatting_ButtonTool12.SharedProps.AppearancesSmall.Appearance = appearance7S;
-			inkFormatting_ButtonTool12.SharedProps.Caption = "Pen (Large)";
-			appearance10S.Image = ((object)(resources.GetObject("appearance18.Image")));
-			inkFormatting_ButtonTool13.SharedProps.AppearancesSmall.Appearance = appearance10S;
-			inkFormatting_ButtonTool13.SharedProps.Caption = "Highlighter";
-			appearance19S.Image = ((object)(resources.GetObject("appearance19.Image")));
-			inkFormatting_StateButtonTool6.SharedProps.AppearancesSmall.Appearance = appearance19S;
-			inkFormatting_StateButtonTool6.SharedProps.Caption = "Pressure";
+			appearance14.Image = ((object)(resources.GetObject("appearance14.Image")));
+			appearance14.ImageBackgroundStyle = Infragistics.Win.ImageBackgroundStyle.Centered;
+			inkFormatting_ButtonTool15.SharedProps.AppearancesSmall.Appearance = appearance14;
+			inkFormatting_ButtonTool15.SharedProps.Caption = "Strokes";
+			appearance15.Image = ((object)(resources.GetObject("appearance15.Image")));
+			inkFormatting_ButtonTool16.SharedProps.AppearancesSmall.Appearance = appearance15;
+			inkFormatting_ButtonTool16.SharedProps.Caption = "Pen (Thin)";
+			appearance16.Image = ((object)(resources.GetObject("appearance16.Image")));
+			inkFormatting_ButtonTool17.SharedProps.AppearancesSmall.Appearance = appearance16;
+			inkFormatting_ButtonTool17.SharedProps.Caption = "Pen (Medium)";
+			appearance17.Image = ((object)(resources.GetObject("appearance17.Image")));
+			inkFormatting_ButtonTool18.SharedProps.AppearancesSmall.Appearance = appearance17;
+			inkFormatting_ButtonTool18.SharedProps.Caption = "Pen (Large)";
+			appearance18.Image = ((object)(resources.GetObject("appearance18.Image")));
+			inkFormatting_ButtonTool19.SharedProps.AppearancesSmall.Appearance = appearance18;
+			inkFormatting_ButtonTool19.SharedProps.Caption = "Highlighter";
+			appearance19.Image = ((object)(resources.GetObject("appearance19.Image")));
+			inkFormatting_StateButtonTool4.SharedProps.AppearancesSmall.Appearance = appearance19;
+			inkFormatting_StateButtonTool4.SharedProps.Caption = "Pressure";
 			this.inkFormatting.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
 																								   inkFormatting_PopupMenuTool3,
 																								   inkFormatting_PopupMenuTool4,
 																								   inkFormatting_PopupMenuTool5,
-																								   inkFormatting_StateButtonTool2,
+																								   inkFormatting_StateButtonTool3,
 																								   inkFormatting_ButtonTool10,
-																								   inkFormatting_PopupColorPickerTool6,
-																								   inkFormatting_ButtonTool16,
-																								   inkFormatting_ButtonTool17,
-																								   inkFormatting_ButtonTool18,
-																								   inkFormatting_LabelTool2,
-																								   inkFormatting_ButtonTool19,
-																								   inkFormatting_LabelTool3,
-																								   inkFormatting_LabelTool4,
-																								   inkFormatting_ButtonTool20,
-																								   inkFormatting_ButtonTool10L,
+																								   inkFormatting_PopupColorPickerTool2,
 																								   inkFormatting_ButtonTool11,
 																								   inkFormatting_ButtonTool12,
 																								   inkFormatting_ButtonTool13,
-																								   inkFormatting_StateButtonTool6});
+																								   inkFormatting_LabelTool2,
+																								   inkFormatting_ButtonTool14,
+																								   inkFormatting_LabelTool3,
+																								   inkFormatting_LabelTool4,
+																								   inkFormatting_ButtonTool15,
+																								   inkFormatting_ButtonTool16,
+																								   inkFormatting_ButtonTool17,
+																								   inkFormatting_ButtonTool18,
+																								   inkFormatting_ButtonTool19,
+																								   inkFormatting_StateButtonTool4});
 			this.inkFormatting.AfterToolCloseup += new Infragistics.Win.UltraWinToolbars.ToolDropdownEventHandler(this.inkFormatting_AfterToolCloseup);
 			this.inkFormatting.ToolClick += new Infragistics.Win.UltraWinToolbars.ToolClickEventHandler(this.inkFormatting_ToolClick);
 			this.inkFormatting.ToolValueChanged += new Infragistics.Win.UltraWinToolbars.ToolEventHandler(this.inkFormatting_ToolValueChanged);
@@ -436,7 +435,7 @@ namespace pink.xui
 					_selectedPen.Height = 40;
 					_selectedPen.PenType = PenType.Pen;
 					_selectedPen.PenTipType = PenTipType.Ball;
-					((ToolPropsBase)pens.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
+					pens.SharedProps.AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
 					OnSelectPen(this, new PenEventArgs(_selectedPen));
 					break;
 				}
@@ -448,7 +447,7 @@ namespace pink.xui
 					_selectedPen.Height = 120;
 					_selectedPen.PenType = PenType.Pen;
 					_selectedPen.PenTipType = PenTipType.Ball;
-					((ToolPropsBase)pens.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
+					pens.SharedProps.AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
 					OnSelectPen(this, new PenEventArgs(_selectedPen));
 					break;
 				}
@@ -460,7 +459,7 @@ namespace pink.xui
 					_selectedPen.Height = 220;
 					_selectedPen.PenType = PenType.Pen;
 					_selectedPen.PenTipType = PenTipType.Ball;
-					((ToolPropsBase)pens.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
+					pens.SharedProps.AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
 					OnSelectPen(this, new PenEventArgs(_selectedPen));
 					break;
 				}
@@ -474,7 +473,7 @@ namespace pink.xui
 					// crayon.
 					_selectedPen = new InkPen(_selectedPen.Color, PenType.Marker, 350, 350, false, true);
 					_selectedPen.PenTipType = PenTipType.Rectangle;
-					((ToolPropsBase)pens.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
+					pens.SharedProps.AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
 					OnSelectPen(this, new PenEventArgs(_selectedPen));
 					break;
 				}
@@ -486,15 +485,15 @@ namespace pink.xui
 					// The on/off state of pressure is held by the tool's image, not by Checked. A
 					// null image means off. The constructor clears the image so that it matches
 					// the initial false flag.
-					if (((ToolPropsBase)pressure.SharedProps).AppearancesSmall.Appearance.Image != null)
+					if (pressure.SharedProps.AppearancesSmall.Appearance.Image != null)
 					{
-						((ToolPropsBase)pressure.SharedProps).AppearancesSmall.Appearance.Image = null;					
+						pressure.SharedProps.AppearancesSmall.Appearance.Image = null;					
 						_penPressure = false;
 					}
 					else
 					{
 						ResourceManager	resources = new ResourceManager(typeof(PinkInkPanel));
-						((ToolPropsBase)pressure.SharedProps).AppearancesSmall.Appearance.Image = resources.GetObject("appearance19.Image");					
+						pressure.SharedProps.AppearancesSmall.Appearance.Image = resources.GetObject("appearance19.Image");					
 						_penPressure = true;
 					}
 					// The flag is also stored on the pen itself, so the pen carries it even when
@@ -507,7 +506,7 @@ namespace pink.xui
 				{
 					pens.Checked = false;
 					select.Checked = false;
-					OnSelectEaser(this, new EraserEventArgs(_selectedEraser));
+					OnSelectEraser(this, new EraserEventArgs(_selectedEraser));
 					break;
 				}
 				// The size buttons replace the eraser with a new one and refresh the Eraser icon.
@@ -515,29 +514,29 @@ namespace pink.xui
 				case "Small":
 				{
 					_selectedEraser = new Eraser(EraserMode.Small);
-					((ToolPropsBase)eraser.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedEraser);
-					OnSelectEaser(this, new EraserEventArgs(_selectedEraser));
+					eraser.SharedProps.AppearancesSmall.Appearance.Image = _case.GetImage(_selectedEraser);
+					OnSelectEraser(this, new EraserEventArgs(_selectedEraser));
 					break;
 				}
 				case "Medium":
 				{
 					_selectedEraser = new Eraser(EraserMode.Medium);
-					((ToolPropsBase)eraser.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedEraser);
-					OnSelectEaser(this, new EraserEventArgs(_selectedEraser));
+					eraser.SharedProps.AppearancesSmall.Appearance.Image = _case.GetImage(_selectedEraser);
+					OnSelectEraser(this, new EraserEventArgs(_selectedEraser));
 					break;
 				}
 				case "Large":
 				{
 					_selectedEraser = new Eraser(EraserMode.Large);
-					((ToolPropsBase)eraser.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedEraser);
-					OnSelectEaser(this, new EraserEventArgs(_selectedEraser));
+					eraser.SharedProps.AppearancesSmall.Appearance.Image = _case.GetImage(_selectedEraser);
+					OnSelectEraser(this, new EraserEventArgs(_selectedEraser));
 					break;
 				}
 				case "Strokes":
 				{
 					_selectedEraser = new Eraser(EraserMode.Stroke);
-					((ToolPropsBase)eraser.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedEraser);
-					OnSelectEaser(this, new EraserEventArgs(_selectedEraser));
+					eraser.SharedProps.AppearancesSmall.Appearance.Image = _case.GetImage(_selectedEraser);
+					OnSelectEraser(this, new EraserEventArgs(_selectedEraser));
 					break;
 				}
 				// Colour is applied in ToolValueChanged when the picker's SelectedColor changes,
@@ -582,7 +581,7 @@ namespace pink.xui
 						// highlighter. The Pens icon is then redrawn to match.
 						_selectedPen.Color = color.SelectedColor;
 						PopupMenuTool	pens = (PopupMenuTool) inkFormatting.Tools["Pens"];
-						((ToolPropsBase)pens.SharedProps).AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
+						pens.SharedProps.AppearancesSmall.Appearance.Image = _case.GetImage(_selectedPen);
 						OnSelectPen(this, new PenEventArgs(_selectedPen));
 					}
 					break;
