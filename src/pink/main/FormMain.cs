@@ -220,7 +220,7 @@ namespace pink.main
 			
 			try
 			{
-				if ((bool)pm.HasValue("Annotations", "Recognizer"))
+				if (pm.HasValue("Annotations", "Recognizer"))
 				{
 					string recognizerName = (string)pm.GetValue("Annotations", "Recognizer");
 
@@ -499,7 +499,7 @@ namespace pink.main
 				if (!saveChangedImage()) return;
 				if (value >= 0 && value < _images.Count)
 				{
-					this._imageIndex = (int)value;
+					this._imageIndex = value;
 					if (!loadImage((string)_images[this._imageIndex]))
 					{
 						return;
@@ -935,7 +935,7 @@ namespace pink.main
 
 			_author = (string)pm.GetValue("Common", "Author", Environment.UserName);
 			Annotation annotationNew = _annotations.Add(new Annotation(_author));
-			annotationNew.BackColor = (Color)ColorSerializer.DeserializeColor((string)pm.GetValue("Annotations", "BesideAnnotationBackColor", "NC:WhiteSmoke"));
+			annotationNew.BackColor = ColorSerializer.DeserializeColor((string)pm.GetValue("Annotations", "BesideAnnotationBackColor", "NC:WhiteSmoke"));
 
 			_annotationIndex = _annotations.Count-1;
 			_currentAnnotationHost.Add(new AnnotationDisplay(annotationNew,_annotations));
@@ -1994,7 +1994,7 @@ namespace pink.main
 				ArrayList adl = new ArrayList();
 				for (int i= 0; i < _annotations.Count; i++)
 				{
-					Annotation a = (Annotation)_annotations[i];
+					Annotation a = _annotations[i];
 					if (a != null)
 					{
 						adl.Add(new AnnotationDisplay(a,_annotations));
