@@ -596,12 +596,12 @@ namespace pink.main
 		/// </summary>
 		private void initJpegCodec()
 		{
-			ImageCodecInfo [] Info = ImageCodecInfo.GetImageEncoders();
-			for ( int i=0; i<Info.Length; i++)
+			ImageCodecInfo [] encoders = ImageCodecInfo.GetImageEncoders();
+			for ( int i=0; i<encoders.Length; i++)
 			{
-				if (Info[i].MimeType.Equals("image/jpeg"))
+				if (encoders[i].MimeType.Equals("image/jpeg"))
 				{
-					_jpegCodec = Info[i];
+					_jpegCodec = encoders[i];
 					return;
 				}
 			}								
@@ -893,11 +893,11 @@ namespace pink.main
 
 				if (_viewer.ImageName != null)
 				{
-					// Despite the name, this holds the image path; the dialog starts in its folder.
-					string dirName = System.IO.Path.GetFullPath(_viewer.ImageName);
-					if (System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(dirName)))
+					// The dialog starts in the image's folder.
+					string imagePath = System.IO.Path.GetFullPath(_viewer.ImageName);
+					if (System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(imagePath)))
 					{
-						openDialog.InitialDirectory = System.IO.Path.GetDirectoryName(dirName);
+						openDialog.InitialDirectory = System.IO.Path.GetDirectoryName(imagePath);
 					}
 				}
 				openDialog.CheckFileExists = true;
