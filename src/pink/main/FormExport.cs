@@ -31,7 +31,7 @@ namespace pink.main
 		private pink.ink.Viewer _viewer;
 		private string _srcDirectory = "";
 		private string _selectedStationary = "";
-		private bool _flag = false;
+		private bool _ignoreChange = false;
 		private Annotations _annotations = null;
 		private System.Drawing.Color _bkgColor = System.Drawing.Color.Black;
 
@@ -812,7 +812,7 @@ namespace pink.main
 				// Set before changing the title selection so that titlesCbx_SelectedIndexChanged
 				// does not call back into filesLvw_SelectedIndexChanged and rebuild this preview
 				// again.
-				_flag = true;
+				_ignoreChange = true;
 				titlesCbx.SelectedIndex = selIdx;
 				if(!found)
 				{
@@ -918,15 +918,15 @@ namespace pink.main
 
 		private void destDirTbx_TextChanged(object sender, System.EventArgs e)
 		{
-			// _flag is shared with the title list. When it is false, the next edit resets export
+			// _ignoreChange is shared with the title list. When it is false, the next edit resets export
 			// mode once, and then the flag blocks further resets.
-			if(!_flag)
+			if(!_ignoreChange)
 			{
 				setExportMode();
 				progressBar.Value = 0;
 				progressBar.Enabled = false;
 			}
-			_flag = true;
+			_ignoreChange = true;
 		}
 
 		private void exportBtn_Click(object sender, System.EventArgs e)
@@ -1135,10 +1135,10 @@ namespace pink.main
 
 		private void titlesCbx_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			// Only a user change (_flag false) redraws the preview. A selection made by
+			// Only a user change (_ignoreChange false) redraws the preview. A selection made by
 			// _showAnnotation just clears the flag.
-			if(!_flag) filesLvw_SelectedIndexChanged(filesLvw,null); 
-			_flag = false;
+			if(!_ignoreChange) filesLvw_SelectedIndexChanged(filesLvw,null); 
+			_ignoreChange = false;
 			setExportMode();
 			progressBar.Value = 0;
 			progressBar.Enabled = false;
@@ -1146,14 +1146,14 @@ namespace pink.main
 
 		private void destDirTbx_ValueChanged(object sender, System.EventArgs e)
 		{
-			if(!_flag)
+			if(!_ignoreChange)
 			{
 				filesLvw_SelectedIndexChanged(filesLvw,null);
 				setExportMode();
 				progressBar.Value = 0;
 				progressBar.Enabled = false;
 			}
-			_flag = true;
+			_ignoreChange = true;
 		}
 
 		private void finishButton_Click(object sender, System.EventArgs e)
@@ -1191,7 +1191,7 @@ namespace pink.main
 
 		private void destDirTbx_Leave(object sender, System.EventArgs e)
 		{
-			_flag = true;
+			_ignoreChange = true;
 			if(destDirTbx.Text.Trim().Length > 0)
 			{
 				try
@@ -1204,14 +1204,14 @@ namespace pink.main
 				}
 			}
 			// Cleared again, so the next title chosen redraws the preview.
-			_flag = false;
+			_ignoreChange = false;
 		}
 
 		private void destDirTbx_Enter(object sender, System.EventArgs e)
 		{
-			// Clearing _flag lets the first edit in the path box reset the progress and export
+			// Clearing _ignoreChange lets the first edit in the path box reset the progress and export
 			// state.
-			_flag = false;
+			_ignoreChange = false;
 			filesLvw_SelectedIndexChanged(filesLvw,null);
 			setExportMode();
 			progressBar.Value = 0;
