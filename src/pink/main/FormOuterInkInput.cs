@@ -126,9 +126,9 @@ namespace pink.main
 			panel1.Controls.Add(_titleInk);
 			panel2.Controls.Add(_inkViewerAnnotation);
 
-			panelRoot.MouseDown += new MouseEventHandler(xuiPanel1_MouseDown);
-			panelRoot.MouseUp += new MouseEventHandler(xuiPanel1_MouseUp);
-			panelRoot.MouseMove += new MouseEventHandler(xuiPanel1_MouseMove);
+			panelRoot.MouseDown += new MouseEventHandler(panelRoot_MouseDown);
+			panelRoot.MouseUp += new MouseEventHandler(panelRoot_MouseUp);
+			panelRoot.MouseMove += new MouseEventHandler(panelRoot_MouseMove);
 		  
       // recouser event
       addMouseEnterHandler(this);
@@ -293,7 +293,7 @@ namespace pink.main
     #endregion Underlaying input panel Event Handling
 
     #region Dragging w/o title
-    private void xuiPanel1_MouseDown(object sender, MouseEventArgs e)
+    private void panelRoot_MouseDown(object sender, MouseEventArgs e)
     {
       Point pt = new Point(e.X,e.Y);
       // A drag starts only with the left button pressed inside _dragRect.
@@ -305,13 +305,13 @@ namespace pink.main
       _my = e.Y;
    }
 
-   private void xuiPanel1_MouseUp(object sender, MouseEventArgs e)
+   private void panelRoot_MouseUp(object sender, MouseEventArgs e)
    {
       if (e.Button == MouseButtons.Left)
         _mdown = false;
    }
 
-   private void xuiPanel1_MouseMove(object sender, MouseEventArgs e)
+   private void panelRoot_MouseMove(object sender, MouseEventArgs e)
    {
       if (_mdown && e.Button == MouseButtons.Left)
       {  
