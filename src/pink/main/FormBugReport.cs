@@ -424,13 +424,13 @@ namespace pink.main
                     for (int i = 0; i < addrDispList.Length; i++)
                         mapi.AddRecip(addrDispList[i], addrEmailList[i], false);
 
-                    bool abort = false;
+                    bool retry = false;
                     WavPlayer.Play("sendmail");
                     // The body is the report, a blank line, then the label and the user's notes.
                     // The label is sent even when the notes are empty.
                     if (!mapi.Send("p'Ink bug report", this.bugReportTbx.Text + System.Environment.NewLine + System.Environment.NewLine + "Additional User Information: " + this.addInfoTbx.Text))
                         if (MessageBox.Show("Sending p'Ink Bug Report E-Mail failed!" + System.Environment.NewLine + System.Environment.NewLine + mapi.Error(), "p'Ink Bug Report E-mail", MessageBoxButtons.RetryCancel, MessageBoxIcon.Question) == DialogResult.Retry)
-                            abort = true;
+                            retry = true;
 
                     // Resets Recipients,Files, etc...
                     mapi.Reset();
@@ -440,7 +440,7 @@ namespace pink.main
 
                     // Choosing Retry keeps the dialog open so the user can press Send again.
                     // Success or Cancel closes it with DialogResult.OK.
-                    if (!abort)
+                    if (!retry)
                     {
                         this.DialogResult = DialogResult.OK;
                         this.Close();
