@@ -1767,7 +1767,7 @@ namespace pink.main
                     this.backGroundColorOI.Color = Color.WhiteSmoke;
                 }
                 // Default of 90. The editor, which is hidden, limits the value to 20 to 100.
-                this.opacityOIPanel.Value = (int)settings.GetValue("Annotations", "BesideAnnotationOpacity", (int)90);
+                this.opacityOIPanel.Value = (int)settings.GetValue("Annotations", "BesideAnnotationOpacity", 90);
 
                 try
                 {
@@ -1836,12 +1836,12 @@ namespace pink.main
                 #region Slide Show
                 // Stored in milliseconds, shown in whole seconds. Integer division truncates, so
                 // 7000 becomes 7 and 7500 also becomes 7.
-                this.neDelayBetweenImages.Value = (int)settings.GetValue("SlideShow", "TimerImage", (int)7000) / 1000;
-                this.neDelayBetweenAnnotations.Value = (int)settings.GetValue("SlideShow", "TimerAnnotation", (int)4000) / 1000;
-                this.chkShowAnnotations.Checked = (bool)settings.GetValue("SlideShow", "ShowAnnotations", (bool)true);
-                this.showPictureAnnotationCheck.Checked = (bool)settings.GetValue("SlideShow", "ShowPictureAnnotation", (bool)true);
-                this.showBesideAnnotationChk.Checked = (bool)settings.GetValue("SlideShow", "ShowBesideAnnotation", (bool)true);
-                this.hideEmptyBesideAnnotationChk.Checked = (bool)settings.GetValue("SlideShow", "HideEmptyBesideAnnotation", (bool)true);
+                this.neDelayBetweenImages.Value = (int)settings.GetValue("SlideShow", "TimerImage", 7000) / 1000;
+                this.neDelayBetweenAnnotations.Value = (int)settings.GetValue("SlideShow", "TimerAnnotation", 4000) / 1000;
+                this.chkShowAnnotations.Checked = (bool)settings.GetValue("SlideShow", "ShowAnnotations", true);
+                this.showPictureAnnotationCheck.Checked = (bool)settings.GetValue("SlideShow", "ShowPictureAnnotation", true);
+                this.showBesideAnnotationChk.Checked = (bool)settings.GetValue("SlideShow", "ShowBesideAnnotation", true);
+                this.hideEmptyBesideAnnotationChk.Checked = (bool)settings.GetValue("SlideShow", "HideEmptyBesideAnnotation", true);
             
                 // The mode is stored as display text. It only shows if it matches an item of the
                 // drop-down list exactly, so renaming the items orphans stored values.
@@ -1872,9 +1872,9 @@ namespace pink.main
                 this.chkShowAnnotations_CheckedChanged(this, new EventArgs());
                 #endregion
                 #region Sound
-                this.soundOnChk.Checked = (bool)settings.GetValue("Sound", "SoundOn", (bool)true);
+                this.soundOnChk.Checked = (bool)settings.GetValue("Sound", "SoundOn", true);
 
-                string soundTheme = (string)settings.GetValue("Sound", "SoundTheme", (string)"p\'Ink Default");
+                string soundTheme = (string)settings.GetValue("Sound", "SoundTheme", "p\'Ink Default");
                 // A missing Themes folder lists no theme, so the Search section below is still
                 // read.
                 string themesFolder = Application.StartupPath + Path.DirectorySeparatorChar + "Themes";
@@ -1990,20 +1990,20 @@ namespace pink.main
                 // to 999 gives stored values from 1000 to 999000.
                 settings.SetValue("SlideShow", "TimerImage", ((int)this.neDelayBetweenImages.Value) * 1000);
                 settings.SetValue("SlideShow", "TimerAnnotation", ((int)this.neDelayBetweenAnnotations.Value) * 1000);
-                settings.SetValue("SlideShow", "ShowAnnotations", (bool)this.chkShowAnnotations.Checked);
-                settings.SetValue("SlideShow", "ShowPictureAnnotation", (bool)this.showPictureAnnotationCheck.Checked);
-                settings.SetValue("SlideShow", "ShowBesideAnnotation", (bool)this.showBesideAnnotationChk.Checked);
-                settings.SetValue("SlideShow", "HideEmptyBesideAnnotation", (bool)this.hideEmptyBesideAnnotationChk.Checked);
+                settings.SetValue("SlideShow", "ShowAnnotations", this.chkShowAnnotations.Checked);
+                settings.SetValue("SlideShow", "ShowPictureAnnotation", this.showPictureAnnotationCheck.Checked);
+                settings.SetValue("SlideShow", "ShowBesideAnnotation", this.showBesideAnnotationChk.Checked);
+                settings.SetValue("SlideShow", "HideEmptyBesideAnnotation", this.hideEmptyBesideAnnotationChk.Checked);
 
                 // Stored as the visible item text, which ReadValues matches back by text.
-                settings.SetValue("SlideShow", "BkgMode", (string)this.backGroundModeCombo.Text);
+                settings.SetValue("SlideShow", "BkgMode", this.backGroundModeCombo.Text);
                 serial = pink.data.ColorSerializer.SerializeColor(this.slideShowBkgColor.Color);
                 settings.SetValue("SlideShow", "BkgColor", serial);
                 #endregion
                 #region Sound
-                settings.SetValue("Sound", "SoundOn", (bool)this.soundOnChk.Checked);
+                settings.SetValue("Sound", "SoundOn", this.soundOnChk.Checked);
                 // Empty when no theme is selected, and stored as such.
-                settings.SetValue("Sound", "SoundTheme", (string)this.soundThemeCbx.Text);
+                settings.SetValue("Sound", "SoundTheme", this.soundThemeCbx.Text);
                 #endregion
                 #region Search
                 settings.SetValue("Search", "EnablePinkIFilter", this.enablePinkIFilterChk.Checked);
