@@ -72,7 +72,7 @@ namespace pink.main
 
             if (val.Length > 0)
             {
-                return 1.0 - (double)d / (double)Math.Max((double)val.Length, (double)tag.Length);
+                return 1.0 - (double)d / Math.Max(val.Length, tag.Length);
             }
         	else if (tag.Length > 0)
         		return 0.0;
