@@ -44,7 +44,6 @@ namespace pink.main
                     // A missing file is skipped without error, so themes may leave out any sound.
                     if (File.Exists(file))
                     {
-                        new WavPlayer();
 						Infragistics.Win.UltraControlBase.PlaySound(file);
                     }
                 }
