@@ -105,9 +105,9 @@ namespace pink.main
         pink.controls.OpenDirection.Down, pink.controls.ButtonPosition.Right);
       // Each section starts shut. Only the author section has unfolding explicitly allowed.
       osaAuthor.UnfoldSuppressed = false;
-      osaAuthor.Shut();       // issues OpenShutAnimator.Shut
-      osaAnnotatedWhen.Shut();       // issues OpenShutAnimator.Shut
-      osaOtherOptions.Shut();       // issues OpenShutAnimator.Shut
+      osaAuthor.Shut();
+      osaAnnotatedWhen.Shut();
+      osaOtherOptions.Shut();
       btnStop.Enabled = false;
       // These calls sync the enabled state of the date editors and the author box with the checked
       // indices set above.
