@@ -1231,7 +1231,8 @@ namespace pink.main
 			filesLvw_SelectedIndexChanged(filesLvw,null);
 			setExportMode();
 			progressBar.Value = 0;
-			progressBar.Enabled = false;		}
+			progressBar.Enabled = false;
+		}
 
 		private void ignoreEmptyCheck_CheckedChanged(object sender, System.EventArgs e)
 		{
