@@ -220,7 +220,7 @@ namespace pink.main
 			
 			try
 			{
-				if ((bool)pm.HasValue("Annotations", "Recognizer"))
+				if (pm.HasValue("Annotations", "Recognizer"))
 				{
 					string recognizerName = (string)pm.GetValue("Annotations", "Recognizer");
 
@@ -499,7 +499,7 @@ namespace pink.main
 				if (!saveChangedImage()) return;
 				if (value >= 0 && value < _images.Count)
 				{
-					this._imageIndex = (int)value;
+					this._imageIndex = value;
 					if (!loadImage((string)_images[this._imageIndex]))
 					{
 						return;
@@ -596,12 +596,12 @@ namespace pink.main
 		/// </summary>
 		private void initJpegCodec()
 		{
-			ImageCodecInfo [] Info = ImageCodecInfo.GetImageEncoders();
-			for ( int i=0; i<Info.Length; i++)
+			ImageCodecInfo [] encoders = ImageCodecInfo.GetImageEncoders();
+			for ( int i=0; i<encoders.Length; i++)
 			{
-				if (Info[i].MimeType.Equals("image/jpeg"))
+				if (encoders[i].MimeType.Equals("image/jpeg"))
 				{
-					_jpegCodec = Info[i];
+					_jpegCodec = encoders[i];
 					return;
 				}
 			}								
@@ -893,11 +893,11 @@ namespace pink.main
 
 				if (_viewer.ImageName != null)
 				{
-					// Despite the name, this holds the image path; the dialog starts in its folder.
-					string dirName = System.IO.Path.GetFullPath(_viewer.ImageName);
-					if (System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(dirName)))
+					// The dialog starts in the image's folder.
+					string imagePath = System.IO.Path.GetFullPath(_viewer.ImageName);
+					if (System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(imagePath)))
 					{
-						openDialog.InitialDirectory = System.IO.Path.GetDirectoryName(dirName);
+						openDialog.InitialDirectory = System.IO.Path.GetDirectoryName(imagePath);
 					}
 				}
 				openDialog.CheckFileExists = true;
@@ -935,7 +935,7 @@ namespace pink.main
 
 			_author = (string)pm.GetValue("Common", "Author", Environment.UserName);
 			Annotation annotationNew = _annotations.Add(new Annotation(_author));
-			annotationNew.BackColor = (Color)ColorSerializer.DeserializeColor((string)pm.GetValue("Annotations", "BesideAnnotationBackColor", "NC:WhiteSmoke"));
+			annotationNew.BackColor = ColorSerializer.DeserializeColor((string)pm.GetValue("Annotations", "BesideAnnotationBackColor", "NC:WhiteSmoke"));
 
 			_annotationIndex = _annotations.Count-1;
 			_currentAnnotationHost.Add(new AnnotationDisplay(annotationNew,_annotations));
@@ -1994,7 +1994,7 @@ namespace pink.main
 				ArrayList adl = new ArrayList();
 				for (int i= 0; i < _annotations.Count; i++)
 				{
-					Annotation a = (Annotation)_annotations[i];
+					Annotation a = _annotations[i];
 					if (a != null)
 					{
 						adl.Add(new AnnotationDisplay(a,_annotations));
