@@ -608,33 +608,33 @@ namespace pink.main
                 mapi.Logon(Handle);
                 mapi.Reset();
 
+                string[] names;
                 string[] addresses;
-                string[] aliases;
 
-                if (mapi.MultiAddress(null, out addresses, out aliases))
+                if (mapi.MultiAddress(null, out names, out addresses))
                 {
                     tbEmailAddress.Text = "";
                     tbEmailAddress.Tag = null;
-                    string temp_tag = "";
+                    string pickedAddresses = "";
 
-                    for (int i = 0; i < addresses.Length; i++)
+                    for (int i = 0; i < names.Length; i++)
                     {
-                        if (i < addresses.Length - 1)
+                        if (i < names.Length - 1)
                         {
-                            tbEmailAddress.Text += stripMailFormat(aliases[i] + ";");
-                            temp_tag += stripMailFormat(aliases[i] + ";");
+                            tbEmailAddress.Text += stripMailFormat(addresses[i] + ";");
+                            pickedAddresses += stripMailFormat(addresses[i] + ";");
                         }
                         else
                         {
-                            tbEmailAddress.Text += stripMailFormat(aliases[i]);
-                            temp_tag += stripMailFormat(aliases[i]);
+                            tbEmailAddress.Text += stripMailFormat(addresses[i]);
+                            pickedAddresses += stripMailFormat(addresses[i]);
                         }
                     }
 
                     // Every append to Text above fires TextChanged, which overwrites Tag with the
                     // visible text, so the address-book result has to be written into Tag after
                     // the loop has finished.
-                    tbEmailAddress.Tag = temp_tag;
+                    tbEmailAddress.Tag = pickedAddresses;
                 }
                 mapi.Reset();
                 mapi.Logoff();
