@@ -712,21 +712,21 @@ namespace pink.main
                 mapi.Attach(strFileName);
 
                 // When set, the dialog stays open so the user can press Send again.
-                bool toggle_preload = false;
+                bool retry = false;
                 WavPlayer.Play("sendmail");
                 // A failed send only offers Retry or Cancel; Cancel closes the dialog exactly as a
                 // successful send does.
                 if (!mapi.Send("An electronic picture card", strMessage))
                 {
                     if (MessageBox.Show("Sending p\'Ink E-Mail failed!" + Environment.NewLine + Environment.NewLine + mapi.Error(), "p'Ink E-mail", MessageBoxButtons.RetryCancel, MessageBoxIcon.Question) == DialogResult.Retry)
-                        toggle_preload = true;
+                        retry = true;
                 }
                 mapi.Reset();
                 mapi.Logoff();
                 mapi = null;
 
                 // Close this dialog!
-                if (!toggle_preload)
+                if (!retry)
                 {
                     this.DialogResult = DialogResult.OK;
                     this.Close();
