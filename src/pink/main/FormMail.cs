@@ -670,18 +670,18 @@ namespace pink.main
                 // Save image to My Pink/Sent Items - in order to be able to send it to MAPI > Attach
                 //
 
-                string sentPath = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + Path.DirectorySeparatorChar + "My Pink" + Path.DirectorySeparatorChar + "Sent Items";
+                string defaultSentItemsPath = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + Path.DirectorySeparatorChar + "My Pink" + Path.DirectorySeparatorChar + "Sent Items";
 
                 // A stored "SentItems" preference takes precedence over the default folder under
                 // My Documents.
-                string pinkPath = (string)pink.controls.PreferencesManager.Instance.GetValue("Common", "SentItems", sentPath);
-                if (!Directory.Exists(pinkPath))
+                string sentItemsPath = (string)pink.controls.PreferencesManager.Instance.GetValue("Common", "SentItems", defaultSentItemsPath);
+                if (!Directory.Exists(sentItemsPath))
                 {
-                    Directory.CreateDirectory(pinkPath);
+                    Directory.CreateDirectory(sentItemsPath);
                 }
                 // The name has one-second resolution, so two sends within the same second write to
                 // the same file.
-                string strFileName = pinkPath + Path.DirectorySeparatorChar + "PinkMail_" + DateTime.Now.ToString("yyyy-MM-dd_HHmmss") + ".jpg";
+                string strFileName = sentItemsPath + Path.DirectorySeparatorChar + "PinkMail_" + DateTime.Now.ToString("yyyy-MM-dd_HHmmss") + ".jpg";
                 // The file on disk is what gets attached, so it must be saved before Attach.
                 _viewer.Image.Save(strFileName, System.Drawing.Imaging.ImageFormat.Jpeg);
 
