@@ -310,10 +310,10 @@ namespace pink.main
                 return "";
 
             char[] colon = new Char[] { ':' };
-            string [] recp = addr.Split(colon);
-            if (recp == null)
+            string [] parts = addr.Split(colon);
+            if (parts == null)
                 return "";
-            return recp[recp.Length-1];
+            return parts[parts.Length-1];
         }
 
         // Printing
