@@ -771,20 +771,20 @@ namespace pink.main
 
 				// Choosing Retry keeps the form open so Send can be pressed again. The card file
 				// stays saved in either case.
-				bool error = false;
+				bool retry = false;
 				WavPlayer.Play ("sendpostcard");
 				if (!mapi.Send ("An electronic greeting card", body))
 				{
 					if (MessageBox.Show ("Sending p'Ink Postcard failed!" + Environment.NewLine + Environment.NewLine + mapi.Error (),
 						this.Text, MessageBoxButtons.RetryCancel, MessageBoxIcon.Question) == DialogResult.Retry)
-						error = true;
+						retry = true;
 				}
 				mapi.Reset ();
 				mapi.Logoff ();
 
 				mapi = null;
 
-				if (!error)
+				if (!retry)
 				{
 					this.DialogResult = DialogResult.OK;
 					this.Close();
