@@ -310,10 +310,10 @@ namespace pink.main
                 return "";
 
             char[] colon = new Char[] { ':' };
-            string [] recp = addr.Split(colon);
-            if (recp == null)
+            string [] parts = addr.Split(colon);
+            if (parts == null)
                 return "";
-            return recp[recp.Length-1];
+            return parts[parts.Length-1];
         }
 
         // Printing
@@ -608,33 +608,33 @@ namespace pink.main
                 mapi.Logon(Handle);
                 mapi.Reset();
 
+                string[] names;
                 string[] addresses;
-                string[] aliases;
 
-                if (mapi.MultiAddress(null, out addresses, out aliases))
+                if (mapi.MultiAddress(null, out names, out addresses))
                 {
                     tbEmailAddress.Text = "";
                     tbEmailAddress.Tag = null;
-                    string temp_tag = "";
+                    string pickedAddresses = "";
 
-                    for (int i = 0; i < addresses.Length; i++)
+                    for (int i = 0; i < names.Length; i++)
                     {
-                        if (i < addresses.Length - 1)
+                        if (i < names.Length - 1)
                         {
-                            tbEmailAddress.Text += stripMailFormat(aliases[i] + ";");
-                            temp_tag += stripMailFormat(aliases[i] + ";");
+                            tbEmailAddress.Text += stripMailFormat(addresses[i] + ";");
+                            pickedAddresses += stripMailFormat(addresses[i] + ";");
                         }
                         else
                         {
-                            tbEmailAddress.Text += stripMailFormat(aliases[i]);
-                            temp_tag += stripMailFormat(aliases[i]);
+                            tbEmailAddress.Text += stripMailFormat(addresses[i]);
+                            pickedAddresses += stripMailFormat(addresses[i]);
                         }
                     }
 
                     // Every append to Text above fires TextChanged, which overwrites Tag with the
                     // visible text, so the address-book result has to be written into Tag after
                     // the loop has finished.
-                    tbEmailAddress.Tag = temp_tag;
+                    tbEmailAddress.Tag = pickedAddresses;
                 }
                 mapi.Reset();
                 mapi.Logoff();
@@ -670,18 +670,18 @@ namespace pink.main
                 // Save image to My Pink/Sent Items - in order to be able to send it to MAPI > Attach
                 //
 
-                string sentPath = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + Path.DirectorySeparatorChar + "My Pink" + Path.DirectorySeparatorChar + "Sent Items";
+                string defaultSentItemsPath = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + Path.DirectorySeparatorChar + "My Pink" + Path.DirectorySeparatorChar + "Sent Items";
 
                 // A stored "SentItems" preference takes precedence over the default folder under
                 // My Documents.
-                string pinkPath = (string)pink.controls.PreferencesManager.Instance.GetValue("Common", "SentItems", sentPath);
-                if (!Directory.Exists(pinkPath))
+                string sentItemsPath = (string)pink.controls.PreferencesManager.Instance.GetValue("Common", "SentItems", defaultSentItemsPath);
+                if (!Directory.Exists(sentItemsPath))
                 {
-                    Directory.CreateDirectory(pinkPath);
+                    Directory.CreateDirectory(sentItemsPath);
                 }
                 // The name has one-second resolution, so two sends within the same second write to
                 // the same file.
-                string strFileName = pinkPath + Path.DirectorySeparatorChar + "PinkMail_" + DateTime.Now.ToString("yyyy-MM-dd_HHmmss") + ".jpg";
+                string strFileName = sentItemsPath + Path.DirectorySeparatorChar + "PinkMail_" + DateTime.Now.ToString("yyyy-MM-dd_HHmmss") + ".jpg";
                 // The file on disk is what gets attached, so it must be saved before Attach.
                 _viewer.Image.Save(strFileName, System.Drawing.Imaging.ImageFormat.Jpeg);
 
@@ -712,21 +712,21 @@ namespace pink.main
                 mapi.Attach(strFileName);
 
                 // When set, the dialog stays open so the user can press Send again.
-                bool toggle_preload = false;
+                bool retry = false;
                 WavPlayer.Play("sendmail");
                 // A failed send only offers Retry or Cancel; Cancel closes the dialog exactly as a
                 // successful send does.
                 if (!mapi.Send("An electronic picture card", strMessage))
                 {
                     if (MessageBox.Show("Sending p\'Ink E-Mail failed!" + Environment.NewLine + Environment.NewLine + mapi.Error(), "p'Ink E-mail", MessageBoxButtons.RetryCancel, MessageBoxIcon.Question) == DialogResult.Retry)
-                        toggle_preload = true;
+                        retry = true;
                 }
                 mapi.Reset();
                 mapi.Logoff();
                 mapi = null;
 
                 // Close this dialog!
-                if (!toggle_preload)
+                if (!retry)
                 {
                     this.DialogResult = DialogResult.OK;
                     this.Close();
