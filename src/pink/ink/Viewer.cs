@@ -885,7 +885,7 @@ namespace pink.ink
             if (watermark)
             {
                 Brush brush = new SolidBrush(System.Drawing.Color.Yellow);
-                System.Drawing.Font font = new System.Drawing.Font(ANNOTATION_FONT_NAME, ANNOTATION_FONT_SIZE);
+                System.Drawing.Font font = new System.Drawing.Font(ANNOTATION_FONT_NAME, MAX_SCALE);
                 Rectangle r = new Rectangle(0, 0, w1, h1);
                 gr.DrawString(WATERMARK, font, brush, r);
                 brush.Dispose();
