@@ -1304,12 +1304,7 @@ namespace pink.ink
 			_inkWidth = _pink.Image.Height;
 			_inkHeight = _pink.Image.Width;
 			_rotateInk(90);
-			// libgdiplus aborts turning a JPEG picture once it has been drawn; a fresh clone of it
-			// turns, and replaces the picture, which the viewer disposes as _setImage does
-			Image turned = (Image)_pink.Image.Clone();
-			_pink.Image.Dispose();
-			_pink.Image = turned;
-			_pink.Image.RotateFlip(RotateFlipType.Rotate90FlipNone);
+			_turnImage(RotateFlipType.Rotate90FlipNone);
 			_orientation += 90;
 			// _orientation cycles through 0, 90, 180 and 270.
 			if(_orientation >= 360) _orientation = 0;
@@ -1326,17 +1321,24 @@ namespace pink.ink
 			_inkWidth = _pink.Image.Height;
 			_inkHeight = _pink.Image.Width;
 			_rotateInk(270);
-			// libgdiplus aborts turning a JPEG picture once it has been drawn; a fresh clone of it
-			// turns, and replaces the picture, which the viewer disposes as _setImage does
-			Image turned = (Image)_pink.Image.Clone();
-			_pink.Image.Dispose();
-			_pink.Image = turned;
-			_pink.Image.RotateFlip(RotateFlipType.Rotate270FlipNone);
+			_turnImage(RotateFlipType.Rotate270FlipNone);
 			_orientation -= 90;
 			// A counter-clockwise turn from 0 wraps to 270.
 			if(_orientation <= -90) _orientation = 270;
 			
 			_renderImage(InkAutoScale);
+		}
+		
+		/// <summary>
+		/// libgdiplus aborts turning a JPEG picture once it has been drawn; a fresh clone of it
+		/// turns, and replaces the picture, which the viewer disposes as _setImage does.
+		/// </summary>
+		private void _turnImage(RotateFlipType rotation)
+		{
+			Image turned = (Image)_pink.Image.Clone();
+			_pink.Image.Dispose();
+			_pink.Image = turned;
+			_pink.Image.RotateFlip(rotation);
 		}
 		
 		public void SlideShow()
