@@ -3413,21 +3413,9 @@ namespace pink.main
 
 		private void FormMain_SizeChanged(object sender, System.EventArgs e)
 		{
-			if (this.WindowState == FormWindowState.Normal)
-			{
-				PreferencesManager pm = PreferencesManager.Instance;	
-
-				// The window's bounds on the screen, as the constructor reads them back.
-				switch (this._orientation)
-				{
-				case Orientation.Portrait :
-					pm.SetValue("Internal", "LastMainFormRectanglePortrait", new Rectangle(this.Location, this.Size));
-					break;
-				case Orientation.Landscape :
-					pm.SetValue("Internal", "LastMainFormRectangleLandscape", new Rectangle(this.Location, this.Size));
-					break;
-				}
-			}
+			// The window's bounds on the screen are stored as when it is moved, as the
+			// constructor reads them back.
+			FormMain_LocationChanged(sender, e);
 		}
 
 		private void FormMain_LocationChanged(object sender, System.EventArgs e)
