@@ -77,8 +77,13 @@ public class SearchTests
 		Picture("locked/secret.jpg", Note("Ann", "Secret", null, new DateTime(2020, 1, 1)));
 		string locked = Path.Combine(Folder, "locked");
 		chmod(locked, 0);
-		// the tests run as root, who may read every folder: this thread reads as an ordinary user
-		setfsuid(65534);
+		// root may read every folder, by CAP_DAC_OVERRIDE and CAP_DAC_READ_SEARCH (bits 1 and 2): this
+		// thread reads without them, as the folders' owner, whom mode 0 shuts out too
+		uint[] header = { 0x20080522, 0 }, caps = new uint[6];
+		capget(header, caps);
+		uint effective = caps[0];
+		caps[0] &= ~6u;
+		capset(header, caps);
 		string[] found;
 		try
 		{
@@ -86,7 +91,8 @@ public class SearchTests
 		}
 		finally
 		{
-			setfsuid(0);
+			caps[0] = effective;
+			capset(header, caps);
 			// rwx------ again, so that the next test can delete it
 			chmod(locked, 448);
 		}
@@ -96,8 +102,12 @@ public class SearchTests
 	[DllImport("libc")]
 	static extern int chmod(string path, uint mode);
 
+	// header: version 3, this thread; caps: effective, permitted and inheritable of caps 0-31, then of 32-63
 	[DllImport("libc")]
-	static extern int setfsuid(uint fsuid);
+	static extern int capget(uint[] header, uint[] caps);
+
+	[DllImport("libc")]
+	static extern int capset(uint[] header, uint[] caps);
 
 	[Fact]
 	public void AnIndexingServiceSearchReportsThatThereIsNoOleDbHere()
